@@ -30,7 +30,7 @@ public enum BaseContentTypeType : int
     [System.Xml.Serialization.XmlEnum("???")]
     Item1 = 5,
     [System.Xml.Serialization.XmlEnum("")]
-    Item2 = 6,
+    Item2 = 6, Integer = 7,
 }
 
 [System.Serializable]

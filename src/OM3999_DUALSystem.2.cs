@@ -565,6 +565,35 @@ namespace quabeVan{
         }
 
 
+        /// <summary>
+        /// Initialises unit 0 as master and unit 1 as slave; the path indicator turns green when
+        /// both succeed, red otherwise.
+        /// </summary>
+        private void btnInitBoard_Click(object sender, System.EventArgs e)
+        {
+            UInt32 err = 0;
+            if ((!m_controlsUpdateEventEnable) || (!m_loadConfigDone)) return;
+            RecordMacroSetControl(sender);
+
+            err = Module1.Volcano_HwInit(0, _Volcano_ModeMS_Item_t.ModeMS_Item_Master);
+            if (err == 0) err = Module1.Volcano_HwInit(1, _Volcano_ModeMS_Item_t.ModeMS_Item_Slave);
+            cmpPath0.pibPathProgramOK.ImageIndex = (err == 0) ? 1 : 0;
+
+            UpdateControlFromDriver();
+        }
+
+        /// <summary>
+        /// Debug mode only: writes the register sequence of both chips.
+        /// </summary>
+        private void btnSpiWrite_Click(object sender, System.EventArgs e)
+        {
+            if ((!m_controlsUpdateEventEnable) || (!m_loadConfigDone)) return;
+            RecordMacroSetControl(sender);
+
+            Module1.tmsysVolcanoSPIWriteSequence();
+            UpdateControlFromDriver();
+        }
+
         private void cboPathFunction_SelectedIndexChanged(object sender, System.EventArgs e)
         {
             if ((!m_controlsUpdateEventEnable) || (!m_loadConfigDone)) return;

@@ -88,6 +88,12 @@ namespace quabeVan
 
                 m_paths = pTmp;
 
+                // The log and the error reports name the path after its first device.
+                i2cPath0.cboI2CHwAddressPath.Items.Add("Volcano");
+                i2cPath0.cboI2CHwAddressPath.Items.Add("Volcano slave");
+                i2cPath0.cboI2CHwAddressPath.SelectedIndex = 0;
+                i2cPath0.btnI2CHwAddressSetPath.Click += new System.EventHandler(this.btnI2CHwAddressSetPath_Click);
+
                 // Devices must exist before the handlers below are hooked, because those handlers
                 // call into the driver for both path slots.
                 ConstructDevices();
@@ -326,6 +332,35 @@ namespace quabeVan
         }
 
         /// <summary>
+        /// A non-zero constructI2C also opens the bus driver and hands it the log callbacks.
+        /// Each unit gets its device window on its own path: unit 0 master, unit 1 slave.
+        /// </summary>
+        protected virtual unsafe void ConstructDevices(uint constructI2C)
+        {
+            #region Method code
+
+            int i = 0;
+
+            if (constructI2C != 0)
+            {
+                m_pI2CLogCallBack = Module1.valvanorI2CInit(0);
+                m_pDbgMsgCallBack = Module1.tmsysVolcanoAllocDbgMsgUnManaged();
+                AttachI2CLogWrite();
+                AttachDbgMsgWrite();
+            }
+            ConstructI2CProp(true);
+
+            for (i = 0; i < 2; i++)
+            {
+                Module1.Volcano_Open(i);
+                AttachUI(i, 0, new valvanorVolcanoUI(i, quabeVanForm.AppPath, AppMode));
+                SetDeviceIdx(i, 0, i);
+            }
+
+            #endregion
+        }
+
+        /// <summary>
         /// A non-zero destructI2C also shuts down the bus driver. RestartSystem passes 0 so the bus
         /// stays open across a restart.
         /// </summary>
@@ -339,9 +374,8 @@ namespace quabeVan
             DestructConsole(this);
 
             // Close and free all devices
-           for (i = 0; i < 1; i++)
+           for (i = 0; i < 2; i++)
             {
-                // Only device 0 is closed here, even though two path slots are filled.
                 DetachUI(i, 0);
                 Module1.Volcano_Close(i);
             }

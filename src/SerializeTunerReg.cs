@@ -595,4 +595,84 @@ using System.Xml.Serialization;
             }
         }
     }
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.1432")]
+    [System.SerializableAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://schemas.register-map.example/NXPFE/V4")]
+    [System.Xml.Serialization.XmlRootAttribute("Board", Namespace="http://schemas.register-map.example/NXPFE/V4", IsNullable=false)]
+    public partial class BoardType {
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("Control")]
+        public ControlType[] Control { get; set; }
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("RegisterList")]
+        public RegisterListType[] RegisterList { get; set; }
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string Name { get; set; }
+    }
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.1432")]
+    [System.SerializableAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://schemas.register-map.example/NXPFE/V4")]
+    public partial class RegisterListType {
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("Register")]
+        public RegisterType[] Register { get; set; }
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string Name { get; set; }
+    }
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.1432")]
+    [System.SerializableAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://schemas.register-map.example/NXPFE/V4")]
+    public partial class ControlType {
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("ItemList")]
+        public ItemListType[] ItemList { get; set; }
+        /// <remarks/>
+        public NumericListType NumericList { get; set; }
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string Name { get; set; }
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string Function { get; set; }
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string Group { get; set; }
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string FriendlyName { get; set; }
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public BaseContentTypeType ContentType { get; set; }
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string Description { get; set; }
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string Attributes { get; set; }
+    }
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.1432")]
+    [System.SerializableAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://schemas.register-map.example/NXPFE/V4")]
+    public partial class RegisterBitFieldType : ControlType {
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public byte PositionInBits { get; set; }
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public byte WidthInBits { get; set; }
+    }
 #pragma warning restore 1591

@@ -344,6 +344,7 @@ namespace quabeVan
 				else
 					return null;
 			}
+			set { if (this.cboComboBox.SelectedItem != null) ((cboItem)this.cboComboBox.SelectedItem).ItemTip = value; }
 		}
 		/// <summary>
 		/// Gets the selected item enable

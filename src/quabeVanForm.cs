@@ -11,7 +11,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Diagnostics;
-using AdvancedDataGridView;
+using AdvancedDataGridView; using DataGridViewNumericUpDownElements;
 
 namespace quabeVan
 {

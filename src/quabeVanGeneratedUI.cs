@@ -347,7 +347,7 @@ namespace quabeVan
 		{
 			quabeVanGenericControl Ctrl;
 			Ctrl = SearchCtrlByName(CtrlName);
-			Ctrl.GetProperty(PropertyName, out PropertyValue);
+			PropertyValue = null; Ctrl.GetProperty(PropertyName, ref PropertyValue);
 		}
 		#endregion
 	

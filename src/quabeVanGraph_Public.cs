@@ -12,26 +12,7 @@ namespace quabeVan
 
     #endregion
 
-    #region "Structures"
-    /// <summary>
-    /// Sequential layout keeps the field order fixed in memory.
-    /// </summary>
-    [StructLayout(LayoutKind.Sequential)]
-    public struct quabeVanGraphPoint
-    {
-        //real X value
-        public double X;
 
-        //real Y value
-        public double Y;
-
-        //Marker Index
-        public uint MarkerIndex;
-
-        public object Obj;
-    }
-
-    #endregion
 
     #region "Enumerations"
 

@@ -18,7 +18,7 @@ namespace quabeVan
         public int ItemData { get { return m_itemData; } }
 
         private string m_itemTip;
-        public string ItemTip { get { return m_itemTip; } }
+        public string ItemTip { get { return m_itemTip; } set { m_itemTip = value; } }
 
         private bool m_itemEnable;
         /// <summary>

@@ -25,6 +25,31 @@ namespace quabeVan
 		System.ComponentModel.Container components;
 		#endregion
 
+		#region Constructor
+		/// <summary>
+		/// The value is shown as Value = raw * A1 + A0, starting with A0 = 0 and A1 = 1.
+		/// </summary>
+		public quabeVanNumericUpDownUserControl() : base()
+		{
+			InitializeComponent();
+			m_A0 = 0;
+			m_A1 = 1;
+			m_minimum = nudNumericUpDown.Minimum;
+			m_maximum = nudNumericUpDown.Maximum;
+			m_increment = nudNumericUpDown.Increment;
+			m_decimalPlaces = 0;
+			UpdateStrFormat();
+			nudNumericUpDown.ValueChanged += new System.EventHandler(OnNumericUpDownValueChanged);
+			nudNumericUpDown.MouseDown += new MouseEventHandler(OnNumericUpDownMouseDown);
+			txtNumericUpDown.MouseDown += new MouseEventHandler(OnNumericUpDownMouseDown);
+			TipControls = new Control[2] { nudNumericUpDown, txtNumericUpDown };
+			AddControl(nudNumericUpDown);
+			AddControl(txtNumericUpDown);
+			ReadOnly = false;
+			txtNumericUpDownUpdate();
+		}
+		#endregion
+
 		#region Events
 		/// <summary>
 		/// Occurs when the Value property has changed.

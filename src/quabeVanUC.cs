@@ -235,7 +235,7 @@ namespace quabeVan
             int low = -1;
             bool isValueOk = false;
 
-            if (DataGridViewNumericUpDownElements.IsNumericUpDown(ctrl))
+            if ((ctrl is NumericUpDown))
             {
                 // Both bounds are inclusive, so with Minimum 0 and Maximum 10 the values 0 and 10
                 // both pass.

@@ -207,7 +207,7 @@ namespace quabeVan
         /// <summary>
         /// Minimum size of the logic control catalog entry
         /// </summary>
-        public int LabelMinimumSize
+        public virtual int LabelMinimumSize
         {
             get
             {

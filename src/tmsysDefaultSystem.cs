@@ -15,7 +15,7 @@ namespace quabeVan
     /// ItmsysDefaultSystem.
     /// </summary>
     [ClassInterface(ClassInterfaceType.None)]
-    public class tmsysDefaultSystem : quabeVanForm, ItmsysDefaultSystem
+    public partial class tmsysDefaultSystem : quabeVanForm, ItmsysDefaultSystem
     {
         public Button btnConsole;
         public Button btnI2CProperties;

@@ -924,7 +924,7 @@ namespace quabeVan
           {
             case "System":
               #region "System"
-              switch (ubtnWrite.SelectedIndex)
+              switch (SelectedWriteAction())
               {
                 case 0://"Hw Init"
                   W_errCode = Module1.Volcano_HwInit(Index, (_Volcano_ModeMS_Item_t)Index);
@@ -947,7 +947,7 @@ namespace quabeVan
               break;
             case "BtmRamProg":
               #region "btm prog write"
-              switch (ubtnWrite.SelectedIndex)
+              switch (SelectedWriteAction())
               {
                 case 0://"BTM reset"
                   W_errCode_btm_prog_write = Module1.OVC_BTM_PROG_Reset(Index);
@@ -971,7 +971,7 @@ namespace quabeVan
 
             #region "Trackings"
             case "Remote Mode":
-              switch (ubtnWrite.SelectedIndex)
+              switch (SelectedWriteAction())
               {
                 case 0: //"Remote Mode Hardware write"
                   {

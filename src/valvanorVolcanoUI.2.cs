@@ -1,0 +1,246 @@
+namespace quabeVan
+{
+  using System;
+  using System.Collections.Generic;
+  using System.IO;
+  using System.Windows.Forms;
+
+  public partial class valvanorVolcanoUI
+  {
+    private RegisterVolcanoAPI RegistersAPI;
+
+    /// <summary>
+    /// Device window of one Volcano unit (0 master, 1 slave): the register-map tabs are built
+    /// from Volcano.xml beside the program, then the unit's settings are loaded.
+    /// </summary>
+    public valvanorVolcanoUI(int index, string appPath, int appMode)
+      : base(index, appPath, appMode)
+    {
+      bool ctorSucceeded = false;
+      string currentConfigPath = null;
+      try
+      {
+        this.InitializeComponent();
+        this.Text = ProductName + " Volcano " + index + " | " + ProductVersion;
+
+        RegistersAPI = new RegisterVolcanoAPI((ushort)index, index);
+        GeneratedUI = new quabeVanGeneratedUI(index, RegistersAPI, Path.Combine(Application.StartupPath, "Volcano.xml"));
+        GeneratedUI.ValueChange += this.OnValueChange;
+        GeneratedUI.RepeatReadEnable += this.OnRepeatReadEnable;
+        GeneratedUI.EvtUpdateEventEnable += this.OnEvtUpdateEventEnable;
+        GeneratedUI.MouseDown += this.RecordMacroGetControl_;
+        GeneratedUI.SetAppMode(((appMode & 0x80) != 0) ? quabeVanGeneratedUI._appMode.Expert : quabeVanGeneratedUI._appMode.Normal);
+
+        List<Control> tabs = new List<Control>(GeneratedUI.Controls);
+        tabs.Add(otabAbout);
+        tabs.Sort(CompareByBFName);
+        otabControls.TabPages.Clear();
+        foreach (Control tab in tabs)
+          otabControls.TabPages.Add((TabPage)tab);
+        otabControls.SelectedIndex = 0;
+
+        for (int i = 0; i < WriteItems.Length; i += 2)
+          ubtnWrite.AddItem(WriteItems[i], 0, WriteItems[i + 1], true);
+        ubtnWrite.SelectedIndex = 0;
+        ubtnWrite.Enabled = true;
+        ubtnRead.AddItem("Read", 0, "Read all registers once", true);
+        ubtnRead.AddItem("Repeat Read", 1, "Read all registers every 500 ms", true);
+        ubtnRead.SelectedIndex = 0;
+        ubtnRead.Enabled = true;
+        ubtnRead.ComboBoxSelectedIndexChanged += new EventHandler(this.ubtnRead_SelectedIndexChanged);
+        ubtnRead.ComboBoxSelectedIndexChanged -= new EventHandler(this.cboComboButton_SelectedIndexChanged);
+
+        this.RegisterCallbacks(true);
+        m_controlsUpdateEventEnable = true;
+        m_bI2CRepeatReadEnable = true;
+
+        SaveConfig(AppPath + "Config\\" + this.Name + "-" + Index + "-" + "Default" + ".xml", _tmConfigLoadMode_t.REGMAP_VALUE_MODE, false);
+        currentConfigPath = AppPath + "Config\\" + this.Name + "-" + Index + "-" + "Current" + ".xml";
+        if (File.Exists(currentConfigPath))
+          LoadConfig(currentConfigPath, _tmConfigLoadMode_t.REGMAP_VALUE_MODE);
+        else
+          m_loadConfigDone = true;
+        UpdateControlsFromDriver();
+        ctorSucceeded = true;
+      }
+      finally
+      {
+        if (!ctorSucceeded)
+          base.Dispose(true);
+      }
+    }
+
+    /// <summary>
+    /// Label and tip of each Write item; items that share a label are the actions of one group.
+    /// </summary>
+    private static readonly string[] WriteItems = {
+      "System", "Hw Init", "BtmWromProg", "", "BtmRomProg", "", "BtmRamProg", "BTM reset", "Remote Mode", "Remote Mode Hardware write" };
+
+    /// <summary>
+    /// Position of the selected Write item among the items of its group.
+    /// </summary>
+    private int SelectedWriteAction()
+    {
+      return ubtnWrite.SelectedIndex - Array.IndexOf(WriteItems, ubtnWrite.SelectedLabel) / 2;
+    }
+
+    /// <summary>
+    /// Refreshes every register-map control of this unit from the chip.
+    /// </summary>
+    public void UpdateControlsFromDriver()
+    {
+      GeneratedUI.UpdateFromDriver();
+      UpdateUserDefinedControls();
+    }
+
+    private unsafe void UpdateIdentity()
+    {
+      tmSWVersion guiVersion;
+      byte address = Module1.REG_ID;
+      byte chipId = 0;
+
+      GetGUIVersion(&guiVersion);
+      olstVersionInfo.Items.Clear();
+      olstVersionInfo.Items.Add("GUI version: " + guiVersion.majorVersion + "." + guiVersion.minorVersion + "." + guiVersion.buildNumber);
+      if (RegistersAPI.I2CRead(Index, 1, &address, 1, &chipId) == Module1.TM_OK)
+        olstVersionInfo.Items.Add("Volcano " + Index + " chip ID: 0x" + chipId.ToString("X2"));
+      else
+        olstVersionInfo.Items.Add("Volcano " + Index + " not answering");
+    }
+
+    #region Callback functions
+    private double CtrlValue(string ctrlName)
+    {
+      double value;
+      GeneratedUI.GetCtrlValue(ctrlName, out value);
+      return value;
+    }
+
+    private int ItemValue(string ctrlName)
+    {
+      int value;
+      GeneratedUI.GetValue(ctrlName, out value);
+      return value;
+    }
+
+    /// <summary>
+    /// Tunes the unit to the RF numeric's frequency (MHz) and shows the VCO it runs at.
+    /// </summary>
+    public void OVC_Tune_Button_VCO()
+    {
+      Module1.Volcano_SetRF(Index, Convert.ToUInt32(CtrlValue("RF_numeric") * 1000), Module1.Units[Index].Blanking ? 1u : 0u);
+      UFD_VCO_numeric();
+    }
+
+    public unsafe void UFD_VCO_numeric()
+    {
+      uint vcoMHz = 0;
+      if (Module1.Volcano_GetVCO(Index, &vcoMHz) == Module1.TM_OK)
+        GeneratedUI.SetCtrlValue("VCO_numeric", (double)vcoMHz);
+    }
+
+    public void OVC_Tune_Button_QCCO()
+    {
+      Module1.Volcano_TuneQCCO(Index);
+      GeneratedUI.UpdateFromDriver();
+    }
+
+    /// <summary>
+    /// The step is in kHz; the RF numeric moves by it.
+    /// </summary>
+    public void OVC_RF_step_numeric()
+    {
+      GeneratedUI.SetProperty("RF_numeric", "Increment", (decimal)(CtrlValue("RF_step_numeric") / 1000));
+    }
+
+    public unsafe void OVC_Thermometer_Read_Thermo_Button()
+    {
+      int degrees = 0;
+      if (Module1.Volcano_GetTemperature(Index, &degrees) == Module1.TM_OK)
+        GeneratedUI.SetCtrlValue("Thermo_numeric", (double)degrees);
+    }
+
+    public unsafe void OVC_Read_FVCO_Button()
+    {
+      uint fvcoMHz = 0;
+      if (Module1.Volcano_GetFVCO(Index, &fvcoMHz) == Module1.TM_OK)
+        GeneratedUI.SetCtrlValue("FVCO_numeric", (double)fvcoMHz);
+    }
+
+    public void OVC_Launch_fvco_max_Launch_btn()
+    {
+      Module1.Volcano_LaunchFvcoMax(Index);
+      OVC_Read_FVCO_Button();
+    }
+
+    public void OVC_daisy_out_swing()
+    {
+      Module1.Volcano_SetDaisyOutSwing(Index, ItemValue("daisy_out_swing_item"));
+    }
+
+    public unsafe void UFD_daisy_out_swing()
+    {
+      int value = 0;
+      if (Module1.Volcano_GetDaisyOutSwing(Index, &value) == Module1.TM_OK)
+        GeneratedUI.SetValue("daisy_out_swing_item", value);
+    }
+
+    public void OVC_RF_PA_power()
+    {
+      Module1.Volcano_SetRFPAPower(Index, ItemValue("rf_pa_power_item"));
+    }
+
+    public unsafe void UFD_RF_PA_power()
+    {
+      int value = 0;
+      if (Module1.Volcano_GetRFPAPower(Index, &value) == Module1.TM_OK)
+        GeneratedUI.SetValue("rf_pa_power_item", value);
+    }
+
+    public void OVC_PowerState()
+    {
+      Module1.Volcano_SetPowerStateMode(Index, (_Volcano_PowerStateMode_Item_t)ItemValue("PowerState_item"));
+    }
+
+    public unsafe void UFD_PowerState()
+    {
+      _Volcano_PowerStateMode_Item_t mode = _Volcano_PowerStateMode_Item_t.PowerStateMode_Item_Off;
+      if (Module1.Volcano_GetPowerStateMode(Index, &mode) == Module1.TM_OK)
+        GeneratedUI.SetValue("PowerState_item", (int)mode);
+    }
+
+    /// <summary>
+    /// Reads both phase shifters back from the chip into their controls.
+    /// </summary>
+    public void OVC_ATRF_Phase()
+    {
+      GeneratedUI.UpdateFromDriver("ATRF_PHASE_SHIFTER_2_atrf_phase_selector_numeric");
+      GeneratedUI.UpdateFromDriver("RF_PHASE_SHIFTER_2_rf_phase_selector_numeric");
+    }
+
+    public void OVC_Update_Prog()
+    {
+      Module1.Volcano_UpdateProg(Index);
+      GeneratedUI.UpdateFromDriver();
+    }
+
+    public void OVC_page_select()
+    {
+      Module1.Volcano_SetPage(Index, ItemValue("Page_select_item"));
+    }
+
+    /// <summary>
+    /// Shows the phase shifter field in degrees: each step is 45 degrees.
+    /// </summary>
+    public void UFD_ATRF_phase_selector()
+    {
+      GeneratedUI.SetValue("ATRF_phase_selector_deg_item", (int)CtrlValue("ATRF_PHASE_SHIFTER_2_atrf_phase_selector_numeric"));
+    }
+
+    public void UFD_RF_phase_selector()
+    {
+      GeneratedUI.SetValue("RF_phase_selector_deg_item", (int)CtrlValue("RF_PHASE_SHIFTER_2_rf_phase_selector_numeric"));
+    }
+    #endregion
+  }
+}
