@@ -4,6 +4,7 @@ using System.Windows.Forms;
 
 [assembly: AssemblyProduct("OM3999")]
 [assembly: AssemblyVersion("1.2.3.0")]
+[assembly: AssemblyFileVersion("1.2.3.0")]
 
 namespace quabeVan
 {

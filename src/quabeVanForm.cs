@@ -406,7 +406,7 @@ namespace quabeVan
 
             m_objectIsFound = false;
             m_controlIsFound = false;
-            m_controlIsSet = false;
+            m_controlIsGet = false;
 
             // Necessary for remote client form control
             if (Visible == false && m_remoteClient == true)
@@ -615,7 +615,7 @@ namespace quabeVan
 
             m_objectIsFound = false;
             m_controlIsFound = false;
-            m_controlIsSet = false;
+            m_controlIsGet = false;
 
             // Necessary for remote client form control
             if (Visible == false && m_remoteClient == true)
@@ -1588,7 +1588,7 @@ namespace quabeVan
             if (m_macroIsRecording == true && e.Button.Equals(MouseButtons.Middle))
             {
                 controlName = GetControlName(sender);
-                RecordMacroAddControl("999", controlName, _tmControlEditMode_t.TM_CONTROL_READ);
+                RecordMacroAddControl("0", controlName, _tmControlEditMode_t.TM_CONTROL_READ);
             }
         }
 
@@ -1600,7 +1600,7 @@ namespace quabeVan
             if (m_macroIsRecording == true)
             {
                 controlName = GetControlName(sender);
-                RecordMacroAddControl("999", controlName, _tmControlEditMode_t.TM_CONTROL_WRITE);
+                RecordMacroAddControl("0", controlName, _tmControlEditMode_t.TM_CONTROL_WRITE);
             }
         }
 
@@ -1760,7 +1760,7 @@ namespace quabeVan
                 return;
 
             if (controlEditMode == _tmControlEditMode_t.TM_CONTROL_WRITE)
-                str.Append("MyApplication." + "SetParameter" + "\"");
+                str.Append("MyApplication." + "SetParameter" + "(\"");
             else
                 str.Append("value = " + "MyApplication." + "GetParameter" + "(\"");
 
@@ -1847,7 +1847,7 @@ namespace quabeVan
                 return Return;
 
             if (controlEditMode == _tmControlEditMode_t.TM_CONTROL_WRITE)
-                str.Append("MyApplication." + "SetParameter" + "\"");
+                str.Append("MyApplication." + "SetParameter" + "(\"");
             else
                 str.Append(ParameterName + " = " + "MyApplication." + "GetParameter" + "(\"");
 
@@ -2860,10 +2860,10 @@ namespace quabeVan
                 if (fileId != null)
                 {
                     sRead = new StreamReader(fileId);
-                    // Matches lines like MyApplication.SetParameter"Dev", "Page", "Ctrl", "Val";
-                    // values may hold letters, digits, '_', '-', ':', '.', '\'. Lines that do not
+                    // Matches lines like MyApplication.SetParameter("Dev", "Page", "Ctrl", "Val");
+                    // the value is anything up to its closing quote. Lines that do not
                     // match are skipped.
-                    pattern = "MyApplication.SetParameter\\s*\"(?<DeviceName>\\w*)\", \"(?<PageName>\\w*)\", \"(?<ControlName>\\w*)\", \"(?<Value>[-:.\\\\\\w]*)\"";
+                    pattern = "MyApplication.SetParameter\\s*\\(?\"(?<DeviceName>\\w*)\", \"(?<PageName>\\w*)\", \"(?<ControlName>\\w*)\", \"(?<Value>[^\"]*)\"";
                     r = new Regex(pattern);
 
                     while (sRead.EndOfStream != x)

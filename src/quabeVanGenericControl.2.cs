@@ -158,17 +158,18 @@ namespace quabeVan
         /// <summary>
         /// A change made by the user (not by Data or sData) writes the field with a
         /// read-modify-write of its register and then asks the owner to act on it (SetRequest).
+        /// The change is reported as made by the inner control, whose name macros record.
         /// </summary>
         private void OnControlValueChanged(object sender, EventArgs e)
         {
             if (!m_bUpdateOnValueChange)
                 return;
-            raise_ValueChange(this, new ValueChangeArgs(m_Control.ctrlData));
+            raise_ValueChange(m_Control.DedicatedControl, new ValueChangeArgs(m_Control.ctrlData));
             if (m_bRegisterAccess)
                 WriteData((ReadData() & ~RegMask) | (((uint)m_Control.Data << BitField.PositionInBits) & RegMask));
             raise_SetRequest();
             raise_SetRequestDetail(ControlName, m_Control.ctrlData);
-            raise_EvtUpdateEventEnable(this, true);
+            raise_EvtUpdateEventEnable(m_Control.DedicatedControl, true);
         }
 
         /// <summary>

@@ -488,6 +488,7 @@ namespace quabeVan
             {
                 this.m_I2CProp = new valvanorI2CUI(0, quabeVanForm.AppPath, base.AppMode, spiEnabled);
                 this.m_I2CProp.FormClosing += new FormClosingEventHandler(this.tmsysDefaultSystem_FormClosing);
+                this.m_I2CProp.RegisterSetParameter(new SetParameterDelegate(this.SetParameter));
             }
         }
 
@@ -497,6 +498,7 @@ namespace quabeVan
             {
                 this.m_I2CProp = new valvanorI2CUI(0, quabeVanForm.AppPath, base.AppMode, false);
                 this.m_I2CProp.FormClosing += new FormClosingEventHandler(this.tmsysDefaultSystem_FormClosing);
+                this.m_I2CProp.RegisterSetParameter(new SetParameterDelegate(this.SetParameter));
             }
         }
 
@@ -672,10 +674,11 @@ namespace quabeVan
                 key3 = key4.CreateSubKey(@"OBSARIA Semiconductors" + @"\" + this.ProductName + " " + this.ProductVersion);
                 key3.SetValue("ApplicationMode", base.AppMode);
             }
-            else if (str == "68")
+            else if (str == "68" && ((object[])e.CommonParameters)[1] is int)
             {
-                // Here [1] must be an int, or the cast throws. With debug bits set, the command
-                // turns debug off. Otherwise it turns debug on, and only 0x70000 stores the mode.
+                // Only the console's key path (key 68 with its modifiers in [1]) lands here. With
+                // debug bits set, it turns debug off. Otherwise it turns debug on, and only
+                // 0x70000 stores the mode.
                 if (((int)((object[])e.CommonParameters)[1] == 0x30000) || ((int)((object[])e.CommonParameters)[1] == 0x70000))
                 {
                     if ((base.AppMode & 240) != 0)

@@ -11,7 +11,7 @@ namespace quabeVan
 
     /// <summary>
     /// Device window of one Volcano unit (0 master, 1 slave): the register-map tabs are built
-    /// from Volcano.xml beside the program, then the unit's settings are loaded.
+    /// from Volcano.xml in the data folder (beside the program unless the registry names another), then the unit's settings are loaded.
     /// </summary>
     public valvanorVolcanoUI(int index, string appPath, int appMode)
       : base(index, appPath, appMode)
@@ -24,7 +24,7 @@ namespace quabeVan
         this.Text = ProductName + " Volcano " + index + " | " + ProductVersion;
 
         RegistersAPI = new RegisterVolcanoAPI((ushort)index, index);
-        GeneratedUI = new quabeVanGeneratedUI(index, RegistersAPI, Path.Combine(Application.StartupPath, "Volcano.xml"));
+        GeneratedUI = new quabeVanGeneratedUI(index, RegistersAPI, AppPath + "Volcano.xml");
         GeneratedUI.ValueChange += this.OnValueChange;
         GeneratedUI.RepeatReadEnable += this.OnRepeatReadEnable;
         GeneratedUI.EvtUpdateEventEnable += this.OnEvtUpdateEventEnable;
