@@ -60,6 +60,19 @@ namespace quabeVan
 			}
 		}
 	
+		/// <summary>
+		/// Register transfers go to this API's unit in the driver, which also logs them.
+		/// </summary>
+		public override unsafe uint I2CRead(int tUnit, uint AddrSize, byte* pAddr, uint ReadLen, byte* pData)
+		{
+			return Module1.Volcano_Read(this.unit, AddrSize, pAddr, ReadLen, pData);
+		}
+
+		public override unsafe uint I2CWrite(int tUnit, uint AddrSize, byte* pAddr, uint WriteLen, byte* pData)
+		{
+			return Module1.Volcano_Write(this.unit, AddrSize, pAddr, WriteLen, pData);
+		}
+
 		#region IDispose members
 		private void internalDispose()
 		{
