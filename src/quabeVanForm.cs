@@ -2182,6 +2182,14 @@ namespace quabeVan
 
             m_controlIsSet = false;
 
+            // Error reporting marks the control with the value as its error text; null clears it.
+            if (m_controlReportError && ctrl is Control)
+            {
+                erpError.SetError((Control)ctrl, value ?? "");
+                m_controlIsSet = true;
+                return;
+            }
+
             // Configuration load
             try
             {

@@ -30,14 +30,6 @@ namespace quabeVan
 			quabeVanGenericControl BF;
 
 			BFControlList = new List<quabeVanGenericControl>();
-			if (Board.Control != null)
-			{
-				foreach (ControlType Control in Board.Control)
-				{
-					if (quabeVanGenericControl.ControlIsValid(Control))
-						AddToControlList(new quabeVanGenericControl(Index, RegistersAPI, Control, m_bShortName));
-				}
-			}
 			if (Board.RegisterList != null)
 			{
 				foreach (RegisterListType RegisterList in Board.RegisterList)
@@ -55,6 +47,16 @@ namespace quabeVan
 							}
 						}
 					}
+				}
+			}
+			// Controls come after the bit fields, so a refresh reaches the registers before the
+			// controls whose callbacks read them.
+			if (Board.Control != null)
+			{
+				foreach (ControlType Control in Board.Control)
+				{
+					if (quabeVanGenericControl.ControlIsValid(Control))
+						AddToControlList(new quabeVanGenericControl(Index, RegistersAPI, Control, m_bShortName));
 				}
 			}
 			BFControlList.Sort(CompareByBFName);

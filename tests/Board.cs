@@ -11,7 +11,7 @@ using Xunit;
 namespace OM3999.Tests
 {
     /// <summary>
-    /// Starts the program's System form as Main does, on a clean Config folder, and gives the
+    /// Starts the program's System form as Main does, on a fresh board and a clean Config folder, and gives the
     /// tests access to the parts the program keeps private.
     /// </summary>
     public static class Board
@@ -33,6 +33,7 @@ namespace OM3999.Tests
             if (Directory.Exists(config))
                 foreach (string file in Directory.GetFiles(config, "*-Current.xml"))
                     File.Delete(file);
+            Module1.Units = new Module1.Unit[] { new Module1.Unit(), new Module1.Unit() };
             OM3999_DUALSystem system = new OM3999_DUALSystem();
             system.Show();
             Pump();

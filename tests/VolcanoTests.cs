@@ -1,0 +1,153 @@
+using System;
+using System.Windows.Forms;
+using quabeVan;
+using Xunit;
+
+namespace OM3999.Tests
+{
+    /// <summary>
+    /// The Volcano device windows: register-map controls, commands and callbacks.
+    /// </summary>
+    public class VolcanoTests
+    {
+        private static quabeVanGeneratedUI Map(valvanorVolcanoUI ui)
+        {
+            return Board.Field<quabeVanGeneratedUI>(ui, "GeneratedUI");
+        }
+
+        private static ComboBox Combo(valvanorVolcanoUI ui, string name)
+        {
+            return (ComboBox)Board.Field<quabeVanUserControl>(Map(ui).GetCtrl(name), "m_Control").DedicatedControl;
+        }
+
+        [Fact]
+        public void ItemControlWritesItsFieldOfThatUnitOnly()
+        {
+            using (OM3999_DUALSystem system = Board.Start())
+            {
+                Module1.Units[0].Registers[Module1.REG_PA] = 0;
+                Module1.Units[1].Registers[Module1.REG_PA] = 0;
+                Assert.True(system.SetParameter("valvanorVolcanoUI", "1", "PA_rf_pa_power_item", "2"));
+                Assert.True(system.SetParameter("valvanorVolcanoUI", "1", "PA_daisy_out_swing_item", "3"));
+                Assert.Equal(0x32, Module1.Units[1].Registers[Module1.REG_PA]);
+                Assert.Equal(0, Module1.Units[0].Registers[Module1.REG_PA]);
+            }
+        }
+
+        [Fact]
+        public void ReadBringsRegisterValuesBackThroughTheMapCoefficients()
+        {
+            using (OM3999_DUALSystem system = Board.Start())
+            {
+                valvanorVolcanoUI ui = Board.Volcano(system, 0);
+                Module1.Units[0].Registers[0x06] = 0xFD; // field is bits 0-2: 5
+                Module1.Units[0].Registers[Module1.REG_THERMO] = 70;
+                Board.Call(ui, "ubtnRead_ButtonClick", ui, EventArgs.Empty);
+                Assert.Equal(5m, decimal.Parse(system.GetParameter("valvanorVolcanoUI", "0", "ATRF_PHASE_SHIFTER_2_atrf_phase_selector_numeric")));
+                Assert.Equal(30m, decimal.Parse(system.GetParameter("valvanorVolcanoUI", "0", "THERMO_thermo_numeric")));
+                Assert.Equal(5, Combo(ui, "ATRF_phase_selector_deg_item").SelectedIndex);
+            }
+        }
+
+        [Fact]
+        public void InternalItemsShowOnlyInExpertModeAndInvalidFieldsAreSkipped()
+        {
+            using (OM3999_DUALSystem system = Board.Start())
+            {
+                valvanorVolcanoUI ui = Board.Volcano(system, 0);
+                Assert.Equal(4, Combo(ui, "PA_rf_pa_power_item").Items.Count);
+                Map(ui).SetAppMode(quabeVanGeneratedUI._appMode.Expert);
+                Assert.Equal(5, Combo(ui, "PA_rf_pa_power_item").Items.Count);
+                Assert.Throws<Exception>(() => Map(ui).GetCtrl("QCCO_unused_numeric"));
+            }
+        }
+
+        [Fact]
+        public void RegisterValuesComeBackAfterARestart()
+        {
+            using (OM3999_DUALSystem system = Board.Start())
+                system.SetParameter("valvanorVolcanoUI", "1", "PA_rf_pa_power_item", "3");
+            Module1.Units[1].Registers[Module1.REG_PA] = 0;
+            using (OM3999_DUALSystem system = new OM3999_DUALSystem())
+                Assert.Equal(3, Module1.Units[1].Registers[Module1.REG_PA] & 7);
+        }
+
+        [Fact]
+        public void InitReportsSuccessAndAClosedUnitFails()
+        {
+            using (OM3999_DUALSystem system = Board.Start())
+            {
+                valvanorVolcanoUI slave = Board.Volcano(system, 1);
+                Board.Call(slave, "ubtnInit_ButtonClick", slave, EventArgs.Empty);
+                Assert.True(Module1.Units[1].Initialised);
+                Assert.Equal(_Volcano_ModeMS_Item_t.ModeMS_Item_Slave, Module1.Units[1].ModeMS);
+                Assert.Equal("Initialization succeeded", Board.Field<quabeVanButtonUserControl>(slave, "ubtnInit").Text);
+
+                Module1.Volcano_Close(1);
+                Board.Call(slave, "ubtnInit_ButtonClick", slave, EventArgs.Empty);
+                Assert.Equal("Initialization failed", Board.Field<quabeVanButtonUserControl>(slave, "ubtnInit").Text);
+                Module1.Volcano_Open(1);
+            }
+        }
+
+        [Fact]
+        public void EachWriteItemReachesItsDriverCall()
+        {
+            using (OM3999_DUALSystem system = Board.Start())
+            {
+                valvanorVolcanoUI ui = Board.Volcano(system, 0);
+                quabeVanComboButtonUserControl write = Board.Field<quabeVanComboButtonUserControl>(ui, "ubtnWrite");
+
+                write.SelectedLabel = "Remote Mode";
+                Board.Call(ui, "ubtnWrite_ButtonClick", ui, EventArgs.Empty);
+                Assert.True(Module1.Units[0].RemoteMode);
+
+                Module1.Units[0].Registers[Module1.REG_PA] = 0x13;
+                write.SelectedLabel = "BtmRamProg";
+                Board.Call(ui, "ubtnWrite_ButtonClick", ui, EventArgs.Empty);
+                Assert.Equal(0, Module1.Units[0].Registers[Module1.REG_PA]);
+
+                write.SelectedLabel = "System";
+                Board.Call(ui, "ubtnWrite_ButtonClick", ui, EventArgs.Empty);
+                Assert.False(Module1.Units[0].RemoteMode);
+                Assert.Equal("All registers initialized", write.SelectedTip);
+            }
+        }
+
+        [Fact]
+        public void RepeatReadFollowsTheChipOnlyWithTheRepeatItem()
+        {
+            using (OM3999_DUALSystem system = Board.Start())
+            {
+                valvanorVolcanoUI ui = Board.Volcano(system, 0);
+                quabeVanComboButtonUserControl read = Board.Field<quabeVanComboButtonUserControl>(ui, "ubtnRead");
+                Module1.Units[0].Registers[0x07] = 6;
+                Board.Call(ui, "otmrRepeatRead_Tick", ui, EventArgs.Empty);
+                Assert.Equal(0m, decimal.Parse(system.GetParameter("valvanorVolcanoUI", "0", "RF_PHASE_SHIFTER_2_rf_phase_selector_numeric")));
+                read.SelectedIndex = 1;
+                Board.Call(ui, "otmrRepeatRead_Tick", ui, EventArgs.Empty);
+                Assert.Equal(6m, decimal.Parse(system.GetParameter("valvanorVolcanoUI", "0", "RF_PHASE_SHIFTER_2_rf_phase_selector_numeric")));
+            }
+        }
+
+        [Fact]
+        public void CallbacksTuneTheChipAndShowWhatItMeasures()
+        {
+            using (OM3999_DUALSystem system = Board.Start())
+            {
+                Assert.True(system.SetParameter("valvanorVolcanoUI", "1", "RF_numeric", "2400"));
+                Assert.Equal(2400000u, Module1.Units[1].RFkHz);
+                Assert.Equal("9600", system.GetParameter("valvanorVolcanoUI", "1", "VCO_numeric").Split('.')[0]);
+
+                Assert.True(system.SetParameter("valvanorVolcanoUI", "1", "PowerState_item", "2"));
+                Assert.Equal(_Volcano_PowerStateMode_Item_t.PowerStateMode_Item_On_Pos, Module1.Units[1].PowerState);
+
+                Assert.True(system.SetParameter("valvanorVolcanoUI", "1", "Read_Thermo_btn", ""));
+                Assert.Equal("25", system.GetParameter("valvanorVolcanoUI", "1", "Thermo_numeric").Split('.')[0]);
+
+                Assert.True(system.SetParameter("valvanorVolcanoUI", "1", "SetSynchro_btn", ""));
+                Assert.Equal(2, Module1.Units[1].Synchro);
+            }
+        }
+    }
+}
