@@ -566,8 +566,7 @@ namespace quabeVan{
 
 
         /// <summary>
-        /// Initialises unit 0 as master and unit 1 as slave; the path indicator turns green when
-        /// both succeed, red otherwise.
+        /// Initialises unit 0 as master and unit 1 as slave, then refreshes both device windows.
         /// </summary>
         private void btnInitBoard_Click(object sender, System.EventArgs e)
         {
@@ -577,7 +576,6 @@ namespace quabeVan{
 
             err = Module1.Volcano_HwInit(0, _Volcano_ModeMS_Item_t.ModeMS_Item_Master);
             if (err == 0) err = Module1.Volcano_HwInit(1, _Volcano_ModeMS_Item_t.ModeMS_Item_Slave);
-            cmpPath0.pibPathProgramOK.ImageIndex = (err == 0) ? 1 : 0;
 
             UpdateControlFromDriver();
         }
