@@ -1,0 +1,81 @@
+using System;
+using System.Windows.Forms;
+using quabeVan;
+using Xunit;
+
+namespace OM3999.Tests
+{
+    /// <summary>
+    /// The SPI properties window: each setting reaches the bus driver.
+    /// </summary>
+    public class SpiPropertiesTests
+    {
+        private static valvanorI2CUI Open(OM3999_DUALSystem system)
+        {
+            Board.Call(system, "btnI2CProperties__Click", system, EventArgs.Empty);
+            return Board.Field<valvanorI2CUI>(system, "m_I2CProp");
+        }
+
+        [Fact]
+        public void ApplySendsPolarityAndLineModeAndTheBitrateFollowsItsBox()
+        {
+            using (OM3999_DUALSystem system = Board.Start())
+            {
+                valvanorI2CUI spi = Open(system);
+                Board.Field<RadioButton>(spi, "rdbCsPolarityActiveLow").Checked = true;
+                Board.Field<RadioButton>(spi, "rdbSpiMode3Lines").Checked = true;
+                Board.Call(spi, "btnApplySpiSettings_Click", spi, EventArgs.Empty);
+                Assert.Equal(tmSpiCsPolarityDef.CS_POL_ACT_LOW, Module1.CsPolarity);
+                Assert.Equal(tmSpiModeDef.SPI_MODE_3_LINES, Module1.SpiMode);
+
+                Assert.True(system.SetParameter("I2CProperties", null, "nudI2CBitrate0", "2000"));
+                Assert.Equal(2000u, Module1.BitrateKHz);
+            }
+        }
+
+        [Fact]
+        public void ScanListsTheAdaptersAndSetSelectsOne()
+        {
+            using (OM3999_DUALSystem system = Board.Start())
+            {
+                valvanorI2CUI spi = Open(system);
+                Assert.True(system.SetParameter("I2CProperties", null, "rdbI2CIdentSerialNumber0", "1"));
+                Assert.True(Module1.IdentBySerialNumber);
+                Board.Call(spi, "btnI2CIdentSerialNumberScanDevices0_Click", spi, EventArgs.Empty);
+                ComboBox serialNumbers = Board.Field<ComboBox>(spi, "cboI2CIdentSerialNumber0");
+                Assert.Equal(Module1.AdapterSerialNumbers, new[] { serialNumbers.Items[0].ToString(), serialNumbers.Items[1].ToString() });
+                serialNumbers.SelectedIndex = 1;
+                Board.Call(spi, "btnI2CIdentSerialNumberSetDevices0_Click", spi, EventArgs.Empty);
+                Assert.Equal("OM3999-0002", Module1.SerialNumber);
+            }
+        }
+
+        [Fact]
+        public void SimulatorFolderMustExist()
+        {
+            using (OM3999_DUALSystem system = Board.Start())
+            {
+                valvanorI2CUI spi = Open(system);
+                TextBox path = Board.Field<TextBox>(spi, "txtI2CPathSimuSamba");
+                path.Text = quabeVanForm.AppPath + "Config";
+                Board.Call(spi, "txtI2CPathSimuSamba_KeyPress", path, new KeyPressEventArgs('\r'));
+                Assert.Equal(path.Text, Module1.SimulatorPath);
+
+                path.Text = quabeVanForm.AppPath + "missing";
+                Board.Call(spi, "txtI2CPathSimuSamba_KeyPress", path, new KeyPressEventArgs('\r'));
+                Assert.NotEqual(path.Text, Module1.SimulatorPath);
+                Assert.NotEqual("", spi.erpError.GetError(path));
+            }
+        }
+
+        [Fact]
+        public void SavedSettingsAreSentAgainAtTheNextStart()
+        {
+            using (OM3999_DUALSystem system = Board.Start())
+                system.SetParameter("I2CProperties", null, "nudI2CBitrate0", "1500");
+            Module1.BitrateKHz = 0;
+            using (OM3999_DUALSystem system = new OM3999_DUALSystem())
+                Assert.Equal(1500u, Module1.BitrateKHz);
+        }
+    }
+}
