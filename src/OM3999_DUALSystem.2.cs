@@ -638,7 +638,7 @@ namespace quabeVan{
             if ((!m_controlsUpdateEventEnable || !m_loadConfigDone)) return;
             // Any change of frequency reprograms the device straight away, and also re-runs the
             // synchro sequence when it is checked.
-            btnPathProgram_Click(null, null);
+            btnPathProgram_Click(sender, null);
         }
 
 

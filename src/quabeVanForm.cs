@@ -2142,9 +2142,12 @@ namespace quabeVan
                     saveFileDialog.Title = "Save Automation Macro As";
                     saveFileDialog.Filter = "Text File (*.txt)|*.txt|All (*.*)|*.*";
                     saveFileDialog.FileName = "Macro.txt";
-                    if (saveFileDialog.ShowDialog() == DialogResult.OK)
-                    {
+                    if (m_remoteData != null)
+                        command = m_remoteData;
+                    else if (saveFileDialog.ShowDialog() == DialogResult.OK)
                         command = saveFileDialog.FileName;
+                    if (command != null)
+                    {
                         fileId = new FileStream(command, FileMode.Create);
                         sRead = new StreamWriter(fileId);
                         sRead.Write(m_macroRecord.ToString());
@@ -2860,9 +2863,13 @@ namespace quabeVan
             openFileDialog.Title = "Load Macro";
             openFileDialog.Filter = "Macro File (*.txt)|*.txt|All (*.*)|*.*";
             openFileDialog.FileName = ".txt";
-            if (openFileDialog.ShowDialog() == DialogResult.OK)
-            {
+            // A remote client names the file in m_remoteData, as for the settings files.
+            if (m_remoteClient == true && m_remoteData != null)
+                filename = m_remoteData;
+            else if (openFileDialog.ShowDialog() == DialogResult.OK)
                 filename = openFileDialog.FileName;
+            if (filename != null)
+            {
 
                 fileId = new FileStream(filename, FileMode.Open);
                 if (fileId != null)

@@ -1,0 +1,126 @@
+using System;
+using System.IO;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using quabeVan;
+using Xunit;
+
+namespace OM3999.Tests
+{
+    /// <summary>
+    /// Macros recorded in a window and played back, and the automation interface.
+    /// </summary>
+    public class AutomationTests
+    {
+        private static string Record(quabeVanForm form, Action actions)
+        {
+            string file = quabeVanForm.AppPath + "Config/" + form.Name + "Macro.txt";
+            form.KeyRecordMacro(false, false);
+            actions();
+            form.RemoteData = file;
+            form.KeyRecordMacro(false, false);
+            form.RemoteData = null;
+            return file;
+        }
+
+        private static void Play(quabeVanForm form, string file)
+        {
+            form.RemoteClient = true;
+            form.RemoteData = file;
+            Board.Call(form, "btnAutomationPlayMacro_Click", form, EventArgs.Empty);
+            form.RemoteClient = false;
+            form.RemoteData = null;
+        }
+
+        [Fact]
+        public void RecordedActionsPlayBack()
+        {
+            using (OM3999_DUALSystem system = Board.Start())
+            {
+                valvanorVolcanoUI slave = Board.Volcano(system, 1);
+                string systemMacro = Record(system, () =>
+                {
+                    Board.Field<quabeVanCommonPath>(system, "cmpPath0").nudMHzRFFreq.Value = 2400.5m;
+                    Board.Field<quabeVanCommonPath>(system, "cmpPath0").cboPathFunction.SelectedIndex = 2;
+                });
+                string slaveMacro = Record(slave, () => system.SetParameter("valvanorVolcanoUI", "1", "PA_rf_pa_power_item", "3"));
+                Assert.Contains("MyApplication.SetParameter(\"System\", \"0\", \"nudMHzRFFreq0\", \"2400500", File.ReadAllText(systemMacro));
+
+                system.SetParameter("System", null, "nudMHzRFFreq0", "1000000");
+                system.SetParameter("System", null, "cboPathFunction0", "0");
+                system.SetParameter("valvanorVolcanoUI", "1", "PA_rf_pa_power_item", "0");
+
+                Play(system, systemMacro);
+                Play(slave, slaveMacro);
+                Assert.Equal(2400500u, Module1.Units[0].RFkHz);
+                Assert.Equal(_Volcano_PowerStateMode_Item_t.PowerStateMode_Item_On_Pos, Module1.Units[1].PowerState);
+                Assert.Equal(3, Module1.Units[1].Registers[Module1.REG_PA] & 7);
+            }
+        }
+
+        [Fact]
+        public void CancelStopsRecordingWithoutSaving()
+        {
+            using (OM3999_DUALSystem system = Board.Start())
+            {
+                string file = quabeVanForm.AppPath + "Config/Cancelled.txt";
+                File.Delete(file);
+                system.KeyRecordMacro(false, false);
+                system.SetParameter("System", null, "cboPathFunction0", "1");
+                system.RemoteData = file;
+                system.KeyRecordMacro(true, false);
+                Assert.False(File.Exists(file));
+                Assert.False(Board.Field<bool>(system, "m_macroIsRecording"));
+            }
+        }
+
+        [Fact]
+        public void MacroLineParseTakesAnyValueUpToItsQuote()
+        {
+            using (OM3999_DUALSystem system = Board.Start())
+            {
+                string file = quabeVanForm.AppPath + "Config/Parse.txt";
+                File.WriteAllLines(file, new[] {
+                    "MyApplication.SetParameter(\"System\", \"0\", \"txtPathConfig0\", \"a b, 1,5\")",
+                    "MyApplication.SetParameter\"System\", \"0\", \"nudStepRF\", \"12,5\"",
+                    "value = MyApplication.GetParameter(\"System\", \"0\", \"chkBlanking\")" });
+                Play(system, file);
+                Assert.Equal("a b, 1,5", system.GetParameter("System", null, "txtPathConfig0"));
+                Assert.Equal(12.5m, decimal.Parse(system.GetParameter("System", null, "nudStepRF")));
+            }
+        }
+
+        [Fact]
+        public void ParameterModeChangesHowItemsAreNamed()
+        {
+            using (OM3999_DUALSystem system = Board.Start())
+            {
+                Assert.True(system.SetParameterMode("System", null, "cboPathFunction0", 1));
+                Assert.True(system.SetParameter("System", null, "cboPathFunction0", "Master On / Slave Off"));
+                Assert.Equal("Master On / Slave Off", system.GetParameter("System", null, "cboPathFunction0"));
+                Assert.True(system.SetParameterMode("System", null, "cboPathFunction0", 0));
+                Assert.Equal("1", system.GetParameter("System", null, "cboPathFunction0"));
+                Assert.Equal(_Volcano_PowerStateMode_Item_t.PowerStateMode_Item_On_Neg, Module1.Units[0].PowerState);
+            }
+        }
+
+        [Fact]
+        public void UnknownControlAnswersFalse()
+        {
+            using (OM3999_DUALSystem system = Board.Start())
+            {
+                Timer closeErrorBox = new Timer { Interval = 200 };
+                closeErrorBox.Tick += (s, e) =>
+                {
+                    foreach (Form form in new System.Collections.ArrayList(Application.OpenForms))
+                        if (form.Text.EndsWith("| Error"))
+                            form.Close();
+                };
+                closeErrorBox.Start();
+                Assert.False(system.SetParameter("System", null, "nudNothing", "1"));
+                Assert.Null(system.GetParameter("Console", null, "chkOptionsI2CLog"));
+                closeErrorBox.Stop();
+            }
+        }
+    }
+}
