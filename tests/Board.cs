@@ -11,33 +11,49 @@ using Xunit;
 namespace OM3999.Tests
 {
     /// <summary>
-    /// Starts the program's System form as Main does, on a fresh board and a clean Config folder, and gives the
-    /// tests access to the parts the program keeps private.
+    /// Starts the program's System form as Main does and gives the tests access to the parts the
+    /// program keeps private.
     /// </summary>
     public static class Board
     {
         /// <summary>
-        /// The data folder is the test's output folder, named by the registry value the program
-        /// reads at start (its key carries the version the program sees, read from a window title).
+        /// Starts the System form on a fresh board and with no saved current settings.
         /// </summary>
         public static OM3999_DUALSystem Start()
         {
-            string data = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\');
-            string config = Path.Combine(data, "Config");
-            string title;
-            using (tmptkDefaultConsole probe = new tmptkDefaultConsole(data + "/", 0))
-                title = probe.Text;
-            string version = title.Substring(title.LastIndexOf("| ") + 2);
-            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\OBSARIA Semiconductors\OM3999 " + version))
-                key.SetValue("DataLocation", data);
+            string config = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Config");
             if (Directory.Exists(config))
                 foreach (string file in Directory.GetFiles(config, "*-Current.xml"))
                     File.Delete(file);
             Module1.Units = new Module1.Unit[] { new Module1.Unit(), new Module1.Unit() };
-            OM3999_DUALSystem system = new OM3999_DUALSystem();
+            OM3999_DUALSystem system = NewSystem();
             system.Show();
             Pump();
             return system;
+        }
+
+        /// <summary>
+        /// Builds the System form with the test's output folder as data folder: the registry value
+        /// the program reads at start names it for the length of the construction. Its key
+        /// carries the version the program sees, read from a window title.
+        /// </summary>
+        public static OM3999_DUALSystem NewSystem()
+        {
+            string data = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\');
+            string title;
+            using (tmptkDefaultConsole probe = new tmptkDefaultConsole(data + "/", 0))
+                title = probe.Text;
+            string subKey = @"SOFTWARE\OBSARIA Semiconductors\OM3999 " + title.Substring(title.LastIndexOf("| ") + 2);
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(subKey))
+                key.SetValue("DataLocation", data);
+            try
+            {
+                return new OM3999_DUALSystem();
+            }
+            finally
+            {
+                Registry.CurrentUser.DeleteSubKey(subKey);
+            }
         }
 
         public static void Pump()

@@ -14,7 +14,7 @@ namespace OM3999.Tests
                 Assert.True(system.SetParameter("System", null, "nudMHzRFFreq0", "2450500"));
             Assert.True(File.Exists(quabeVanForm.AppPath + "Config/System-Current.xml"));
 
-            OM3999_DUALSystem restarted = new OM3999_DUALSystem();
+            OM3999_DUALSystem restarted = Board.NewSystem();
             using (restarted)
                 Assert.Equal("2450500.0", restarted.GetParameter("System", null, "nudMHzRFFreq0"));
         }

@@ -74,7 +74,7 @@ namespace OM3999.Tests
             using (OM3999_DUALSystem system = Board.Start())
                 system.SetParameter("I2CProperties", null, "nudI2CBitrate0", "1500");
             Module1.BitrateKHz = 0;
-            using (OM3999_DUALSystem system = new OM3999_DUALSystem())
+            using (OM3999_DUALSystem system = Board.NewSystem())
                 Assert.Equal(1500u, Module1.BitrateKHz);
         }
     }

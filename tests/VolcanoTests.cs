@@ -68,7 +68,7 @@ namespace OM3999.Tests
             using (OM3999_DUALSystem system = Board.Start())
                 system.SetParameter("valvanorVolcanoUI", "1", "PA_rf_pa_power_item", "3");
             Module1.Units[1].Registers[Module1.REG_PA] = 0;
-            using (OM3999_DUALSystem system = new OM3999_DUALSystem())
+            using (OM3999_DUALSystem system = Board.NewSystem())
                 Assert.Equal(3, Module1.Units[1].Registers[Module1.REG_PA] & 7);
         }
 
