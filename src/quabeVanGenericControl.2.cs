@@ -72,6 +72,7 @@ namespace quabeVan
                         numeric.A1 = ParseDouble(coefficients.A1, 1);
                         numeric.Minimum = (decimal)ParseDouble(coefficients.Min, 0);
                         numeric.Maximum = (decimal)ParseDouble(coefficients.Max, 100);
+                        numeric.RefreshLayout(true);
                     }
                     numeric.NumericUpDownValueChanged += new EventHandler(OnControlValueChanged);
                     numeric.Name = name += "_numeric";
@@ -103,6 +104,7 @@ namespace quabeVan
             m_Container = (quabeVanUserControlContainer)m_Control;
             if (!(m_Control is quabeVanCheckBoxUserControl))
                 m_Control.SymbolText = label;
+            m_Control.SymbolUnit = "";
             m_Control.TipLabel = description.Description;
             m_Control.MouseDown += new MouseEventHandler(OnMouseDown);
             m_Control.SizeChanged += new EventHandler(SizeChanged);
