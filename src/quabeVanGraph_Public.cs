@@ -180,7 +180,7 @@ namespace quabeVan
 
             // x != x is true only for NaN, so any NaN limit leaves the stored values set but skips
             // the rebuild and the repaint, and 0 is returned.
-            if (XMin != XMin || XMax != XMax || YStep != YStep || YMin != YMin || YMax != YMax || YStep != YStep)
+            if (XMin != XMin || XMax != XMax || XStep != XStep || YMin != YMin || YMax != YMax || YStep != YStep)
             {
                 lReturn = 0;
             }
@@ -709,7 +709,7 @@ namespace quabeVan
                     }
 
                     IndexMax = this.Curves[CurveIndex].Points.Length - 1;
-                    while (this.Curves[CurveIndex].Points[IndexMin].X > this.XMax && IndexMax > 0)
+                    while (this.Curves[CurveIndex].Points[IndexMax].X > this.XMax && IndexMax > 0)
                     {
                         IndexMax = IndexMax - 1;
                     }
@@ -827,7 +827,7 @@ namespace quabeVan
                     }
 
                     IndexMax = this.Curves[CurveIndex].Points.Length - 1;
-                    while (this.Curves[CurveIndex].RealValues[IndexMin].X > this.XMax && IndexMax > 0)
+                    while (this.Curves[CurveIndex].RealValues[IndexMax].X > this.XMax && IndexMax > 0)
                     {
                         IndexMax = IndexMax - 1;
                     }
@@ -1212,18 +1212,18 @@ namespace quabeVan
                 }
 
                 // compute the value to draw
-                for (XMin = 0; this.Curves[iJ].RealValues[XMin].X < this.XMin && XMin < this.Curves[iJ].Points.Length; XMin++) ;
+                for (XMin = 0; XMin < this.Curves[iJ].Points.Length - 1 && this.Curves[iJ].RealValues[XMin].X < this.XMin; XMin++) ;
                 XMax = this.Curves[iJ].Points.Length - 1;
-                while (this.Curves[iJ].RealValues[XMin].X > this.XMax && XMax > 0) XMax--;
+                while (this.Curves[iJ].RealValues[XMax].X > this.XMax && XMax > 0) XMax--;
                 Points = new Point[(XMax - XMin) + 1];
                 Array.Copy(this.Curves[iJ].Points, XMin, Points, 0, (XMax - XMin) + 1);
 
-                if (Points[XMax].X - Points[XMin].X != 0)
+                if (Points[Points.Length - 1].X - Points[0].X != 0)
                 {
                     // Samples per pixel column across the visible range. For example, 1000 points
                     // over 250 pixel columns gives ceil(1000 / 251) = 4, so only every 4th point
                     // becomes a line vertex.
-                    lStep = (int)Math.Ceiling((double)Points.Length / (double)(Points[XMax].X - Points[XMin].X + 1));
+                    lStep = (int)Math.Ceiling((double)Points.Length / (double)(Points[Points.Length - 1].X - Points[0].X + 1));
                     TempPointFixedStep = new Point[(int)Math.Ceiling((double)((XMax - XMin) + 1) / (double)lStep)];
                     TempPointFixedStep[0] = Points[0];
                     for (iI = 1 ; iI <= TempPointFixedStep.Length - 1; iI++)
@@ -1264,9 +1264,9 @@ namespace quabeVan
                     }
 
                     // compute the value to draw
-                    for (YMin = 0; this.Curves[iJ].Marker[iK].MarkerPoints[YMin].X < Points[0].X && YMin < this.Curves[iJ].Marker[iK].MarkerPoints.Length; YMin++) ;
+                    for (YMin = 0; YMin < this.Curves[iJ].Marker[iK].MarkerPoints.Length - 1 && this.Curves[iJ].Marker[iK].MarkerPoints[YMin].X < Points[0].X; YMin++) ;
                     YMax = this.Curves[iJ].Marker[iK].MarkerPoints.Length - 1;
-                    while (this.Curves[iJ].Marker[iK].MarkerPoints[YMin].X > Points[Points.Length - 1].X && YMax > 0) YMax--;
+                    while (this.Curves[iJ].Marker[iK].MarkerPoints[YMax].X > Points[Points.Length - 1].X && YMax > 0) YMax--;
                     // Markers are thinned with the same lStep as the curve, so their density
                     // matches the drawn line.
                     lNumMarkers = (int)Math.Ceiling((double)(YMax - YMin + 1) / (double)lStep);

@@ -32,7 +32,6 @@ namespace AdvancedDataGridView
         {
             TreeGridNode node = new TreeGridNode();
             node.CreateCells(m_grid, values);
-            node.SetValues(values);
             return Add(node);
         }
     }
