@@ -10,8 +10,10 @@ namespace OM3999.Tests
         [Fact]
         public void RfBoxIsSavedOnCloseAndLoadedAtNextStart()
         {
-            using (OM3999_DUALSystem system = Board.Start())
-                Assert.True(system.SetParameter("System", null, "nudMHzRFFreq0", "2450500"));
+            OM3999_DUALSystem system = Board.Start();
+            Assert.True(system.SetParameter("System", null, "nudMHzRFFreq0", "2450500"));
+            system.Close();
+            Assert.True(system.IsDisposed);
             Assert.True(File.Exists(quabeVanForm.AppPath + "Config/System-Current.xml"));
 
             OM3999_DUALSystem restarted = Board.NewSystem();

@@ -86,6 +86,9 @@ namespace OM3999.Tests
                 Module1.Volcano_Close(1);
                 Board.Call(slave, "ubtnInit_ButtonClick", slave, EventArgs.Empty);
                 Assert.Equal("Initialization failed", Board.Field<quabeVanButtonUserControl>(slave, "ubtnInit").Text);
+                Assert.Equal("Initialization failed", slave.erpError.GetError(Board.Field<quabeVanButtonUserControl>(slave, "ubtnInit")));
+                slave.UpdateControlsFromDriver();
+                Assert.StartsWith("I2CRead Volcano-1", slave.erpError.GetError(Board.Field<quabeVanComboButtonUserControl>(slave, "ubtnRead")));
                 Module1.Volcano_Open(1);
             }
         }
