@@ -59,10 +59,15 @@ namespace OM3999.Tests
         }
 
         [Fact]
-        public void CancelStopsRecordingWithoutSaving()
+        public void CopyPutsTheMacroOnTheClipboardAndCancelSavesNothing()
         {
             using (OM3999_DUALSystem system = Board.Start())
             {
+                system.KeyRecordMacro(false, false);
+                system.SetParameter("System", null, "cboPathFunction0", "2");
+                system.KeyRecordMacro(false, true);
+                Assert.StartsWith("MyApplication.SetParameter(\"System\", \"0\", \"cboPathFunction0\", \"2\"", Clipboard.GetText());
+
                 string file = quabeVanForm.AppPath + "Config/Cancelled.txt";
                 File.Delete(file);
                 system.KeyRecordMacro(false, false);
