@@ -45,7 +45,6 @@ namespace quabeVan
             InitializeComponent();
             this.Index = index;
             this.RegistersAPI = registersAPI;
-            m_bShortName = (name == description.Name);
 
             GetTabIndex(description.Function, out FunctionIndex, out FunctionName);
             GetTabIndex(description.Group, out GroupIndex, out GroupName);
