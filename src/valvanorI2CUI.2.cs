@@ -43,15 +43,11 @@ namespace quabeVan
         }
 
         /// <summary>
-        /// Sends every setting the window holds to the driver.
+        /// Sends every setting the window holds to the driver, through the handlers, which act
+        /// once a configuration has loaded.
         /// </summary>
         private void UpdateDriverFromControls()
         {
-            bool previousLoadConfigDone = m_loadConfigDone;
-            bool previousUpdateEventEnable = m_controlsUpdateEventEnable;
-
-            m_loadConfigDone = true;
-            m_controlsUpdateEventEnable = true;
             nudI2CBitrate0_ValueChanged(null, null);
             rdbI2CIdentPosition0_CheckedChanged(null, null);
             chkHwAddrAsWriteAddr0_CheckedChanged(null, null);
@@ -60,8 +56,6 @@ namespace quabeVan
                 btnApplySpiSettings_Click(null, null);
             if (txtI2CPathSimuSamba.Text != "")
                 txtI2CPathSimuSamba_Validate();
-            m_loadConfigDone = previousLoadConfigDone;
-            m_controlsUpdateEventEnable = previousUpdateEventEnable;
         }
 
         private void btnUpdateSpiSettings_Click(object sender, EventArgs e)
@@ -73,7 +67,7 @@ namespace quabeVan
         {
             if (!m_controlsUpdateEventEnable || !m_loadConfigDone)
                 return;
-            if (sender != null) RecordMacroSetControl(sender);
+            RecordMacroSetControl(sender);
             Module1.BitrateKHz = Convert.ToUInt32(nudI2CBitrate0.Value);
         }
 
@@ -81,7 +75,7 @@ namespace quabeVan
         {
             if (!m_controlsUpdateEventEnable || !m_loadConfigDone)
                 return;
-            if (sender != null) RecordMacroSetControl(sender);
+            RecordMacroSetControl(sender);
             Module1.Position = Convert.ToUInt32(nudI2CPosition0.Value);
         }
 
@@ -93,7 +87,7 @@ namespace quabeVan
         {
             if (!m_controlsUpdateEventEnable || !m_loadConfigDone)
                 return;
-            if (sender != null) RecordMacroSetControl(sender);
+            RecordMacroSetControl(sender);
             Module1.IdentBySerialNumber = rdbI2CIdentSerialNumber0.Checked;
             nudI2CPosition0.Enabled = !rdbI2CIdentSerialNumber0.Checked;
             cboI2CIdentSerialNumber0.Enabled = rdbI2CIdentSerialNumber0.Checked;
@@ -112,7 +106,7 @@ namespace quabeVan
         {
             if (!m_controlsUpdateEventEnable || !m_loadConfigDone)
                 return;
-            if (sender != null) RecordMacroSetControl(sender);
+            RecordMacroSetControl(sender);
             Module1.HwAddrAsWriteAddr = chkHwAddrAsWriteAddr0.Checked ? 1u : 0u;
         }
 
@@ -120,7 +114,7 @@ namespace quabeVan
         {
             if (!m_controlsUpdateEventEnable || !m_loadConfigDone)
                 return;
-            if (sender != null) RecordMacroSetControl(sender);
+            RecordMacroSetControl(sender);
             if (cboI2CInterfaceType0.SelectedIndex >= 0)
                 Module1.InterfaceType = (uint)cboI2CInterfaceType0.SelectedIndex;
         }
