@@ -27,8 +27,6 @@ namespace quabeVan
 		/// </summary>
 		private void CreateControlList()
 		{
-			quabeVanGenericControl BF;
-
 			BFControlList = new List<quabeVanGenericControl>();
 			if (Board.RegisterList != null)
 			{
@@ -41,10 +39,7 @@ namespace quabeVan
 						foreach (RegisterBitFieldType BitField in Register.BitField)
 						{
 							if (quabeVanGenericControl.BitFieldIsValid(BitField))
-							{
-								BF = new quabeVanGenericControl(Index, RegistersAPI, RegisterList, Register, BitField, m_bShortName);
-								AddToControlList(BF);
-							}
+								AddToControlList(new quabeVanGenericControl(Index, RegistersAPI, RegisterList, Register, BitField, m_bShortName));
 						}
 					}
 				}
