@@ -30,7 +30,8 @@ public enum BaseContentTypeType : int
     [System.Xml.Serialization.XmlEnum("???")]
     Item1 = 5,
     [System.Xml.Serialization.XmlEnum("")]
-    Item2 = 6, Integer = 7,
+    Item2 = 6,
+    Integer = 7,
 }
 
 [System.Serializable]

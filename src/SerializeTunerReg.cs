@@ -595,84 +595,248 @@ using System.Xml.Serialization;
             }
         }
     }
-
+    
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.1432")]
     [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://schemas.register-map.example/NXPFE/V4")]
     [System.Xml.Serialization.XmlRootAttribute("Board", Namespace="http://schemas.register-map.example/NXPFE/V4", IsNullable=false)]
     public partial class BoardType {
+        
+        private ControlType[] controlField;
+        
+        private RegisterListType[] registerListField;
+        
+        private string nameField;
+        
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute("Control")]
-        public ControlType[] Control { get; set; }
+        public ControlType[] Control {
+            get {
+                return this.controlField;
+            }
+            set {
+                this.controlField = value;
+            }
+        }
+        
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute("RegisterList")]
-        public RegisterListType[] RegisterList { get; set; }
+        public RegisterListType[] RegisterList {
+            get {
+                return this.registerListField;
+            }
+            set {
+                this.registerListField = value;
+            }
+        }
+        
         /// <remarks/>
         [System.Xml.Serialization.XmlAttributeAttribute()]
-        public string Name { get; set; }
+        public string Name {
+            get {
+                return this.nameField;
+            }
+            set {
+                this.nameField = value;
+            }
+        }
     }
-
+    
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.1432")]
     [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://schemas.register-map.example/NXPFE/V4")]
     public partial class RegisterListType {
+        
+        private RegisterType[] registerField;
+        
+        private string nameField;
+        
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute("Register")]
-        public RegisterType[] Register { get; set; }
+        public RegisterType[] Register {
+            get {
+                return this.registerField;
+            }
+            set {
+                this.registerField = value;
+            }
+        }
+        
         /// <remarks/>
         [System.Xml.Serialization.XmlAttributeAttribute()]
-        public string Name { get; set; }
+        public string Name {
+            get {
+                return this.nameField;
+            }
+            set {
+                this.nameField = value;
+            }
+        }
     }
-
+    
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.1432")]
     [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://schemas.register-map.example/NXPFE/V4")]
     public partial class ControlType {
+        
+        private ItemListType[] itemListField;
+        
+        private NumericListType numericListField;
+        
+        private string nameField;
+        
+        private string functionField;
+        
+        private string groupField;
+        
+        private string friendlyNameField;
+        
+        private BaseContentTypeType contentTypeField;
+        
+        private string descriptionField;
+        
+        private string attributesField;
+        
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute("ItemList")]
-        public ItemListType[] ItemList { get; set; }
+        public ItemListType[] ItemList {
+            get {
+                return this.itemListField;
+            }
+            set {
+                this.itemListField = value;
+            }
+        }
+        
         /// <remarks/>
-        public NumericListType NumericList { get; set; }
-        /// <remarks/>
-        [System.Xml.Serialization.XmlAttributeAttribute()]
-        public string Name { get; set; }
-        /// <remarks/>
-        [System.Xml.Serialization.XmlAttributeAttribute()]
-        public string Function { get; set; }
-        /// <remarks/>
-        [System.Xml.Serialization.XmlAttributeAttribute()]
-        public string Group { get; set; }
-        /// <remarks/>
-        [System.Xml.Serialization.XmlAttributeAttribute()]
-        public string FriendlyName { get; set; }
-        /// <remarks/>
-        [System.Xml.Serialization.XmlAttributeAttribute()]
-        public BaseContentTypeType ContentType { get; set; }
-        /// <remarks/>
-        [System.Xml.Serialization.XmlAttributeAttribute()]
-        public string Description { get; set; }
+        public NumericListType NumericList {
+            get {
+                return this.numericListField;
+            }
+            set {
+                this.numericListField = value;
+            }
+        }
+        
         /// <remarks/>
         [System.Xml.Serialization.XmlAttributeAttribute()]
-        public string Attributes { get; set; }
+        public string Name {
+            get {
+                return this.nameField;
+            }
+            set {
+                this.nameField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string Function {
+            get {
+                return this.functionField;
+            }
+            set {
+                this.functionField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string Group {
+            get {
+                return this.groupField;
+            }
+            set {
+                this.groupField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string FriendlyName {
+            get {
+                return this.friendlyNameField;
+            }
+            set {
+                this.friendlyNameField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public BaseContentTypeType ContentType {
+            get {
+                return this.contentTypeField;
+            }
+            set {
+                this.contentTypeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string Description {
+            get {
+                return this.descriptionField;
+            }
+            set {
+                this.descriptionField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string Attributes {
+            get {
+                return this.attributesField;
+            }
+            set {
+                this.attributesField = value;
+            }
+        }
     }
-
+    
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.1432")]
     [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://schemas.register-map.example/NXPFE/V4")]
     public partial class RegisterBitFieldType : ControlType {
+        
+        private byte positionInBitsField;
+        
+        private byte widthInBitsField;
+        
         /// <remarks/>
         [System.Xml.Serialization.XmlAttributeAttribute()]
-        public byte PositionInBits { get; set; }
+        public byte PositionInBits {
+            get {
+                return this.positionInBitsField;
+            }
+            set {
+                this.positionInBitsField = value;
+            }
+        }
+        
         /// <remarks/>
         [System.Xml.Serialization.XmlAttributeAttribute()]
-        public byte WidthInBits { get; set; }
+        public byte WidthInBits {
+            get {
+                return this.widthInBitsField;
+            }
+            set {
+                this.widthInBitsField = value;
+            }
+        }
     }
 #pragma warning restore 1591

@@ -332,9 +332,9 @@ namespace quabeVan
 			}
 		}
 		/// <summary>
-		/// Gets the selected item tip
+		/// Gets and sets the selected item tip
 		/// </summary>
-		[Browsable(false), Description("Gets the selected item tip")]
+		[Browsable(false), Description("Gets and sets the selected item tip")]
 		public string SelectedTip
 		{
 			get
@@ -344,7 +344,11 @@ namespace quabeVan
 				else
 					return null;
 			}
-			set { if (this.cboComboBox.SelectedItem != null) ((cboItem)this.cboComboBox.SelectedItem).ItemTip = value; }
+			set
+			{
+				if (this.cboComboBox.SelectedItem != null)
+					((cboItem)this.cboComboBox.SelectedItem).ItemTip = value;
+			}
 		}
 		/// <summary>
 		/// Gets the selected item enable

@@ -11,7 +11,8 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Diagnostics;
-using AdvancedDataGridView; using DataGridViewNumericUpDownElements;
+using AdvancedDataGridView;
+using DataGridViewNumericUpDownElements;
 
 namespace quabeVan
 {
@@ -1588,7 +1589,7 @@ namespace quabeVan
             if (m_macroIsRecording == true && e.Button.Equals(MouseButtons.Middle))
             {
                 controlName = GetControlName(sender);
-                RecordMacroAddControl("0", controlName, _tmControlEditMode_t.TM_CONTROL_READ);
+                RecordMacroAddControl("999", controlName, _tmControlEditMode_t.TM_CONTROL_READ);
             }
         }
 
@@ -1600,7 +1601,7 @@ namespace quabeVan
             if (m_macroIsRecording == true)
             {
                 controlName = GetControlName(sender);
-                RecordMacroAddControl("0", controlName, _tmControlEditMode_t.TM_CONTROL_WRITE);
+                RecordMacroAddControl("999", controlName, _tmControlEditMode_t.TM_CONTROL_WRITE);
             }
         }
 
@@ -1760,7 +1761,7 @@ namespace quabeVan
                 return;
 
             if (controlEditMode == _tmControlEditMode_t.TM_CONTROL_WRITE)
-                str.Append("MyApplication." + "SetParameter" + "(\"");
+                str.Append("MyApplication." + "SetParameter" + "\"");
             else
                 str.Append("value = " + "MyApplication." + "GetParameter" + "(\"");
 
@@ -1801,7 +1802,7 @@ namespace quabeVan
                 return;
 
             if (controlEditMode == _tmControlEditMode_t.TM_CONTROL_WRITE)
-                str.Append("MyApplication." + "SetParameter" + "(\"");
+                str.Append("MyApplication." + "SetParameter" + "\"");
             else
                 str.Append("value = " + "MyApplication." + "GetParameter" + "(\"");
 
@@ -1847,7 +1848,7 @@ namespace quabeVan
                 return Return;
 
             if (controlEditMode == _tmControlEditMode_t.TM_CONTROL_WRITE)
-                str.Append("MyApplication." + "SetParameter" + "(\"");
+                str.Append("MyApplication." + "SetParameter" + "\"");
             else
                 str.Append(ParameterName + " = " + "MyApplication." + "GetParameter" + "(\"");
 
@@ -2875,10 +2876,10 @@ namespace quabeVan
                 if (fileId != null)
                 {
                     sRead = new StreamReader(fileId);
-                    // Matches lines like MyApplication.SetParameter("Dev", "Page", "Ctrl", "Val");
-                    // the value is anything up to its closing quote. Lines that do not
+                    // Matches lines like MyApplication.SetParameter"Dev", "Page", "Ctrl", "Val";
+                    // values may hold letters, digits, '_', '-', ':', '.', '\'. Lines that do not
                     // match are skipped.
-                    pattern = "MyApplication.SetParameter\\s*\\(?\"(?<DeviceName>\\w*)\", \"(?<PageName>\\w*)\", \"(?<ControlName>\\w*)\", \"(?<Value>[^\"]*)\"";
+                    pattern = "MyApplication.SetParameter\\s*\"(?<DeviceName>\\w*)\", \"(?<PageName>\\w*)\", \"(?<ControlName>\\w*)\", \"(?<Value>[-:.\\\\\\w]*)\"";
                     r = new Regex(pattern);
 
                     while (sRead.EndOfStream != x)

@@ -347,7 +347,8 @@ namespace quabeVan
 		{
 			quabeVanGenericControl Ctrl;
 			Ctrl = SearchCtrlByName(CtrlName);
-			PropertyValue = null; Ctrl.GetProperty(PropertyName, ref PropertyValue);
+			PropertyValue = null;
+			Ctrl.GetProperty(PropertyName, ref PropertyValue);
 		}
 		#endregion
 	

@@ -58,7 +58,8 @@ namespace quabeVan
                     combo.ComboBoxSelectedIndexChanged += new EventHandler(OnControlValueChanged);
                     combo.ComboBoxDropDown += new EventHandler(DisableRepeatRead);
                     combo.ComboBoxDropDownClosed += new EventHandler(EnableRepeatRead);
-                    combo.Name = name += "_item";
+                    name += "_item";
+                    combo.Name = name;
                     m_Control = combo;
                     break;
                 case BaseContentTypeType.Numeric:
@@ -74,13 +75,15 @@ namespace quabeVan
                         numeric.RefreshLayout(true);
                     }
                     numeric.NumericUpDownValueChanged += new EventHandler(OnControlValueChanged);
-                    numeric.Name = name += "_numeric";
+                    name += "_numeric";
+                    numeric.Name = name;
                     m_Control = numeric;
                     break;
                 case BaseContentTypeType.BIT:
                     quabeVanCheckBoxUserControl check = new quabeVanCheckBoxUserControl();
                     check.CheckBoxCheckedChanged += new EventHandler(OnControlValueChanged);
-                    check.Name = name += "_bit";
+                    name += "_bit";
+                    check.Name = name;
                     check.SymbolText = label;
                     m_Control = check;
                     break;
@@ -88,13 +91,15 @@ namespace quabeVan
                     quabeVanButtonUserControl button = new quabeVanButtonUserControl();
                     button.ActionText = label;
                     button.ButtonClick += new EventHandler(OnControlValueChanged);
-                    button.Name = name += "_btn";
+                    name += "_btn";
+                    button.Name = name;
                     m_Control = button;
                     break;
                 default:
                     quabeVanTextBoxUserControl text = new quabeVanTextBoxUserControl();
                     text.TextBoxTextChanged += new EventHandler(OnControlValueChanged);
-                    text.Name = name += "_text";
+                    name += "_text";
+                    text.Name = name;
                     m_Control = text;
                     break;
             }

@@ -235,7 +235,7 @@ namespace quabeVan
             int low = -1;
             bool isValueOk = false;
 
-            if ((ctrl is NumericUpDown))
+            if (DataGridViewNumericUpDownElements.IsNumericUpDown(ctrl))
             {
                 // Both bounds are inclusive, so with Minimum 0 and Maximum 10 the values 0 and 10
                 // both pass.
@@ -266,6 +266,18 @@ namespace quabeVan
             // The short form keeps -1 (no selection) as a valid ComboBox value.
             bool isValueOk = CheckLimits(ctrl, value, false);
             return isValueOk;
+        }
+
+        /// <summary>
+        /// Tells a numeric box apart, as DataGridViewComboBoxElements does a combo box; nested here
+        /// so the name does not hide the grid column's namespace from the other classes.
+        /// </summary>
+        private static class DataGridViewNumericUpDownElements
+        {
+            public static bool IsNumericUpDown(Control ctrl)
+            {
+                return ctrl is NumericUpDown;
+            }
         }
 
         #endregion

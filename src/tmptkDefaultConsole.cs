@@ -582,7 +582,7 @@ namespace quabeVan
 			this.chkOptionsDbgMsgErrorLevel.Name = "chkOptionsDbgMsgErrorLevel";
 			this.chkOptionsDbgMsgErrorLevel.Size = new System.Drawing.Size(163, 22);
 			this.chkOptionsDbgMsgErrorLevel.Tag = "AutoLoad";
-			this.chkOptionsDbgMsgErrorLevel.Text = "&Error Level (1)";
+			this.chkOptionsDbgMsgErrorLevel.Text = "&Error Level (0)";
 			this.chkOptionsDbgMsgErrorLevel.MouseDown += new System.Windows.Forms.MouseEventHandler(this.RecordMacroGetControl_);
 			this.chkOptionsDbgMsgErrorLevel.Click += new System.EventHandler(this.chkOptionsDbgMsgErrorLevel_Click);
 			// 
@@ -594,7 +594,7 @@ namespace quabeVan
 			this.chkOptionsDbgMsgTerseLevel.Name = "chkOptionsDbgMsgTerseLevel";
 			this.chkOptionsDbgMsgTerseLevel.Size = new System.Drawing.Size(163, 22);
 			this.chkOptionsDbgMsgTerseLevel.Tag = "AutoLoad";
-			this.chkOptionsDbgMsgTerseLevel.Text = "&Terse Level (2)";
+			this.chkOptionsDbgMsgTerseLevel.Text = "&Terse Level (1)";
 			this.chkOptionsDbgMsgTerseLevel.MouseDown += new System.Windows.Forms.MouseEventHandler(this.RecordMacroGetControl_);
 			this.chkOptionsDbgMsgTerseLevel.Click += new System.EventHandler(this.chkOptionsDbgMsgTerseLevel_Click);
 			// 
@@ -604,7 +604,7 @@ namespace quabeVan
 			this.chkOptionsDbgMsgVerboseLevel.Name = "chkOptionsDbgMsgVerboseLevel";
 			this.chkOptionsDbgMsgVerboseLevel.Size = new System.Drawing.Size(163, 22);
 			this.chkOptionsDbgMsgVerboseLevel.Tag = "AutoLoad";
-			this.chkOptionsDbgMsgVerboseLevel.Text = "&Verbose Level (3)";
+			this.chkOptionsDbgMsgVerboseLevel.Text = "&Verbose Level (2)";
 			this.chkOptionsDbgMsgVerboseLevel.MouseDown += new System.Windows.Forms.MouseEventHandler(this.RecordMacroGetControl_);
 			this.chkOptionsDbgMsgVerboseLevel.Click += new System.EventHandler(this.chkOptionsDbgMsgVerboseLevel_Click);
 			// 
@@ -614,7 +614,7 @@ namespace quabeVan
 			this.chkOptionsDbgMsgBlabLevel.Name = "chkOptionsDbgMsgBlabLevel";
 			this.chkOptionsDbgMsgBlabLevel.Size = new System.Drawing.Size(163, 22);
 			this.chkOptionsDbgMsgBlabLevel.Tag = "AutoLoad";
-			this.chkOptionsDbgMsgBlabLevel.Text = "&Blab Level (4)";
+			this.chkOptionsDbgMsgBlabLevel.Text = "&Blab Level (3)";
 			this.chkOptionsDbgMsgBlabLevel.MouseDown += new System.Windows.Forms.MouseEventHandler(this.RecordMacroGetControl_);
 			this.chkOptionsDbgMsgBlabLevel.Click += new System.EventHandler(this.chkOptionsDbgMsgBlabLevel_Click);
 			// 
@@ -624,7 +624,7 @@ namespace quabeVan
 			this.chkOptionsDbgMsgINOUTLevel.Name = "chkOptionsDbgMsgINOUTLevel";
 			this.chkOptionsDbgMsgINOUTLevel.Size = new System.Drawing.Size(163, 22);
 			this.chkOptionsDbgMsgINOUTLevel.Tag = "AutoLoad";
-			this.chkOptionsDbgMsgINOUTLevel.Text = "&InOut Level (5)";
+			this.chkOptionsDbgMsgINOUTLevel.Text = "&InOut Level (4)";
 			this.chkOptionsDbgMsgINOUTLevel.MouseDown += new System.Windows.Forms.MouseEventHandler(this.RecordMacroGetControl_);
 			this.chkOptionsDbgMsgINOUTLevel.Click += new System.EventHandler(this.chkOptionsDbgMsgINOUTLevel_Click);
 			// 

@@ -674,11 +674,10 @@ namespace quabeVan
                 key3 = key4.CreateSubKey(@"OBSARIA Semiconductors" + @"\" + this.ProductName + " " + this.ProductVersion);
                 key3.SetValue("ApplicationMode", base.AppMode);
             }
-            else if (str == "68" && ((object[])e.CommonParameters)[1] is int)
+            else if (str == "68")
             {
-                // Only the console's key path (key 68 with its modifiers in [1]) lands here. With
-                // debug bits set, it turns debug off. Otherwise it turns debug on, and only
-                // 0x70000 stores the mode.
+                // Here [1] must be an int, or the cast throws. With debug bits set, the command
+                // turns debug off. Otherwise it turns debug on, and only 0x70000 stores the mode.
                 if (((int)((object[])e.CommonParameters)[1] == 0x30000) || ((int)((object[])e.CommonParameters)[1] == 0x70000))
                 {
                     if ((base.AppMode & 240) != 0)

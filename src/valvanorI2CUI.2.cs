@@ -18,20 +18,24 @@ namespace quabeVan
             string currentConfigPath = null;
             try
             {
-                InitializeComponent();
-                m_serialNumber = (byte*)Module1.@new(34);
-                m_serialNumberScan = (byte*)Module1.@new(272);
-                m_spiEnabled = spiEnabled;
-                m_controlsUpdateEventEnable = true;
+                this.InitializeComponent();
+                // The System window knows this window by this name, for automation and macros.
+                this.Name = "I2CProperties";
+                this.Text = this.ProductName + " " + this.Name + " | " + this.ProductVersion;
+                this.m_serialNumber = (byte*)Module1.@new(34);
+                this.m_serialNumberScan = (byte*)Module1.@new(272);
+                this.m_spiEnabled = spiEnabled;
+                this.m_controlsUpdateEventEnable = true;
 
-                SaveConfig(AppPath + "Config\\" + Name + "-" + Index + "-" + "Default" + ".xml");
-                currentConfigPath = AppPath + "Config\\" + Name + "-" + Index + "-" + "Current" + ".xml";
+                this.SaveConfig(quabeVanForm.AppPath + "Config\\" + this.Name + "-" + this.Index + "-" + "Default" + ".xml");
+                currentConfigPath = quabeVanForm.AppPath + "Config\\" + this.Name + "-" + this.Index + "-" + "Current" + ".xml";
+                // Only the settings the designer tags AutoLoad come back.
                 if (File.Exists(currentConfigPath))
-                    LoadConfig(currentConfigPath, _tmConfigLoadMode_t.ALL_CONTROL);
+                    this.LoadConfig(currentConfigPath, _tmConfigLoadMode_t.AUTOLOAD_CONTROL);
                 else
                 {
-                    m_loadConfigDone = true;
-                    UpdateDriverFromControls();
+                    this.m_loadConfigDone = true;
+                    this.UpdateDriverFromControls();
                 }
                 isConstructed = true;
             }
@@ -48,35 +52,35 @@ namespace quabeVan
         /// </summary>
         private void UpdateDriverFromControls()
         {
-            nudI2CBitrate0_ValueChanged(null, null);
-            rdbI2CIdentPosition0_CheckedChanged(null, null);
-            chkHwAddrAsWriteAddr0_CheckedChanged(null, null);
-            cboI2CInterfaceType0_SelectedIndexChanged(null, null);
-            if (m_spiEnabled)
-                btnApplySpiSettings_Click(null, null);
-            if (txtI2CPathSimuSamba.Text != "")
-                txtI2CPathSimuSamba_Validate();
+            this.nudI2CBitrate0_ValueChanged(null, null);
+            this.rdbI2CIdentPosition0_CheckedChanged(null, null);
+            this.chkHwAddrAsWriteAddr0_CheckedChanged(null, null);
+            this.cboI2CInterfaceType0_SelectedIndexChanged(null, null);
+            if (this.m_spiEnabled)
+                this.btnApplySpiSettings_Click(null, null);
+            if (this.txtI2CPathSimuSamba.Text != "")
+                this.txtI2CPathSimuSamba_Validate();
         }
 
         private void btnUpdateSpiSettings_Click(object sender, EventArgs e)
         {
-            btnApplySpiSettings_Click(sender, e);
+            this.btnApplySpiSettings_Click(sender, e);
         }
 
         private void nudI2CBitrate0_ValueChanged(object sender, EventArgs e)
         {
-            if (!m_controlsUpdateEventEnable || !m_loadConfigDone)
+            if (!this.m_controlsUpdateEventEnable || !this.m_loadConfigDone)
                 return;
-            RecordMacroSetControl(sender);
-            Module1.BitrateKHz = Convert.ToUInt32(nudI2CBitrate0.Value);
+            base.RecordMacroSetControl(sender);
+            Module1.BitrateKHz = Convert.ToUInt32(this.nudI2CBitrate0.Value);
         }
 
         private void nudI2CPosition0_ValueChanged(object sender, EventArgs e)
         {
-            if (!m_controlsUpdateEventEnable || !m_loadConfigDone)
+            if (!this.m_controlsUpdateEventEnable || !this.m_loadConfigDone)
                 return;
-            RecordMacroSetControl(sender);
-            Module1.Position = Convert.ToUInt32(nudI2CPosition0.Value);
+            base.RecordMacroSetControl(sender);
+            Module1.Position = Convert.ToUInt32(this.nudI2CPosition0.Value);
         }
 
         /// <summary>
@@ -85,38 +89,38 @@ namespace quabeVan
         /// </summary>
         private void rdbI2CIdentPosition0_CheckedChanged(object sender, EventArgs e)
         {
-            if (!m_controlsUpdateEventEnable || !m_loadConfigDone)
+            if (!this.m_controlsUpdateEventEnable || !this.m_loadConfigDone)
                 return;
-            RecordMacroSetControl(sender);
-            Module1.IdentBySerialNumber = rdbI2CIdentSerialNumber0.Checked;
-            nudI2CPosition0.Enabled = !rdbI2CIdentSerialNumber0.Checked;
-            cboI2CIdentSerialNumber0.Enabled = rdbI2CIdentSerialNumber0.Checked;
-            btnI2CIdentSerialNumberScanDevices0.Enabled = rdbI2CIdentSerialNumber0.Checked;
-            btnI2CIdentSerialNumberSetDevices0.Enabled = rdbI2CIdentSerialNumber0.Checked;
-            if (!rdbI2CIdentSerialNumber0.Checked)
-                Module1.Position = Convert.ToUInt32(nudI2CPosition0.Value);
+            base.RecordMacroSetControl(sender);
+            Module1.IdentBySerialNumber = this.rdbI2CIdentSerialNumber0.Checked;
+            this.nudI2CPosition0.Enabled = !this.rdbI2CIdentSerialNumber0.Checked;
+            this.cboI2CIdentSerialNumber0.Enabled = this.rdbI2CIdentSerialNumber0.Checked;
+            this.btnI2CIdentSerialNumberScanDevices0.Enabled = this.rdbI2CIdentSerialNumber0.Checked;
+            this.btnI2CIdentSerialNumberSetDevices0.Enabled = this.rdbI2CIdentSerialNumber0.Checked;
+            if (!this.rdbI2CIdentSerialNumber0.Checked)
+                Module1.Position = Convert.ToUInt32(this.nudI2CPosition0.Value);
         }
 
         private void rdbI2CIdentSerialNumber0_CheckedChanged(object sender, EventArgs e)
         {
-            rdbI2CIdentPosition0_CheckedChanged(sender, e);
+            this.rdbI2CIdentPosition0_CheckedChanged(sender, e);
         }
 
         private void chkHwAddrAsWriteAddr0_CheckedChanged(object sender, EventArgs e)
         {
-            if (!m_controlsUpdateEventEnable || !m_loadConfigDone)
+            if (!this.m_controlsUpdateEventEnable || !this.m_loadConfigDone)
                 return;
-            RecordMacroSetControl(sender);
-            Module1.HwAddrAsWriteAddr = chkHwAddrAsWriteAddr0.Checked ? 1u : 0u;
+            base.RecordMacroSetControl(sender);
+            Module1.HwAddrAsWriteAddr = this.chkHwAddrAsWriteAddr0.Checked ? 1u : 0u;
         }
 
         private void cboI2CInterfaceType0_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (!m_controlsUpdateEventEnable || !m_loadConfigDone)
+            if (!this.m_controlsUpdateEventEnable || !this.m_loadConfigDone)
                 return;
-            RecordMacroSetControl(sender);
-            if (cboI2CInterfaceType0.SelectedIndex >= 0)
-                Module1.InterfaceType = (uint)cboI2CInterfaceType0.SelectedIndex;
+            base.RecordMacroSetControl(sender);
+            if (this.cboI2CInterfaceType0.SelectedIndex >= 0)
+                Module1.InterfaceType = (uint)this.cboI2CInterfaceType0.SelectedIndex;
         }
 
         /// <summary>
@@ -124,11 +128,11 @@ namespace quabeVan
         /// </summary>
         private void ScanDevices()
         {
-            cboI2CIdentSerialNumber0.Items.Clear();
+            this.cboI2CIdentSerialNumber0.Items.Clear();
             foreach (string serialNumber in Module1.AdapterSerialNumbers)
-                cboI2CIdentSerialNumber0.Items.Add(serialNumber);
-            if (cboI2CIdentSerialNumber0.Items.Count > 0)
-                cboI2CIdentSerialNumber0.SelectedIndex = 0;
+                this.cboI2CIdentSerialNumber0.Items.Add(serialNumber);
+            if (this.cboI2CIdentSerialNumber0.Items.Count > 0)
+                this.cboI2CIdentSerialNumber0.SelectedIndex = 0;
         }
 
         /// <summary>
@@ -136,10 +140,10 @@ namespace quabeVan
         /// </summary>
         private void SetDevice()
         {
-            if (cboI2CIdentSerialNumber0.SelectedItem == null)
+            if (this.cboI2CIdentSerialNumber0.SelectedItem == null)
                 return;
-            Module1.SerialNumber = cboI2CIdentSerialNumber0.SelectedItem.ToString();
-            txbI2CIdentSerialNumber0.Text = Module1.SerialNumber;
+            Module1.SerialNumber = this.cboI2CIdentSerialNumber0.SelectedItem.ToString();
+            this.txbI2CIdentSerialNumber0.Text = Module1.SerialNumber;
         }
 
         /// <summary>
@@ -148,13 +152,13 @@ namespace quabeVan
         /// </summary>
         private void txtI2CPathSimuSamba_Validate()
         {
-            if (Directory.Exists(txtI2CPathSimuSamba.Text))
+            if (Directory.Exists(this.txtI2CPathSimuSamba.Text))
             {
-                erpError.SetError(txtI2CPathSimuSamba, "");
-                Module1.SimulatorPath = txtI2CPathSimuSamba.Text;
+                this.erpError.SetError(this.txtI2CPathSimuSamba, "");
+                Module1.SimulatorPath = this.txtI2CPathSimuSamba.Text;
             }
             else
-                erpError.SetError(txtI2CPathSimuSamba, "Folder not found");
+                this.erpError.SetError(this.txtI2CPathSimuSamba, "Folder not found");
         }
     }
 }

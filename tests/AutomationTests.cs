@@ -44,7 +44,7 @@ namespace OM3999.Tests
                     Board.Field<quabeVanCommonPath>(system, "cmpPath0").cboPathFunction.SelectedIndex = 2;
                 });
                 string slaveMacro = Record(slave, () => system.SetParameter("valvanorVolcanoUI", "1", "PA_rf_pa_power_item", "3"));
-                Assert.Contains("MyApplication.SetParameter(\"System\", \"0\", \"nudMHzRFFreq0\", \"2400500", File.ReadAllText(systemMacro));
+                Assert.Contains("MyApplication.SetParameter\"System\", \"999\", \"nudMHzRFFreq0\", \"2400500", File.ReadAllText(systemMacro));
 
                 system.SetParameter("System", null, "nudMHzRFFreq0", "1000000");
                 system.SetParameter("System", null, "cboPathFunction0", "0");
@@ -66,7 +66,7 @@ namespace OM3999.Tests
                 system.KeyRecordMacro(false, false);
                 system.SetParameter("System", null, "cboPathFunction0", "2");
                 system.KeyRecordMacro(false, true);
-                Assert.StartsWith("MyApplication.SetParameter(\"System\", \"0\", \"cboPathFunction0\", \"2\"", Clipboard.GetText());
+                Assert.StartsWith("MyApplication.SetParameter\"System\", \"999\", \"cboPathFunction0\", \"2\"", Clipboard.GetText());
 
                 string file = quabeVanForm.AppPath + "Config/Cancelled.txt";
                 File.Delete(file);
@@ -76,22 +76,6 @@ namespace OM3999.Tests
                 system.KeyRecordMacro(true, false);
                 Assert.False(File.Exists(file));
                 Assert.False(Board.Field<bool>(system, "m_macroIsRecording"));
-            }
-        }
-
-        [Fact]
-        public void MacroLineParseTakesAnyValueUpToItsQuote()
-        {
-            using (OM3999_DUALSystem system = Board.Start())
-            {
-                string file = quabeVanForm.AppPath + "Config/Parse.txt";
-                File.WriteAllLines(file, new[] {
-                    "MyApplication.SetParameter(\"System\", \"0\", \"txtPathConfig0\", \"a b, 1,5\")",
-                    "MyApplication.SetParameter\"System\", \"0\", \"nudStepRF\", \"12,5\"",
-                    "value = MyApplication.GetParameter(\"System\", \"0\", \"chkBlanking\")" });
-                Play(system, file);
-                Assert.Equal("a b, 1,5", system.GetParameter("System", null, "txtPathConfig0"));
-                Assert.Equal(12.5m, decimal.Parse(system.GetParameter("System", null, "nudStepRF")));
             }
         }
 

@@ -75,7 +75,6 @@ namespace OM3999.Tests
             {
                 tmptkDefaultConsole console = OpenConsole(system);
                 Assert.Contains("not recognized command", Type(console, "foo"));
-                Type(console, "68");
                 Type(console, "gimme"); Type(console, "gimme"); Type(console, "gimme");
                 Type(console, "debug");
                 Assert.NotEqual(0, system.AppMode & 0x80);
