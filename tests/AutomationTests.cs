@@ -59,6 +59,31 @@ namespace OM3999.Tests
         }
 
         [Fact]
+        public void SpiWindowMacroPlaysBack()
+        {
+            using (OM3999_DUALSystem system = Board.Start())
+            {
+                Board.Call(system, "btnI2CProperties__Click", system, EventArgs.Empty);
+                valvanorI2CUI spi = Board.Field<valvanorI2CUI>(system, "m_I2CProp");
+                NumericUpDown bitrate = Board.Field<NumericUpDown>(spi, "nudI2CBitrate0");
+                CheckBox hwAddress = Board.Field<CheckBox>(spi, "chkHwAddrAsWriteAddr0");
+                Assert.Equal(system.ProductName + " I2CProperties | " + system.ProductVersion, spi.Text);
+                string macro = Record(spi, () =>
+                {
+                    bitrate.Value = 2000;
+                    hwAddress.Checked = false;
+                });
+                bitrate.Value = 1000;
+                hwAddress.Checked = true;
+
+                Play(spi, macro);
+                Assert.Equal(2000u, Module1.BitrateKHz);
+                Assert.Equal(0u, Module1.HwAddrAsWriteAddr);
+                Assert.False(hwAddress.Checked);
+            }
+        }
+
+        [Fact]
         public void CopyPutsTheMacroOnTheClipboardAndCancelSavesNothing()
         {
             using (OM3999_DUALSystem system = Board.Start())
@@ -98,17 +123,11 @@ namespace OM3999.Tests
         {
             using (OM3999_DUALSystem system = Board.Start())
             {
-                Timer closeErrorBox = new Timer { Interval = 200 };
-                closeErrorBox.Tick += (s, e) =>
+                Board.ErrorBoxes(() =>
                 {
-                    foreach (Form form in new System.Collections.ArrayList(Application.OpenForms))
-                        if (form.Text.EndsWith("| Error"))
-                            form.Close();
-                };
-                closeErrorBox.Start();
-                Assert.False(system.SetParameter("System", null, "nudNothing", "1"));
-                Assert.Null(system.GetParameter("Console", null, "chkOptionsI2CLog"));
-                closeErrorBox.Stop();
+                    Assert.False(system.SetParameter("System", null, "nudNothing", "1"));
+                    Assert.Null(system.GetParameter("Console", null, "chkOptionsI2CLog"));
+                });
             }
         }
     }

@@ -65,6 +65,34 @@ namespace OM3999.Tests
             }
         }
 
+        /// <summary>
+        /// Runs the action, closing every error box it shows; gives how many there were.
+        /// </summary>
+        public static int ErrorBoxes(Action action)
+        {
+            int count = 0;
+            Timer closeErrorBox = new Timer { Interval = 200 };
+            closeErrorBox.Tick += (s, e) =>
+            {
+                foreach (Form form in new System.Collections.ArrayList(Application.OpenForms))
+                    if (form.Text.EndsWith("| Error"))
+                    {
+                        form.Close();
+                        count++;
+                    }
+            };
+            closeErrorBox.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                closeErrorBox.Dispose();
+            }
+            return count;
+        }
+
         public static T Field<T>(object owner, string name)
         {
             for (Type t = owner.GetType(); t != null; t = t.BaseType)

@@ -51,6 +51,27 @@ namespace OM3999.Tests
         }
 
         [Fact]
+        public void SerialNumberIdentificationStartsAgainWithoutError()
+        {
+            using (OM3999_DUALSystem system = Board.Start())
+            {
+                valvanorI2CUI spi = Open(system);
+                system.SetParameter("I2CProperties", "0", "rdbI2CIdentSerialNumber0", "1");
+                Board.Call(spi, "btnI2CIdentSerialNumberScanDevices0_Click", spi, EventArgs.Empty);
+                Board.Field<ComboBox>(spi, "cboI2CIdentSerialNumber0").SelectedIndex = 1;
+                Board.Call(spi, "btnI2CIdentSerialNumberSetDevices0_Click", spi, EventArgs.Empty);
+            }
+            OM3999_DUALSystem restarted = null;
+            Assert.Equal(0, Board.ErrorBoxes(() => restarted = Board.NewSystem()));
+            using (restarted)
+            {
+                valvanorI2CUI spi = Board.Field<valvanorI2CUI>(restarted, "m_I2CProp");
+                Assert.Equal("OM3999-0002", Board.Field<TextBox>(spi, "txbI2CIdentSerialNumber0").Text);
+                Assert.True(Board.Field<RadioButton>(spi, "rdbI2CIdentSerialNumber0").Checked);
+            }
+        }
+
+        [Fact]
         public void SimulatorFolderMustExist()
         {
             using (OM3999_DUALSystem system = Board.Start())
@@ -72,10 +93,20 @@ namespace OM3999.Tests
         public void SavedSettingsAreSentAgainAtTheNextStart()
         {
             using (OM3999_DUALSystem system = Board.Start())
+            {
                 system.SetParameter("I2CProperties", null, "nudI2CBitrate0", "1500");
+                system.SetParameter("I2CProperties", null, "rdbCsPolarityActiveLow", "1");
+                system.SetParameter("I2CProperties", null, "rdbSpiMode3Lines", "1");
+            }
             Module1.BitrateKHz = 0;
+            Module1.CsPolarity = tmSpiCsPolarityDef.CS_POL_ACT_HIGH;
+            Module1.SpiMode = tmSpiModeDef.SPI_MODE_4_LINES;
             using (OM3999_DUALSystem system = Board.NewSystem())
+            {
                 Assert.Equal(1500u, Module1.BitrateKHz);
+                Assert.Equal(tmSpiCsPolarityDef.CS_POL_ACT_LOW, Module1.CsPolarity);
+                Assert.Equal(tmSpiModeDef.SPI_MODE_3_LINES, Module1.SpiMode);
+            }
         }
     }
 }
