@@ -11,7 +11,8 @@ namespace quabeVan
 
     /// <summary>
     /// Device window of one Volcano unit (0 master, 1 slave): the register-map tabs are built
-    /// from Volcano.xml in the data folder (beside the program unless the registry names another), then the unit's settings are loaded.
+    /// from Volcano.xml in the data folder (beside the program unless the registry names
+    /// another), then the unit's settings are loaded.
     /// </summary>
     public valvanorVolcanoUI(int index, string appPath, int appMode)
       : base(index, appPath, appMode)
@@ -29,7 +30,8 @@ namespace quabeVan
         GeneratedUI.RepeatReadEnable += this.OnRepeatReadEnable;
         GeneratedUI.EvtUpdateEventEnable += this.OnEvtUpdateEventEnable;
         GeneratedUI.MouseDown += this.RecordMacroGetControl_;
-        GeneratedUI.SetAppMode(((appMode & 0x80) != 0) ? quabeVanGeneratedUI._appMode.Expert : quabeVanGeneratedUI._appMode.Normal);
+        GeneratedUI.SetAppMode(((appMode & 0x80) != 0)
+          ? quabeVanGeneratedUI._appMode.Expert : quabeVanGeneratedUI._appMode.Normal);
 
         List<Control> tabs = new List<Control>(GeneratedUI.Controls);
         tabs.Add(otabAbout);
@@ -54,7 +56,8 @@ namespace quabeVan
         m_controlsUpdateEventEnable = true;
         m_bI2CRepeatReadEnable = true;
 
-        SaveConfig(AppPath + "Config\\" + this.Name + "-" + Index + "-" + "Default" + ".xml", _tmConfigLoadMode_t.REGMAP_VALUE_MODE, false);
+        SaveConfig(AppPath + "Config\\" + this.Name + "-" + Index + "-" + "Default" + ".xml",
+          _tmConfigLoadMode_t.REGMAP_VALUE_MODE, false);
         currentConfigPath = AppPath + "Config\\" + this.Name + "-" + Index + "-" + "Current" + ".xml";
         if (File.Exists(currentConfigPath))
           LoadConfig(currentConfigPath, _tmConfigLoadMode_t.REGMAP_VALUE_MODE);
@@ -71,18 +74,11 @@ namespace quabeVan
     }
 
     /// <summary>
-    /// Label and tip of each Write item; items that share a label are the actions of one group.
+    /// Label and tip of each Write item.
     /// </summary>
     private static readonly string[] WriteItems = {
-      "System", "Hw Init", "BtmWromProg", "", "BtmRomProg", "", "BtmRamProg", "BTM reset", "Remote Mode", "Remote Mode Hardware write" };
-
-    /// <summary>
-    /// Position of the selected Write item among the items of its group.
-    /// </summary>
-    private int SelectedWriteAction()
-    {
-      return ubtnWrite.SelectedIndex - Array.IndexOf(WriteItems, ubtnWrite.SelectedLabel) / 2;
-    }
+      "System", "Hw Init", "BtmWromProg", "", "BtmRomProg", "", "BtmRamProg", "BTM reset",
+      "Remote Mode", "Remote Mode Hardware write" };
 
     /// <summary>
     /// Refreshes every register-map control of this unit from the chip.
@@ -101,7 +97,8 @@ namespace quabeVan
 
       GetGUIVersion(&guiVersion);
       olstVersionInfo.Items.Clear();
-      olstVersionInfo.Items.Add("GUI version: " + guiVersion.majorVersion + "." + guiVersion.minorVersion + "." + guiVersion.buildNumber);
+      olstVersionInfo.Items.Add("GUI version: " + guiVersion.majorVersion + "." + guiVersion.minorVersion
+        + "." + guiVersion.buildNumber);
       if (RegistersAPI.I2CRead(Index, 1, &address, 1, &chipId) == Module1.TM_OK)
         olstVersionInfo.Items.Add("Volcano " + Index + " chip ID: 0x" + chipId.ToString("X2"));
       else
@@ -128,7 +125,8 @@ namespace quabeVan
     /// </summary>
     public void OVC_Tune_Button_VCO()
     {
-      Module1.Volcano_SetRF(Index, Convert.ToUInt32(CtrlValue("RF_numeric") * 1000), Module1.Units[Index].Blanking ? 1u : 0u);
+      Module1.Volcano_SetRF(Index, Convert.ToUInt32(CtrlValue("RF_numeric") * 1000),
+        (uint)ItemValue("MODE_blanking_bit"));
       UFD_VCO_numeric();
     }
 
@@ -210,12 +208,14 @@ namespace quabeVan
     }
 
     /// <summary>
-    /// Reads both phase shifters back from the chip into their controls.
+    /// Reads both phase shifters back from the chip into their controls and degree combos.
     /// </summary>
     public void OVC_ATRF_Phase()
     {
       GeneratedUI.UpdateFromDriver("ATRF_PHASE_SHIFTER_2_atrf_phase_selector_numeric");
       GeneratedUI.UpdateFromDriver("RF_PHASE_SHIFTER_2_rf_phase_selector_numeric");
+      UFD_ATRF_phase_selector();
+      UFD_RF_phase_selector();
     }
 
     public void OVC_Update_Prog()

@@ -216,6 +216,15 @@ namespace quabeVan
       LoadConfig(fileName, tagMode, true);
     } //LoadConfig
 
+    /// <summary>
+    /// Every control is refreshed from the chip first, so the file holds what the chip holds.
+    /// </summary>
+    protected override void SaveConfig(string fileName, _tmConfigLoadMode_t tagMode, [MarshalAs(UnmanagedType.U1)] bool updateSettingsDisplay)
+    {
+      UpdateControlsFromDriver();
+      base.SaveConfig(fileName, tagMode, updateSettingsDisplay);
+    } //SaveConfig
+
     protected unsafe void GetGUIVersion(tmSWVersion* pGUIVersion)
     {
       pGUIVersion->majorVersion = 1;
@@ -924,7 +933,7 @@ namespace quabeVan
           {
             case "System":
               #region "System"
-              switch (SelectedWriteAction())
+              switch (ubtnWrite.SelectedData)
               {
                 case 0://"Hw Init"
                   W_errCode = Module1.Volcano_HwInit(Index, (_Volcano_ModeMS_Item_t)Index);
@@ -947,7 +956,7 @@ namespace quabeVan
               break;
             case "BtmRamProg":
               #region "btm prog write"
-              switch (SelectedWriteAction())
+              switch (ubtnWrite.SelectedData)
               {
                 case 0://"BTM reset"
                   W_errCode_btm_prog_write = Module1.OVC_BTM_PROG_Reset(Index);
@@ -971,7 +980,7 @@ namespace quabeVan
 
             #region "Trackings"
             case "Remote Mode":
-              switch (SelectedWriteAction())
+              switch (ubtnWrite.SelectedData)
               {
                 case 0: //"Remote Mode Hardware write"
                   {

@@ -63,13 +63,35 @@ namespace OM3999.Tests
         }
 
         [Fact]
-        public void RegisterValuesComeBackAfterARestart()
+        public void WhatTheChipHoldsComesBackAfterARestart()
         {
             using (OM3999_DUALSystem system = Board.Start())
-                system.SetParameter("valvanorVolcanoUI", "1", "PA_rf_pa_power_item", "3");
-            Module1.Units[1].Registers[Module1.REG_PA] = 0;
+            {
+                system.SetParameter("valvanorVolcanoUI", "1", "daisy_out_swing_item", "3");
+                system.SetParameter("valvanorVolcanoUI", "1", "rf_pa_power_item", "3");
+            }
+            Module1.Units = new Module1.Unit[] { new Module1.Unit(), new Module1.Unit() };
             using (OM3999_DUALSystem system = Board.NewSystem())
-                Assert.Equal(3, Module1.Units[1].Registers[Module1.REG_PA] & 7);
+            {
+                Assert.Equal(0x33, Module1.Units[1].Registers[Module1.REG_PA]);
+                Assert.Equal("3", system.GetParameter("valvanorVolcanoUI", "1", "daisy_out_swing_item"));
+                Assert.Equal("3", system.GetParameter("valvanorVolcanoUI", "1", "PA_daisy_out_swing_item"));
+                Assert.Equal("3", system.GetParameter("valvanorVolcanoUI", "1", "PA_rf_pa_power_item"));
+            }
+        }
+
+        [Fact]
+        public void ResetPutsTheChipBackToItsStartValues()
+        {
+            using (OM3999_DUALSystem system = Board.Start())
+            {
+                valvanorVolcanoUI ui = Board.Volcano(system, 0);
+                system.SetParameter("valvanorVolcanoUI", "0", "rf_pa_power_item", "3");
+                ui.ResetSettings();
+                Assert.Equal(0, Module1.Units[0].Registers[Module1.REG_PA] & 7);
+                Assert.Equal("0", system.GetParameter("valvanorVolcanoUI", "0", "rf_pa_power_item"));
+                Assert.Equal("0", system.GetParameter("valvanorVolcanoUI", "0", "PA_rf_pa_power_item"));
+            }
         }
 
         [Fact]
@@ -138,8 +160,10 @@ namespace OM3999.Tests
         {
             using (OM3999_DUALSystem system = Board.Start())
             {
+                Assert.True(system.SetParameter("valvanorVolcanoUI", "1", "MODE_blanking_bit", "1"));
                 Assert.True(system.SetParameter("valvanorVolcanoUI", "1", "RF_numeric", "2400"));
                 Assert.Equal(2400000u, Module1.Units[1].RFkHz);
+                Assert.True(Module1.Units[1].Blanking);
                 Assert.Equal("9600", system.GetParameter("valvanorVolcanoUI", "1", "VCO_numeric").Split('.')[0]);
 
                 Assert.True(system.SetParameter("valvanorVolcanoUI", "1", "PowerState_item", "2"));
@@ -150,6 +174,11 @@ namespace OM3999.Tests
 
                 Assert.True(system.SetParameter("valvanorVolcanoUI", "1", "SetSynchro_btn", ""));
                 Assert.Equal(2, Module1.Units[1].Synchro);
+
+                Module1.Units[1].Registers[0x06] = 5;
+                Assert.True(system.SetParameter("valvanorVolcanoUI", "1", "ATRF_phase_selector_deg_item", "2"));
+                Assert.True(system.SetParameter("valvanorVolcanoUI", "1", "Read_ATRF_btn", ""));
+                Assert.Equal("5", system.GetParameter("valvanorVolcanoUI", "1", "ATRF_phase_selector_deg_item"));
             }
         }
     }
