@@ -1,7 +1,8 @@
 // Stand-in for the outside "AdvancedDataGridView" tree grid control (TreeGridView, TreeGridNode,
 // TreeGridColumn), which no package registry serves. A small working replacement with only the
 // members the sources call: nodes are grid rows, child nodes are rows shown below their parent
-// while it is expanded.
+// while it is expanded. A row is in the grid while its DataGridView is set (under Mono a removed
+// row keeps its Index).
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
@@ -80,13 +81,13 @@ namespace AdvancedDataGridView
 
         internal void ShowNode(TreeGridNode node)
         {
-            if (node.Index >= 0) return;
+            if (node.DataGridView != null) return;
             int index = Rows.Count;
             if (node.Parent != null)
             {
                 index = node.Parent.Index + 1;
                 foreach (TreeGridNode sibling in node.Parent.Nodes)
-                    if (sibling != node && sibling.Index >= 0) index = sibling.Index + 1;
+                    if (sibling != node && sibling.DataGridView != null) index = sibling.Index + 1;
                     else if (sibling == node) break;
             }
             Rows.Insert(index, node);
@@ -94,7 +95,7 @@ namespace AdvancedDataGridView
 
         internal void HideNode(TreeGridNode node)
         {
-            if (node.Index >= 0) Rows.Remove(node);
+            if (node.DataGridView != null) Rows.Remove(node);
         }
 
         public void PerformMouseUp()

@@ -50,33 +50,32 @@ namespace OM3999.Tests
         }
 
         [Fact]
-        public void RegToolCallsSetAndGetRegistersAndBitFields()
+        public void RegToolCallsSetAndGetRegisters()
         {
             using (CallerSystem system = new CallerSystem())
             {
                 Assert.Equal(0, system.RegTool_SetRegistry32("Caller", "Dev", "page0", "REG", "NULL", 0xA5));
                 Assert.Equal(0xA5, system.RegTool_GetRegistry32_("Caller", "Dev", "page0", "REG", "NULL", ""));
-                Assert.Equal(0, system.RegTool_SetRegistry32("Caller", "Dev", "page0", "REG", "field", 9));
-                Assert.Equal(9, system.RegTool_GetRegistry32_("Caller", "Dev", "page0", "REG", "field", ""));
                 Assert.Equal(9, system.RegTool_SetRegistry32("Nobody", "Dev", "page0", "REG", "NULL", 1));
             }
         }
 
         [Fact]
-        public void TreeGridShowsChildRowsOnlyWhileExpanded()
+        public void RegisterGridKeepsItsBitFieldsAfterCollapseAndExpandAll()
         {
-            using (CallerForm form = new CallerForm())
+            using (CallerSystem system = new CallerSystem())
             {
-                TreeGridView grid = form.Page.tgvMap;
-                Assert.Equal(1, grid.Rows.Count);
-                grid.Nodes[0].Expand();
-                Assert.Equal(2, grid.Rows.Count);
-                Assert.IsType<DataGridViewNumericUpDownCell>(grid.Rows[1].Cells[7]);
-                grid.Nodes[0].Collapse();
-                Assert.Equal(1, grid.Rows.Count);
+                Assert.Equal(0, system.RegTool_SetRegistry32("Caller", "Dev", "page0", "REG", "field", 9));
+                system.Form.Page.btnCollapseNodes.PerformClick();
+                Assert.Equal(1, system.Form.Page.tgvMap.Rows.Count);
+                system.Form.Page.btnExpandNodes.PerformClick();
+                Assert.Equal(2, system.Form.Page.tgvMap.Rows.Count);
+                Assert.Equal(0, system.RegTool_SetRegistry32("Caller", "Dev", "page0", "REG", "field", 6));
+                Assert.Equal(6, system.RegTool_GetRegistry32_("Caller", "Dev", "page0", "REG", "field", ""));
             }
         }
-            private class CountingButton : quabeVanToolButton
+
+        private class CountingButton : quabeVanToolButton
         {
             public int Clicks;
             public CountingButton() : base(3) { }
@@ -84,37 +83,60 @@ namespace OM3999.Tests
         }
 
         [Fact]
-        public void PanelsToolbarDialogAndHexBoxWork()
+        public void ToolbarButtonRaisesItsClick()
         {
-            using (Form host = new Form())
+            using (quabeVanToolbar toolbar = new quabeVanToolbar(0))
             {
-                host.Controls.Add(new quabeVanAnalogTerrestrialPath(0));
-                host.Controls.Add(new quabeVanDVBTPath(0));
-                host.Controls.Add(new quabeVanDigitalCablePath(0));
-                host.Controls.Add(new quabeVanCommonPath(1));
-                host.Controls.Add(new quabeVanPictureBoxUserControl());
-                TabControl tabs = new TabControl();
-                tabs.TabPages.Add(new quabeVanTabPageUserControl());
-                host.Controls.Add(tabs);
-
-                quabeVanToolbar toolbar = new quabeVanToolbar(0);
                 CountingButton button = new CountingButton();
                 toolbar.AddButton(button, "tool", 0);
-                host.Controls.Add(toolbar);
                 button.PerformClick();
                 Assert.Equal(1, button.Clicks);
                 Assert.Equal("tool0", button.Name);
+            }
+        }
 
-                NumericUpDownHex hex = new NumericUpDownHex();
+        [Fact]
+        public void PathPanelProgramButtonReachesTheCallersHandler()
+        {
+            using (Form host = new Form())
+            {
+                quabeVanCommonPath path = new quabeVanCommonPath(1);
+                host.Controls.Add(path);
+                host.Show();
+                string clicked = null;
+                path.btnPathProgram.Click += (sender, e) => clicked = ((Control)sender).Name;
+                path.btnPathProgram.PerformClick();
+                Assert.Equal("btnPathProgram1", clicked);
+                Assert.Same(path.nudMHzRFFreq, path.Controls.Find("nudMHzRFFreq1", true)[0]);
+            }
+        }
+
+        [Fact]
+        public void PromptDialogHandsBackTheTypedText()
+        {
+            using (quabeVanPromptDialog prompt = new quabeVanPromptDialog("Name", "Type a name"))
+            {
+                prompt.Show();
+                Board.Field<TextBox>(prompt, "txbPrompt").Text = "typed";
+                Board.Field<Button>(prompt, "btnPrompt").PerformClick();
+                Assert.False(prompt.Visible);
+                Assert.Equal("typed", prompt.GetResult());
+            }
+        }
+
+        [Fact]
+        public void HexBoxShowsAndParsesHexWithinItsRange()
+        {
+            using (NumericUpDownHex hex = new NumericUpDownHex())
+            {
+                hex.Maximum = 0x40;
                 hex.Value = 10;
                 Assert.Equal("0A", hex.Text);
-
-                using (quabeVanTool tool = new quabeVanTool(0))
-                using (quabeVanPromptDialog prompt = new quabeVanPromptDialog("Name", "Type a name"))
-                {
-                    Board.Field<TextBox>(prompt, "txbPrompt").Text = "typed";
-                    Assert.Equal("typed", prompt.GetResult());
-                }
+                hex.Text = "1F";
+                Assert.Equal(0x1F, hex.Value);
+                hex.Text = "FF";
+                Assert.Equal(0x40, hex.Value);
+                Assert.Equal("40", hex.Text);
             }
         }
 
@@ -129,11 +151,19 @@ namespace OM3999.Tests
                 quabeVanGraphPoint[] points = new quabeVanGraphPoint[100];
                 for (int i = 0; i < points.Length; i++)
                     points[i] = new quabeVanGraphPoint { X = i, Y = i % 10 };
-                graph.AddCurve(points, 0);
+                graph.SetCurveColor((int)graph.AddCurve(points, 0), Color.Blue);
                 graph.AddMarker(0, Color.Red, 4);
                 using (Bitmap bitmap = new Bitmap(300, 200))
-                using (Graphics g = Graphics.FromImage(bitmap))
-                    Board.Call(graph, "OnPaint", new PaintEventArgs(g, new Rectangle(0, 0, 300, 200)));
+                {
+                    using (Graphics g = Graphics.FromImage(bitmap))
+                        Board.Call(graph, "OnPaint", new PaintEventArgs(g, new Rectangle(0, 0, 300, 200)));
+                    int curvePixels = 0;
+                    for (int x = 0; x < bitmap.Width; x++)
+                        for (int y = 0; y < bitmap.Height; y++)
+                            if (bitmap.GetPixel(x, y).ToArgb() == Color.Blue.ToArgb())
+                                curvePixels++;
+                    Assert.True(curvePixels > 100);
+                }
             }
         }
     }

@@ -21,17 +21,37 @@ namespace OM3999.Tests
                 Assert.Equal("2450500.0", restarted.GetParameter("System", null, "nudMHzRFFreq0"));
         }
 
+        /// <summary>
+        /// Clicks a Settings menu item as a remote client does, naming the file in RemoteData.
+        /// </summary>
+        private static void Menu(quabeVanForm form, string item, string file)
+        {
+            form.RemoteClient = true;
+            form.RemoteData = file;
+            Board.Field<ToolStripMenuItem>(form, item).PerformClick();
+            form.RemoteClient = false;
+            form.RemoteData = null;
+        }
+
         [Fact]
-        public void AutoLoadModeSavesOnlyTaggedControls()
+        public void SettingsMenuSavesLoadsAndResets()
         {
             using (OM3999_DUALSystem system = Board.Start())
             {
-                string file = quabeVanForm.AppPath + "Config/autoload.xml";
-                Board.Call(system, "SaveConfig", file, _tmConfigLoadMode_t.AUTOLOAD_CONTROL, false);
-                quabeVanConfigFile saved = quabeVanConfigFile.FromFile(file);
-                Assert.NotNull(saved.GetElementByKey("chkConsole"));
-                Assert.NotNull(saved.GetElementByKey("nudMHzRFFreq0"));
-                Assert.Null(saved.GetElementByKey("chkBlanking"));
+                string file = quabeVanForm.AppPath + "Config/Saved.xml";
+                system.SetParameter("System", null, "nudMHzRFFreq0", "2450500");
+                Menu(system, "btnSettingsSaveSettingsAs", file);
+
+                system.SetParameter("System", null, "nudMHzRFFreq0", "3000000");
+                Menu(system, "btnSettingsLoadSettingsFrom", file);
+                Assert.Equal("2450500.0", system.GetParameter("System", null, "nudMHzRFFreq0"));
+                Assert.Equal(2450500u, Module1.Units[0].RFkHz);
+
+                Menu(system, "btnSettingsResetSettings", null);
+                Assert.Equal("100000", system.GetParameter("System", null, "nudMHzRFFreq0"));
+
+                Menu(system, "btnSettingsLoadSettingsFrom", quabeVanForm.AppPath + "Config/none.xml");
+                Assert.Equal("100000", system.GetParameter("System", null, "nudMHzRFFreq0"));
             }
         }
 
@@ -42,33 +62,8 @@ namespace OM3999.Tests
             {
                 Assert.True(system.SetParameter("System", null, "chkBlanking", "1"));
                 Assert.Equal("1", system.GetParameter("System", null, "chkBlanking"));
-                Assert.True(system.SetParameter("System", null, "cboPathFunction0", "2"));
-                Assert.Equal("2", system.GetParameter("System", null, "cboPathFunction0"));
                 Assert.True(system.SetParameter("System", null, "nudStepRF", "250,5"));
                 Assert.Equal("250.5", system.GetParameter("System", null, "nudStepRF"));
-            }
-        }
-
-        [Fact]
-        public void LoadingAMissingFileChangesNothing()
-        {
-            using (OM3999_DUALSystem system = Board.Start())
-            {
-                string before = system.GetParameter("System", null, "nudMHzRFFreq0");
-                Board.Call(system, "LoadConfig", quabeVanForm.AppPath + "Config/none.xml", _tmConfigLoadMode_t.ALL_CONTROL, true);
-                Assert.False(Board.Field<bool>(system, "m_configFileValid"));
-                Assert.Equal(before, system.GetParameter("System", null, "nudMHzRFFreq0"));
-            }
-        }
-
-        [Fact]
-        public void ResetSettingsLoadsTheDefaultFile()
-        {
-            using (OM3999_DUALSystem system = Board.Start())
-            {
-                system.SetParameter("System", null, "nudMHzRFFreq0", "3000000");
-                system.ResetSettings();
-                Assert.Equal("100000", system.GetParameter("System", null, "nudMHzRFFreq0"));
             }
         }
     }

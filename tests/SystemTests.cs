@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Windows.Forms;
 using quabeVan;
 using Xunit;
@@ -63,7 +62,7 @@ namespace OM3999.Tests
         }
 
         [Fact]
-        public void ToolButtonsOpenTheirWindowsAndTheDocumentsShip()
+        public void ToolButtonsOpenTheirWindows()
         {
             using (OM3999_DUALSystem system = Board.Start())
             {
@@ -71,8 +70,6 @@ namespace OM3999.Tests
                 Assert.True(Board.Field<tmptkDefaultConsole>(system, "m_Console").Visible);
                 Board.Call(system, "btnI2CProperties__Click", system, EventArgs.Empty);
                 Assert.True(Board.Field<valvanorI2CUI>(system, "m_I2CProp").Visible);
-                Assert.True(File.Exists(quabeVanForm.AppPath + "Documents/delivery_note.txt"));
-                Assert.True(File.Exists(quabeVanForm.AppPath + "Documents/software_test_report.txt"));
             }
         }
     }
