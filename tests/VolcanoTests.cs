@@ -87,7 +87,7 @@ namespace OM3999.Tests
             {
                 valvanorVolcanoUI ui = Board.Volcano(system, 0);
                 system.SetParameter("valvanorVolcanoUI", "0", "rf_pa_power_item", "3");
-                ui.ResetSettings();
+                Board.Field<ToolStripMenuItem>(ui, "btnSettingsResetSettings").PerformClick();
                 Assert.Equal(0, Module1.Units[0].Registers[Module1.REG_PA] & 7);
                 Assert.Equal("0", system.GetParameter("valvanorVolcanoUI", "0", "rf_pa_power_item"));
                 Assert.Equal("0", system.GetParameter("valvanorVolcanoUI", "0", "PA_rf_pa_power_item"));
