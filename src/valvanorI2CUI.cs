@@ -50,8 +50,8 @@ namespace quabeVan
         {
             // Saving comes before anything is disposed or freed, so the current settings reach
             // "<AppPath>Config\<Name>-<Index>-Current.xml" while the controls still hold their
-            // values. For example, Name "valvanorI2CUI" with Index 0 gives
-            // "Config\valvanorI2CUI-0-Current.xml".
+            // values. For example, Name "I2CProperties" with Index 0 gives
+            // "Config\I2CProperties-0-Current.xml".
             SaveConfig(string.Concat(quabeVanForm.AppPath, "Config\\", base.Name, "-", (object)Index, "-", "Current", ".xml"));
             if (components != null)
             {
