@@ -57,9 +57,10 @@ namespace quabeVan
         public double X;
         public double Y;
         /// <summary>
-        /// Index for the marker drawn at this point, kept as a plain number here.
+        /// Index for the marker drawn at this point, kept as a plain number here; 65535, the
+        /// default, means no marker.
         /// </summary>
-        public uint MarkerIndex;
+        public uint MarkerIndex = 65535;
 
     }
 

@@ -331,7 +331,7 @@ namespace quabeVan
                 {
                     this.Rectangles[iPos].Y = this.Height + 100;
                 }
-                else if( (Y < 0) )
+                else if( (Y < this.YMin) )
                 {
                     this.Rectangles[iPos].Y = 0 - 100;
                 }
@@ -397,24 +397,24 @@ namespace quabeVan
             }
             else
             {
-                XStep = this.XMax / (this.Width - this.Offset * 2);
-                YStep = this.YMax / (this.Height - this.Offset * 2);
+                XStep = (this.XMax - this.XMin) / (this.Width - this.Offset * 2);
+                YStep = (this.YMax - this.YMin) / (this.Height - this.Offset * 2);
 
                 iPos = (int)X;
 
-                this.Circles[iPos].X = (int)(this.Offset + (X / XStep));
+                this.Circles[iPos].X = (int)(this.Offset + ((X - this.XMin) / XStep));
 
                 if( Y > this.YMax )
                 {
                     this.Circles[iPos].Y = this.Height + 100;
                 }
-                else if( Y < 0 )
+                else if( Y < this.YMin )
                 {
                     this.Circles[iPos].Y = 0 - 100;
                 }
                 else
                 {
-                    this.Circles[iPos].Y = (int)(this.Height - this.Offset - (Y / YStep));
+                    this.Circles[iPos].Y = (int)(this.Height - this.Offset - ((-this.YMin + Y) / YStep));
                 }
 
                 this.Circles[iPos].Ray = Ray;
@@ -581,21 +581,25 @@ namespace quabeVan
 
             lReturn = this.AddPointFT(X, Y, CurveIndex);
 
-            // 65535 means no marker. The point just added is the last one, but only if it was not
-            // moved to an earlier index by the ordering step.
+            // 65535 means no marker. The point just added is the last one whose X is not above
+            // its own, wherever the ordering step moved it.
             if (lReturn != 0 && ulMarkerIndex != 65535)
             {
                 lPos = this.Curves[CurveIndex].RealValues.GetLength(0);
+                while (this.Curves[CurveIndex].RealValues[lPos - 1].X > X)
+                {
+                    lPos = lPos - 1;
+                }
                 this.Curves[CurveIndex].RealValues[lPos - 1].MarkerIndex = ulMarkerIndex;
 
-                // The marker's pixel list grows by one first, because RealValueToPoint writes the
-                // marker position into its last slot.
+                // The marker's pixel list grows by one first, because RealValuesToPoints fills
+                // one slot per marked point, in the order of the points.
                 Array.Resize<System.Drawing.Point>(
                     ref this.Curves[CurveIndex].Marker[ulMarkerIndex].MarkerPoints,
                     this.Curves[CurveIndex].Marker[ulMarkerIndex].MarkerPoints.GetLength(0) + 1
                     );
 
-                this.RealValueToPoint(CurveIndex, (lPos - 1));
+                this.RealValuesToPoints(CurveIndex);
 
                 Rect = new System.Drawing.Rectangle(this.Curves[CurveIndex].Points[lPos - 1].X - (int)this.Curves[CurveIndex].Marker[ulMarkerIndex].Size,
                     this.Curves[CurveIndex].Points[lPos - 1].Y - (int)this.Curves[CurveIndex].Marker[ulMarkerIndex].Size,
@@ -674,7 +678,7 @@ namespace quabeVan
                 lPos = X2 - 1;
 
                 //place the value at the good spot in case of non chronological coordinate
-                while (lPos - 1 > 0 && this.Curves[CurveIndex].RealValues[lPos - 1].X > this.Curves[CurveIndex].RealValues[lPos].X)
+                while (lPos > 0 && this.Curves[CurveIndex].RealValues[lPos - 1].X > this.Curves[CurveIndex].RealValues[lPos].X)
                 {
                     TempPoint = this.Curves[CurveIndex].Points[lPos - 1];
                     this.Curves[CurveIndex].Points[lPos - 1] = this.Curves[CurveIndex].Points[lPos];
@@ -821,13 +825,13 @@ namespace quabeVan
 
                     //the biggest graph that we need to repaint
                     IndexMin = 0;
-                    while (IndexMin < this.Curves[CurveIndex].Points.Length && this.Curves[CurveIndex].RealValues[IndexMin].X < this.XMin)
+                    while (IndexMin < this.Curves[CurveIndex].Points.Length - 1 && this.Curves[CurveIndex].RealValues[IndexMin].X < this.XMin)
                     {
                         IndexMin = IndexMin + 1;
                     }
 
                     IndexMax = this.Curves[CurveIndex].Points.Length - 1;
-                    while (this.Curves[CurveIndex].RealValues[IndexMax].X > this.XMax && IndexMax > 0)
+                    while (this.Curves[CurveIndex].RealValues[IndexMax].X > this.XMax && IndexMax > IndexMin)
                     {
                         IndexMax = IndexMax - 1;
                     }
@@ -913,8 +917,9 @@ namespace quabeVan
 
             for (iI = 0 ; iI < this.Curves[CurveIndex].Marker.Length ; iI++)
             {
-                // Marker pixel lists are cleared because they were tied to the old points.
-                this.Curves[CurveIndex].Marker[iI].MarkerPoints = new System.Drawing.Point[0];
+                // Marker pixel lists are rebuilt because they were tied to the old points; each
+                // gets one slot per new point that carries its marker.
+                this.Curves[CurveIndex].Marker[iI].MarkerPoints = new System.Drawing.Point[Array.FindAll(CurvePoints, P => P.MarkerIndex == iI).Length];
             }
 
             this.RealValuesToPoints(CurveIndex);
@@ -1127,13 +1132,19 @@ namespace quabeVan
                             MinPoint = new Point(this.Offset, (int)(this.Height - this.Offset - XStep / YStep - Delta2 / YStep));
                             MaxPoint = new Point(this.Width - this.Offset, (int)(this.Height - this.Offset - XStep / YStep - Delta2 / YStep));
                             g.DrawLine(p1, MinPoint, MaxPoint);
-                            this.AddLabel(System.Convert.ToString(this.YMin + XStep + Delta2), this.AxisColor, 10f, 5, (float)(this.Height - this.Offset - (-this.YMin + XStep / YStep + Delta2 / YStep) - 5));
+                            this.AddLabel(System.Convert.ToString(this.YMin + XStep + Delta2), this.AxisColor, 10f, 5, (float)(this.Height - this.Offset - (XStep / YStep + Delta2 / YStep) - 5));
                             this.DrawLabel(g);
                         }
                     }
                     break;
                 //logarithm   
                 case 1: 
+                    // Zero has no logarithm: with YMin 0 the grid would start at minus infinity
+                    // and never reach YMax, so no grid is drawn until a positive YMin is set.
+                    if (this.YMin <= 0)
+                    {
+                        break;
+                    }
                     YStep = (Math.Log10(this.YMax) - Math.Log10(this.YMin)) / (this.Height - this.Offset * 2);
                     Delta1 = Math.Log10(this.YMax);
                     Delta2 = Math.Log10(this.YMin);
@@ -1166,6 +1177,7 @@ namespace quabeVan
                     }
                     break;
             }
+            p1.Dispose();
         }
 
         private void DrawAllCurvesXY(Graphics g)
@@ -1188,6 +1200,7 @@ namespace quabeVan
                 {
                     p1 = new Pen(this.Curves[iJ].CurveColor);
                     g.DrawRectangles(p1, Rectangle);
+                    p1.Dispose();
                 }
             }
         }
@@ -1214,7 +1227,7 @@ namespace quabeVan
                 // compute the value to draw
                 for (XMin = 0; XMin < this.Curves[iJ].Points.Length - 1 && this.Curves[iJ].RealValues[XMin].X < this.XMin; XMin++) ;
                 XMax = this.Curves[iJ].Points.Length - 1;
-                while (this.Curves[iJ].RealValues[XMax].X > this.XMax && XMax > 0) XMax--;
+                while (this.Curves[iJ].RealValues[XMax].X > this.XMax && XMax > XMin) XMax--;
                 Points = new Point[(XMax - XMin) + 1];
                 Array.Copy(this.Curves[iJ].Points, XMin, Points, 0, (XMax - XMin) + 1);
 
@@ -1253,6 +1266,7 @@ namespace quabeVan
                 {
                     p1 = new Pen(this.Curves[iJ].CurveColor);
                     g.DrawLines(p1, TempPointFixedStep);
+                    p1.Dispose();
                 }
 
                 // draw all the Markers
@@ -1305,6 +1319,7 @@ namespace quabeVan
 
                     p1 = new Pen(this.Curves[iJ].Marker[iK].Color);
                     g.DrawRectangles(p1, TempMarkRectangle);
+                    p1.Dispose();
                 }
             }
 
@@ -1320,13 +1335,16 @@ namespace quabeVan
             Brush = null;
             Format = null;
 
-            // A new font and brush are created on every call.
+            // A new font and brush are created on every call, and released after drawing.
             Font = new Font("Arial", this.LabelSize);
             Brush = new SolidBrush(this.LabelColor);
             Point = new PointF(this.XLabel, this.YLabel);
             Format = new StringFormat();
 
             g.DrawString(this.LabelString, Font, Brush, Point, Format);
+            Font.Dispose();
+            Brush.Dispose();
+            Format.Dispose();
         }
 
         private void DrawRect(Graphics g)
@@ -1361,6 +1379,8 @@ namespace quabeVan
                         g.FillRectangle(Brush, Rect);
                     }
                 }
+                Pen.Dispose();
+                Brush.Dispose();
             }
         }
 
@@ -1396,6 +1416,8 @@ namespace quabeVan
                         g.FillEllipse(Brush, Ellipse);
                     }
                 }
+                Pen.Dispose();
+                Brush.Dispose();
             }
         }
 
@@ -1428,6 +1450,7 @@ namespace quabeVan
                     g.DrawLine(P, TopPoint, BotPoint);
                     g.DrawLine(P, LeftPoint, RightPoint);
                 }
+                P.Dispose();
             }
         }
 
@@ -1461,6 +1484,7 @@ namespace quabeVan
                     // and row.
                     TempRect = new Rectangle((108 - (int)this.Curves[iI].Marker[iJ].Size) + (iI * 100), ((int)this.Curves[iI].Marker[iJ].Size * 2) + iJ * 14, (int)this.Curves[iI].Marker[iJ].Size, (int)this.Curves[iI].Marker[iJ].Size);
                     g.DrawRectangle(p1, TempRect);
+                    p1.Dispose();
                 }
             }
         }
@@ -1537,7 +1561,7 @@ namespace quabeVan
                     //logarrytmique
                     case 1:
 
-                        Temp_Curve.Points[iI].X = (int)(this.Offset + Temp_Curve.RealValues[iI].X / XStep);
+                        Temp_Curve.Points[iI].X = (int)(this.Offset + (-this.XMin + Temp_Curve.RealValues[iI].X) / XStep);
 
                         if( Temp_Curve.RealValues[iI].Y > this.YMax )
                         {
@@ -1552,15 +1576,15 @@ namespace quabeVan
                             double A = Math.Log10(Temp_Curve.RealValues[iI].Y);
                             Temp_Curve.Points[iI].Y = (int)(this.Height - this.Offset - (-B + A) / YInc);
                         }
-                        //we fill the MarkerPoints
-                        if(this.Curves[CurveIndex].RealValues[iI].MarkerIndex != 65535)
-                        {
-                            lMarkerIndex = this.Curves[CurveIndex].RealValues[iI].MarkerIndex;
-                            Temp_Curve.Marker[lMarkerIndex].MarkerPoints[(int)lMarkerCount[(int)lMarkerIndex]].X = Temp_Curve.Points[iI].X;
-                            Temp_Curve.Marker[lMarkerIndex].MarkerPoints[(int)lMarkerCount[(int)lMarkerIndex]].Y = Temp_Curve.Points[iI].Y;
-                            lMarkerCount[(int)lMarkerIndex] = lMarkerCount[(int)lMarkerIndex] + 1;
-                        }
                         break;
+                }
+                //we fill the MarkerPoints
+                if(this.Curves[CurveIndex].RealValues[iI].MarkerIndex != 65535)
+                {
+                    lMarkerIndex = this.Curves[CurveIndex].RealValues[iI].MarkerIndex;
+                    Temp_Curve.Marker[lMarkerIndex].MarkerPoints[(int)lMarkerCount[(int)lMarkerIndex]].X = Temp_Curve.Points[iI].X;
+                    Temp_Curve.Marker[lMarkerIndex].MarkerPoints[(int)lMarkerCount[(int)lMarkerIndex]].Y = Temp_Curve.Points[iI].Y;
+                    lMarkerCount[(int)lMarkerIndex] = lMarkerCount[(int)lMarkerIndex] + 1;
                 }
             }
         }
@@ -1604,7 +1628,7 @@ namespace quabeVan
                     double A = Math.Log10(this.YMax);
                     YInc = ((A - B) / (this.Height - this.Offset * 2));
 
-                    Temp_Curve.Points[PointIndex].X = (int)(this.Offset + Temp_Curve.RealValues[PointIndex].X / XStep);
+                    Temp_Curve.Points[PointIndex].X = (int)(this.Offset + (-this.XMin + Temp_Curve.RealValues[PointIndex].X) / XStep);
 
                     if( Temp_Curve.RealValues[PointIndex].Y > this.YMax )
                     {
@@ -1619,18 +1643,24 @@ namespace quabeVan
                         double C = Math.Log10(Temp_Curve.RealValues[PointIndex].Y);
                         Temp_Curve.Points[PointIndex].Y = (int)(this.Height - this.Offset - (-B + C) / YInc);
                     }
-
-                    // Only the last slot of the marker's MarkerPoints is written. This relies on
-                    // the caller having just grown that array by one for the newly added point, as
-                    // AddPointFT does.
-                    if(Temp_Curve.RealValues[PointIndex].MarkerIndex != 65535)
-                    {
-                        int lTempPointCount;
-                        lTempPointCount = Curves[CurveIndex].Marker[Temp_Curve.RealValues[PointIndex].MarkerIndex].MarkerPoints.Length;
-                        Temp_Curve.Marker[Temp_Curve.RealValues[PointIndex].MarkerIndex].MarkerPoints[lTempPointCount - 1].X = Temp_Curve.Points[PointIndex].X;
-                        Temp_Curve.Marker[Temp_Curve.RealValues[PointIndex].MarkerIndex].MarkerPoints[lTempPointCount - 1].Y = Temp_Curve.Points[PointIndex].Y;
-                    }
                     break;
+            }
+
+            // The point's slot in the marker's MarkerPoints is the number of earlier points that
+            // carry the same marker, as RealValuesToPoints fills them.
+            if(Temp_Curve.RealValues[PointIndex].MarkerIndex != 65535)
+            {
+                int lTempPointCount;
+                lTempPointCount = 0;
+                for (iI = 0; iI < PointIndex; iI++)
+                {
+                    if (Temp_Curve.RealValues[iI].MarkerIndex == Temp_Curve.RealValues[PointIndex].MarkerIndex)
+                    {
+                        lTempPointCount = lTempPointCount + 1;
+                    }
+                }
+                Temp_Curve.Marker[Temp_Curve.RealValues[PointIndex].MarkerIndex].MarkerPoints[lTempPointCount].X = Temp_Curve.Points[PointIndex].X;
+                Temp_Curve.Marker[Temp_Curve.RealValues[PointIndex].MarkerIndex].MarkerPoints[lTempPointCount].Y = Temp_Curve.Points[PointIndex].Y;
             }
         }
 

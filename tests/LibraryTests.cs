@@ -164,7 +164,93 @@ namespace OM3999.Tests
                                 curvePixels++;
                     Assert.True(curvePixels > 100);
                 }
+                graph.ChangeCurve(Points(10, 20, 200, 300), 0);
+                Paint(graph).Dispose();
+                Assert.Equal(1, graph.SetAxis(400, 500, 50, 0, 10, 1));
+                Assert.Equal(1, graph.ChangePoint(20, 3, 0));
             }
+        }
+
+        [Fact]
+        public void GraphPlacesLabelsCirclesAndLogCurvesFromTheAxisMinimum()
+        {
+            using (quabeVanGraph graph = new quabeVanGraph(100, 10, 10, 1, Color.Black, 1))
+            {
+                graph.Size = new Size(300, 200);
+                System.Threading.Thread paint = new System.Threading.Thread(() => Paint(graph).Dispose()) { IsBackground = true };
+                paint.Start();
+                Assert.True(paint.Join(10000), "a log axis from 0 paints");
+
+                Assert.Equal(1, graph.SetAxis(50, 100, 10, 1, 10, 1));
+                graph.SetCurveColor((int)graph.AddCurve(Points(50, 60, 70, 80, 90, 100), 0), Color.Blue);
+                using (Bitmap bitmap = Paint(graph))
+                    Assert.True(Has(bitmap, Color.Blue, new Rectangle(45, 0, 20, 200)), "log curve starts at the left edge");
+
+                graph.SetAxisType(0);
+                Assert.Equal(1, graph.SetAxis(50, 100, 10, 40, 50, 5));
+                graph.SetCurveVisible(0, false);
+                graph.AddCircles(Array.ConvertAll(new int[76], i => new quabeVanGraphCircle()));
+                Assert.Equal(1, graph.SetCircle(75, 45, 5, Color.Red, true, true));
+                using (Bitmap bitmap = Paint(graph))
+                {
+                    Assert.True(Has(bitmap, Color.Red, new Rectangle(149, 99, 3, 3)), "circle at (75, 45)");
+                    Assert.True(Has(bitmap, Color.Black, new Rectangle(0, 40, 45, 20)), "label 50 beside its grid line");
+                }
+            }
+        }
+
+        [Fact]
+        public void GraphKeepsPointsInOrderAndMarkersOnTheirPoints()
+        {
+            using (quabeVanGraph graph = new quabeVanGraph(100, 10, 10, 1, Color.Black, 0))
+            {
+                graph.Size = new Size(300, 200);
+                graph.AddCurve(new quabeVanGraphPoint[0], 0);
+                graph.AddMarker(0, Color.Red, 4);
+                graph.AddPointFT(5, 5, 0);
+                graph.AddPointFT(20, 7, 0);
+                graph.AddPointFT(10, 3, 0, 0);
+                graph.AddPointFT(1, 5, 0);
+                quabeVanGraphPoint[] stored = null;
+                graph.GetCurve(ref stored, 0);
+                Assert.Equal(new double[] { 1, 5, 10, 20 }, Array.ConvertAll(stored, point => point.X));
+                using (Bitmap bitmap = Paint(graph))
+                    Assert.True(Has(bitmap, Color.Red, new Rectangle(67, 117, 3, 3)), "marker on (10, 3)");
+
+                graph.SetAxisType(1);
+                Assert.Equal(1, graph.SetAxis(0, 100, 10, 1, 10, 1));
+                quabeVanGraphPoint[] marked = Points(10, 20, 30);
+                marked[1].MarkerIndex = 0;
+                Assert.Equal(1, graph.ChangeCurve(marked, 0));
+                Assert.Equal(1, graph.AddPointXY(40, 5, 0));
+                using (Bitmap bitmap = Paint(graph))
+                    Assert.True(Has(bitmap, Color.Red, new Rectangle(87, 77, 3, 3)), "marker on (20, 5)");
+            }
+        }
+
+        private static quabeVanGraphPoint[] Points(params double[] xs)
+        {
+            return Array.ConvertAll(xs, x => new quabeVanGraphPoint { X = x, Y = 5 });
+        }
+
+        private static Bitmap Paint(quabeVanGraph graph)
+        {
+            Bitmap bitmap = new Bitmap(300, 200);
+            using (Graphics g = Graphics.FromImage(bitmap))
+                Board.Call(graph, "OnPaint", new PaintEventArgs(g, new Rectangle(0, 0, 300, 200)));
+            return bitmap;
+        }
+
+        private static bool Has(Bitmap bitmap, Color color, Rectangle area)
+        {
+            for (int x = area.Left; x < area.Right; x++)
+                for (int y = area.Top; y < area.Bottom; y++)
+                {
+                    Color pixel = bitmap.GetPixel(x, y);
+                    if (pixel.A > 0 && pixel.R == color.R && pixel.G == color.G && pixel.B == color.B)
+                        return true;
+                }
+            return false;
         }
     }
 }
