@@ -411,7 +411,7 @@ namespace quabeVan{
 
         /// <summary>
         /// Creates the path user controls and places them in panels made by InitializeComponent. It
-        /// resumes layouts that InitializeComponent already suspended.
+        /// resumes the layouts it suspends, and those of the tabs that hold them.
         /// </summary>
         void InitializeComponent_()
         {
@@ -444,6 +444,9 @@ namespace quabeVan{
             this.i2cPath0.Name = "SpiPath0";
             this.i2cPath0.TabIndex = 0;
      
+            this.flpPath0.ResumeLayout(false);
+            this.flpI2CPath.ResumeLayout(false);
+            this.gpbPath0.ResumeLayout(false);
             this.tabSystem.ResumeLayout(false);
             this.tabPage1.ResumeLayout(false);
             this.tabPage2.ResumeLayout(false);
@@ -664,8 +667,11 @@ namespace quabeVan{
                 startInfo.FileName = path;
                 startInfo.UseShellExecute = true;
     
-                // Start the material with the default associated application.
+                // Start the material with the default associated application; the viewer runs on
+                // its own, so this handle to it is released.
                 Process process = Process.Start(startInfo);
+                if (process != null)
+                    process.Dispose();
             }
             catch (Exception e1)
             {

@@ -541,6 +541,7 @@ namespace quabeVan
                 dy = dy + 20;
                 this.flpI2CPath.Size = new System.Drawing.Size(this.flpI2CPath.Size.Width, dy);
                 this.flpI2CPath.ResumeLayout(false);
+                cPath[pathIndex].ResumeLayout(false);
             
 
             dSize = (this.gpbSysVersionInfo.Size.Height) + 28;

@@ -1134,17 +1134,14 @@ namespace quabeVan
             str = new StringBuilder();
             str.Append("S");
 
-            // The sign comes from bit 7 of the top byte and the magnitude from the other 31 bits
-            // with no two's complement step, so the output is sign-and-magnitude; e.g. MSB-first
-            // {0x80,0,0,0x05} gives "S-5".
-            if (((((data_msb_first == bDataMsb) ? byte_data[0] : byte_data[3]) & 0x80) != 0))
-                str.Append("-");
-
+            // The four bytes are read as a two's complement 32-bit integer, the form
+            // LongStringToData writes, so the sign comes with the value; e.g. MSB-first
+            // {0xFF,0xFF,0xFF,0xFB} gives "S-5".
             // Indexes 0 to 3 are read directly, so the array must hold at least 4 bytes.
             if (data_msb_first == bDataMsb)
-                str.AppendFormat(("{0:D}"), byte_data[3] + (byte_data[2] << 8) + (byte_data[1] << 16) + ((byte_data[0] & 0x7F) << 24));
+                str.AppendFormat(("{0:D}"), byte_data[3] + (byte_data[2] << 8) + (byte_data[1] << 16) + (byte_data[0] << 24));
             else
-                str.AppendFormat(("{0:D}"), byte_data[0] + (byte_data[1] << 8) + (byte_data[2] << 16) + ((byte_data[3] & 0x7F) << 24));
+                str.AppendFormat(("{0:D}"), byte_data[0] + (byte_data[1] << 8) + (byte_data[2] << 16) + (byte_data[3] << 24));
 
             return str.ToString();
         }
@@ -2872,7 +2869,7 @@ namespace quabeVan
             if (filename != null)
             {
 
-                fileId = new FileStream(filename, FileMode.Open);
+                fileId = new FileStream(filename, FileMode.Open, FileAccess.Read);
                 if (fileId != null)
                 {
                     sRead = new StreamReader(fileId);

@@ -153,28 +153,45 @@ namespace quabeVan
         /// </summary>
         private void OnUpdateFromDriver(int index)
         {
+            uint uErr;
+            uint value;
             if (index != Index || m_Control == null)
                 return;
             if (m_bRegisterAccess)
-                Data = (int)((ReadData() & RegMask) >> BitField.PositionInBits);
+            {
+                // A failed read leaves the control as it was.
+                value = ReadData(out uErr);
+                if (uErr == 0)
+                    Data = (int)((value & RegMask) >> BitField.PositionInBits);
+            }
             raise_GetRequest();
             raise_GetRequestDetail(ControlName);
         }
 
         /// <summary>
         /// A change made by the user (not by Data or sData) writes the field with a
-        /// read-modify-write of its register and then asks the owner to act on it (SetRequest).
-        /// The change is reported as made by the inner control, whose name macros record.
+        /// read-modify-write of its register and then, once the register took it, asks the owner
+        /// to act on it (SetRequest). The change is reported as made by the inner control, whose
+        /// name macros record.
         /// </summary>
         private void OnControlValueChanged(object sender, EventArgs e)
         {
+            uint uErr = 0;
+            uint value;
             if (!m_bUpdateOnValueChange)
                 return;
             raise_ValueChange(m_Control.DedicatedControl, new ValueChangeArgs(m_Control.ctrlData));
             if (m_bRegisterAccess)
-                WriteData((ReadData() & ~RegMask) | (((uint)m_Control.Data << BitField.PositionInBits) & RegMask));
-            raise_SetRequest();
-            raise_SetRequestDetail(ControlName, m_Control.ctrlData);
+            {
+                value = ReadData(out uErr);
+                if (uErr == 0)
+                    uErr = WriteData((value & ~RegMask) | (((uint)m_Control.Data << BitField.PositionInBits) & RegMask));
+            }
+            if (uErr == 0)
+            {
+                raise_SetRequest();
+                raise_SetRequestDetail(ControlName, m_Control.ctrlData);
+            }
             raise_EvtUpdateEventEnable(m_Control.DedicatedControl, true);
         }
 

@@ -579,17 +579,14 @@ namespace quabeVan
 
         }
 
-        unsafe private uint ReadData()
+        unsafe private uint ReadData(out uint uErr)
         {
 
             uint Data = 0;
 
-            uint temp;
-            
             // The read fills pData with uDataSize bytes for the register at pAddress; its status
-            // code is kept in temp but never checked, so a failed read still returns whatever
-            // bytes the buffer holds.
-            temp = RegistersAPI.I2CRead(Index, uAddressSize, pAddress, uDataSize, pData);
+            // code goes back in uErr, and the bytes are a register value only when it is 0.
+            uErr = RegistersAPI.I2CRead(Index, uAddressSize, pAddress, uDataSize, pData);
 
             // Bytes are assembled most significant first. For example, with uDataSize 2 and pData
             // {0x12, 0x34} the result is 0x1234. With uDataSize 0 the result is 0, and more than 4
@@ -603,7 +600,7 @@ namespace quabeVan
             return Data;
 
         }
-        unsafe private void WriteData(uint ulData)
+        unsafe private uint WriteData(uint ulData)
         {
 
             // This is the reverse of ReadData's packing, so byte 0 gets the most significant byte.
@@ -612,9 +609,10 @@ namespace quabeVan
             for (byte i = 0; i < uDataSize; i++)
                 pData[i] = (byte)((ulData >> (uDataSize - i - 1) * 8) & 0xFF);
 
-            // The status returned in uErr is not acted on, so the caller cannot tell whether the
-            // write reached the device.
+            // The status goes back to the caller, which tells by it whether the write reached the
+            // device.
             uint uErr = RegistersAPI.I2CWrite(Index, uAddressSize, pAddress, uDataSize, pData);
+            return uErr;
 
         }
 

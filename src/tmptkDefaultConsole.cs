@@ -789,8 +789,16 @@ namespace quabeVan
 			}
 			else
 			{
-				// FileMode.Create overwrites an existing file.
-				stream = new FileStream(filePath, FileMode.Create);
+				// FileMode.Create overwrites an existing file. A file that cannot be created
+				// leaves stream null, so the error below is shown.
+				try
+				{
+					stream = new FileStream(filePath, FileMode.Create);
+				}
+				catch (Exception)
+				{
+					stream = null;
+				}
 				if (stream == null)
 				{
 					MessageBox.Show("Can't save log file!" + "\r" + "Save aborted.", "I2C Log | Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -843,14 +851,13 @@ namespace quabeVan
 		/// </summary>
 		private void chkOptionsDbgMsgDisabled_Click(object sender, EventArgs e)
 		{
-			// This handler leaves uDbgMsgLevel unchanged, unlike the other five, so the level
-			// stays at its previous value until the next session's constructor maps Disabled to 0.
 			this.chkOptionsDbgMsgDisabled.Checked = true;
 			this.chkOptionsDbgMsgErrorLevel.Checked = false;
 			this.chkOptionsDbgMsgTerseLevel.Checked = false;
 			this.chkOptionsDbgMsgVerboseLevel.Checked = false;
 			this.chkOptionsDbgMsgBlabLevel.Checked = false;
 			this.chkOptionsDbgMsgINOUTLevel.Checked = false;
+			this.uDbgMsgLevel = 0;
 			this.RecordMacroSetControl(sender);
 		}
 		

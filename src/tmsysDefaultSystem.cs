@@ -649,6 +649,7 @@ namespace quabeVan
                             {
                                 key2.DeleteValue("ApplicationMode");
                             }
+                            key2.Close();
                         }
                     }
                 }
@@ -673,6 +674,8 @@ namespace quabeVan
                 key4 = Registry.CurrentUser.OpenSubKey(@"SOFTWARE", true);
                 key3 = key4.CreateSubKey(@"OBSARIA Semiconductors" + @"\" + this.ProductName + " " + this.ProductVersion);
                 key3.SetValue("ApplicationMode", base.AppMode);
+                key3.Close();
+                key4.Close();
             }
             else if (str == "68")
             {
@@ -692,6 +695,7 @@ namespace quabeVan
                             {
                                 key.DeleteValue("ApplicationMode");
                             }
+                            key.Close();
                         }
                     }
                     else
@@ -703,6 +707,8 @@ namespace quabeVan
                             key4 = Registry.CurrentUser.OpenSubKey("SOFTWARE", true);
                             key3 = key4.CreateSubKey(@"OBSARIA Semiconductors" + @"\" + this.ProductName + " " + this.ProductVersion);
                             key3.SetValue("ApplicationMode", base.AppMode);
+                            key3.Close();
+                            key4.Close();
                         }
                     }
                 }
@@ -743,6 +749,7 @@ namespace quabeVan
             if (key != null)
             {
                 obj2 = key.GetValue("ApplicationMode");
+                key.Close();
                 if (obj2 != null)
                 {
                     return Convert.ToInt32(obj2);
@@ -765,6 +772,7 @@ namespace quabeVan
             if (key != null)
             {
                 iStr = (string)key.GetValue("DataLocation");
+                key.Close();
                 if (iStr != null)
                 {
                     str3 = iStr + @"\";

@@ -61,9 +61,9 @@ namespace quabeVan
                     disposable.Dispose();
                 }
             }
-            // Only the 34-byte serial number buffer is handed to Module1.delete here; the 272-byte
-            // scan buffer allocated in the constructor is not passed to it.
+            // Both buffers allocated in the constructor are handed back to Module1.delete.
             global::Module1.@delete((void*)m_serialNumber);
+            global::Module1.@delete((void*)m_serialNumberScan);
         }
                
         #region Members
@@ -701,7 +701,7 @@ namespace quabeVan
         private unsafe void btnI2CPathSimuSamba_Click(object sender, EventArgs e)
         {
             DialogResult dialogResult = DialogResult.Cancel;
-            // This buffer is not used later in the method and is not passed to Module1.delete.
+            // This buffer is not used later in the method; it is passed to Module1.delete at its end.
             char* ptr = (char*)((void*)Module1.@new(2000U));
             this.fbdPathSimuSamba.SelectedPath = this.txtI2CPathSimuSamba.Text;
             this.fbdPathSimuSamba.Description = "Select Simu Samba Path";
@@ -710,6 +710,7 @@ namespace quabeVan
             // path set just above, so the text box ends up unchanged.
             this.txtI2CPathSimuSamba.Text = this.fbdPathSimuSamba.SelectedPath;
             this.txtI2CPathSimuSamba_Validate();
+            Module1.@delete((void*)ptr);
         }
 
         private void txtI2CPathSimuSamba_KeyPress(object sender, KeyPressEventArgs e)

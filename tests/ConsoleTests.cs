@@ -75,9 +75,11 @@ namespace OM3999.Tests
             {
                 tmptkDefaultConsole console = OpenConsole(system);
                 Assert.Contains("not recognized command", Type(console, "foo"));
+                valvanorVolcanoUI slave = Board.Volcano(system, 1);
                 Type(console, "gimme"); Type(console, "gimme"); Type(console, "gimme");
                 Type(console, "debug");
                 Assert.NotEqual(0, system.AppMode & 0x80);
+                Assert.True(slave.IsDisposed);
                 Button spiWrite = Board.Field<Button>(system, "btnSpiWrite");
                 Assert.Contains(spiWrite, Board.Field<quabeVanCommonPath>(system, "cmpPath0").Controls.Cast<Control>());
                 Assert.NotNull(Board.Volcano(system, 1));

@@ -141,6 +141,16 @@ namespace OM3999.Tests
         }
 
         [Fact]
+        public void FormTurnsSignedNumbersIntoBytesAndBack()
+        {
+            using (quabeVanForm form = new quabeVanForm())
+            {
+                Assert.Equal("S-1", form.DataToLongString(form.LongStringToData("S-1", true), true));
+                Assert.Equal("S-300", form.DataToLongString(form.LongStringToData("S-300", false), false));
+            }
+        }
+
+        [Fact]
         public void GraphRejectsNanAxisAndDrawsAWindowInsideTheCurve()
         {
             using (quabeVanGraph graph = new quabeVanGraph(100, 10, 10, 1, Color.Black, 0))

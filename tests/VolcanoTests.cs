@@ -106,6 +106,11 @@ namespace OM3999.Tests
                 Assert.Equal("Initialization succeeded", Board.Field<quabeVanButtonUserControl>(slave, "ubtnInit").Text);
 
                 Module1.Volcano_Close(1);
+                ComboBox degrees = Combo(slave, "ATRF_phase_selector_deg_item");
+                Assert.Equal(0, degrees.SelectedIndex);
+                Assert.True(system.SetParameter("valvanorVolcanoUI", "1", "ATRF_PHASE_SHIFTER_2_atrf_phase_selector_numeric", "3"));
+                Assert.Equal(0, degrees.SelectedIndex);
+
                 Board.Call(slave, "ubtnInit_ButtonClick", slave, EventArgs.Empty);
                 Assert.Equal("Initialization failed", Board.Field<quabeVanButtonUserControl>(slave, "ubtnInit").Text);
                 Assert.Equal("Initialization failed", slave.erpError.GetError(Board.Field<quabeVanButtonUserControl>(slave, "ubtnInit")));
