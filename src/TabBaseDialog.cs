@@ -273,7 +273,7 @@ public class quabeVanPromptDialog : System.Windows.Forms.Form
     {
         InitializeComponent();
 
-        this.Name = title;
+        this.Text = title;
         lblPrompt.Text = prompt;
     }
 
@@ -344,9 +344,7 @@ public class quabeVanPromptDialog : System.Windows.Forms.Form
     //------------------------------------------------
     public string GetPrompt()
     {
-        // Returns the text box contents, not the label text, so this gives the same value as
-        // GetResult.
-        string promptDisplayed = txbPrompt.Text;
+        string promptDisplayed = lblPrompt.Text;
 
         return promptDisplayed;
     }

@@ -147,6 +147,10 @@ namespace quabeVan
 					// A disabled control shows image 2 whatever the checked state.
 					pibCheckBox.ImageIndex = 2;
 				} 
+				else
+				{
+					UpdatePibCheckBox(chkCheckBox.Checked);
+				}
 			}
 		}
 		

@@ -24,6 +24,7 @@ namespace quabeVan {
         private System.ComponentModel.Container components;
 
  private int m_appMode;
+ private bool m_bReadOnly;
  
  // -------------------------------------------
        	public quabeVanComboBoxUserControl() : base() 
@@ -338,9 +339,9 @@ namespace quabeVan {
  		get
 		{
 		Boolean ReadOnly;
-			// Read-only state is derived from visibility rather than stored, so hiding the combo
-			// by other means also reads as read-only.
-			if(cboComboBox.Visible == false){
+			// The state last set is returned; the combo's Visible also reads false while a parent
+			// is hidden, so it cannot tell.
+			if(m_bReadOnly == true){
 				ReadOnly = true;
 			}
 			else {
@@ -352,6 +353,7 @@ namespace quabeVan {
 		{
 		Boolean bContinue;
 		bContinue = true;
+			m_bReadOnly = value;
 			// Read-only hides the combo and shows the text box, which is always read-only.
 			// Writable mode is the reverse.
 			if (value == bContinue) {

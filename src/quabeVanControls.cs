@@ -809,9 +809,9 @@ namespace quabeVan
         /// <param name="e">event arguments data containing contains data of change.</param>
         private void CtrlAdded_SizeChanged(object sender, System.EventArgs e)
         {
-            // Only a change in the page's own height triggers layout. A child changing width or
-            // height alone does not relayout when the page height is unchanged.
-            if (this.Height != CurrentHeight)
+            // A change in the page's own height or in the size of a child triggers layout; the
+            // page resizing to the same height does not.
+            if (this.Height != CurrentHeight || sender != this)
             {
                 CurrentHeight = this.Height;
                 if (m_bUpdateLayout == true)

@@ -201,8 +201,8 @@ namespace quabeVan
 		public void SetVisible(string CtrlName, [MarshalAsAttribute(UnmanagedType.U1)] bool bVisible)
 		{
 			quabeVanGenericControl Ctrl;
-			SuspendLayoutAllCtrl();
 			Ctrl = SearchCtrlByName(CtrlName);
+			SuspendLayoutAllCtrl();
 			// m_AppMode starts as Expert, its first enum value, until SetAppMode is called. In
 			// Normal mode a request on an expert-only control is ignored and the control keeps its
 			// current visibility.

@@ -526,9 +526,10 @@ namespace quabeVan
 		/// </summary>
 		private void txtNumericUpDownUpdate()
 		{
-			// The hex view formats the value as an unsigned 32-bit integer.
+			// The hex view formats the value as an unsigned 32-bit integer; a negative value shows
+			// its two's complement.
 			if (nudNumericUpDown.Hexadecimal == true) 
-				txtNumericUpDown.Text = string.Format("{0:X}", (uint) this.nudNumericUpDown.Value);
+				txtNumericUpDown.Text = string.Format("{0:X}", (uint)(long) this.nudNumericUpDown.Value);
 			else
 				txtNumericUpDown.Text = string.Format(m_strFormat, this.nudNumericUpDown.Value);
 		}

@@ -299,7 +299,7 @@ namespace quabeVan
             this.tableLayoutPanel1.ColumnCount = 2;
             this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
             this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
-            this.tableLayoutPanel1.Controls.Add(this.lblPictureBox, 0, 0);
+            this.tableLayoutPanel1.Controls.Add(this.lblPictureBox, 1, 0);
             this.tableLayoutPanel1.Controls.Add(this.pibPictureBox, 0, 0);
             this.tableLayoutPanel1.Location = new System.Drawing.Point(0, 0);
             this.tableLayoutPanel1.Margin = new System.Windows.Forms.Padding(0, 0, 0, 2);

@@ -371,11 +371,11 @@ namespace quabeVan
             SizeF drawingSize;
 
             cFont = null;
-            // The Graphics object from CreateGraphics is never disposed here, so each call leaves
-            // one for the finalizer.
+            // The Graphics object from CreateGraphics is disposed once the string is measured.
             graph = ctrl.CreateGraphics();
             cFont = ctrl.Font;
             drawingSize = graph.MeasureString(@string, cFont);
+            graph.Dispose();
             // The cast truncates the fractional width, so 57.8 pixels becomes 57.
             result = (int)(drawingSize.Width);
 

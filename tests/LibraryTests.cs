@@ -117,6 +117,7 @@ namespace OM3999.Tests
             using (quabeVanPromptDialog prompt = new quabeVanPromptDialog("Name", "Type a name"))
             {
                 prompt.Show();
+                Assert.Equal("Name", prompt.Text);
                 Board.Field<TextBox>(prompt, "txbPrompt").Text = "typed";
                 Board.Field<Button>(prompt, "btnPrompt").PerformClick();
                 Assert.False(prompt.Visible);
@@ -137,6 +138,18 @@ namespace OM3999.Tests
                 hex.Text = "FF";
                 Assert.Equal(0x40, hex.Value);
                 Assert.Equal("40", hex.Text);
+            }
+        }
+
+        [Fact]
+        public void NumericBoxShowsANegativeValueInHex()
+        {
+            using (quabeVanNumericUpDownUserControl numeric = new quabeVanNumericUpDownUserControl())
+            {
+                numeric.Minimum = -10;
+                numeric.Value = -3;
+                numeric.SetProperty("Hexadecimal", true);
+                Assert.Equal("FFFFFFFD", Board.Field<TextBox>(numeric, "txtNumericUpDown").Text);
             }
         }
 

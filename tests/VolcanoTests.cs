@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using quabeVan;
 using Xunit;
@@ -117,6 +118,27 @@ namespace OM3999.Tests
                 slave.UpdateControlsFromDriver();
                 Assert.StartsWith("I2CRead Volcano-1", slave.erpError.GetError(Board.Field<quabeVanComboButtonUserControl>(slave, "ubtnRead")));
                 Module1.Volcano_Open(1);
+            }
+        }
+
+        [Fact]
+        public void MapControlsKeepTheirStateAndTheirColumnWidth()
+        {
+            using (OM3999_DUALSystem system = Board.Start())
+            {
+                quabeVanGeneratedUI map = Map(Board.Volcano(system, 0));
+                bool readOnly;
+                map.GetReadOnly("ATRF_phase_selector_deg_item", out readOnly);
+                Assert.False(readOnly);
+
+                quabeVanCheckBoxUserControl blanking = (quabeVanCheckBoxUserControl)Board.Field<quabeVanUserControl>(map.GetCtrl("MODE_blanking_bit"), "m_Control");
+                map.SetReadOnly("MODE_blanking_bit", true);
+                map.SetEnabled("MODE_blanking_bit", false);
+                map.SetEnabled("MODE_blanking_bit", true);
+                Assert.Equal(blanking.Checked ? 1 : 0, Board.Field<quabeVanPictureBoxUserControl>(blanking, "pibCheckBox").ImageIndex);
+
+                Control registers = map.Controls.Single(tab => tab.Text == "Registers");
+                Assert.Single(registers.Controls.Cast<Control>().Select(group => group.Width).Distinct());
             }
         }
 
