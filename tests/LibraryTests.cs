@@ -176,10 +176,8 @@ namespace OM3999.Tests
                     points[i] = new quabeVanGraphPoint { X = i, Y = i % 10 };
                 graph.SetCurveColor((int)graph.AddCurve(points, 0), Color.Blue);
                 graph.AddMarker(0, Color.Red, 4);
-                using (Bitmap bitmap = new Bitmap(300, 200))
+                using (Bitmap bitmap = Paint(graph))
                 {
-                    using (Graphics g = Graphics.FromImage(bitmap))
-                        Board.Call(graph, "OnPaint", new PaintEventArgs(g, new Rectangle(0, 0, 300, 200)));
                     int curvePixels = 0;
                     for (int x = 0; x < bitmap.Width; x++)
                         for (int y = 0; y < bitmap.Height; y++)
