@@ -30,7 +30,7 @@ namespace quabeVan
         {
             // This tests the raw value against zero rather than a named member, so whichever
             // member holds zero moves to Button.
-            if ((Int32)m_Type == 0)
+            if (m_Type == 0)
             { m_Type = AutomationClassElementType.Button; }
             else if (m_Type == AutomationClassElementType.Button)
             { m_Type = AutomationClassElementType.ComboBox; }

@@ -16,7 +16,7 @@ namespace quabeVan
             // value.
             this.ReadOnly = true;
             this.InterceptArrowKeys = false;
-            decimal num = (decimal) 0;
+            decimal num = 0;
             base.Increment = num;
             // Starts in the error state, so the box shows "???" until ReadError is set to false.
             this.m_errorEnable = true;

@@ -428,7 +428,7 @@ namespace quabeVan{
             // 
             // cmpPath0
             // 
-            this.flpPath0.Controls.Add((Control)this.cmpPath0);
+            this.flpPath0.Controls.Add(this.cmpPath0);
 
             this.cmpPath0.Location = new System.Drawing.Point(3, 3);
             this.cmpPath0.Name = "cmpPath0";
@@ -436,7 +436,7 @@ namespace quabeVan{
             // 
             // i2cPath0
             // 
-            this.flpI2CPath.Controls.Add((Control)this.i2cPath0);
+            this.flpI2CPath.Controls.Add(this.i2cPath0);
 
             this.i2cPath0.Location = new System.Drawing.Point(3, 3);
             // The runtime name differs from the field name; any lookup by control name has to use

@@ -214,7 +214,7 @@ namespace quabeVan
 
                 for (ret = 0; ret < addrSize; ret++) Data[ret] = pAddr[ret];
 
-                if ((_tmI2CAction_t)(i2cAction) == _tmI2CAction_t.tmI2CAction_Write)
+                if (i2cAction == _tmI2CAction_t.tmI2CAction_Write)
                 {
                     // Data byte 0 is left out of the log on writes and dataSize shrinks by one to
                     // match. For example, addrSize 1 with dataSize 3 logs 1 address byte and 2
@@ -282,7 +282,7 @@ namespace quabeVan
                 if (err == 0) str.Append("");
                 else
                 {
-                    if ((_tmI2CAction_t)(i2cAction) == _tmI2CAction_t.tmI2CAction_Write) str.Append("I2CWrite");
+                    if (i2cAction == _tmI2CAction_t.tmI2CAction_Write) str.Append("I2CWrite");
                     else str.Append("I2CRead");
                     str.Append(" " + Path + "-" + (tUnit & 0x1F) + "\r I2C transmission error");
                 }

@@ -259,7 +259,7 @@ namespace quabeVan
 				{
 					if(components != null)
 					{
-						IDisposable disposable = components as IDisposable;
+						IDisposable disposable = components;
 						if (disposable != null)
 							disposable.Dispose();
 					}

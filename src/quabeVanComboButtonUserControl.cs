@@ -297,7 +297,7 @@ namespace quabeVan
 				// accepted by CheckLimits is applied; otherwise the selection stays as it was.
 				selectedItem = ItemIndexFromItemData(this.cboComboBox, value);
 
-				if(CheckLimits(this.cboComboBox,(decimal)selectedItem))
+				if(CheckLimits(this.cboComboBox,selectedItem))
 					//set the cmbElement index into the ComboBox.
 					this.cboComboBox.SelectedIndex=selectedItem;
 				

@@ -1037,10 +1037,10 @@ namespace quabeVan
             val = Convert.ToUInt32(str.Substring(offset));
 
             byte_data = new byte[4];
-            byte_data[0] = (byte)(val & (uint)0xFF);
-            byte_data[1] = (byte)((val & (uint)0xFF00) >> 8);
-            byte_data[2] = (byte)((val & (uint)0xFF0000) >> 16);
-            byte_data[3] = (byte)((val & (uint)0xFF000000) >> 24);
+            byte_data[0] = (byte)(val & 0xFF);
+            byte_data[1] = (byte)((val & 0xFF00) >> 8);
+            byte_data[2] = (byte)((val & 0xFF0000) >> 16);
+            byte_data[3] = (byte)((val & 0xFF000000) >> 24);
 
             return byte_data;
         }
@@ -1227,14 +1227,14 @@ namespace quabeVan
 
                 // Clears only the destination bits for this chunk before OR-ing in the source
                 // bits, so the neighbouring bits in the element are kept.
-                out_byte_data[(int)i_out] = (byte)(out_byte_data[(int)((uint)i_out)] & (~(uint)mask_out));
+                out_byte_data[(int)i_out] = (byte)(out_byte_data[(int)i_out] & (~(uint)mask_out));
 
                 // Source bits are isolated, moved down to bit 0 and then up to the destination
                 // offset; e.g. input bits 2..4 go to output bits 5..7 when mod_in 2 and mod_out 5.
-                data = (byte)((uint)in_byte_data[(int)((uint)i_in)] & (uint)mask_in);
+                data = (byte)(in_byte_data[(int)i_in] & (uint)mask_in);
                 data = (byte)((uint)data >> (int)mod_in);
                 data = (byte)((uint)data << (int)mod_out);
-                out_byte_data[(int)((uint)i_out)] = (byte)((uint)out_byte_data[(int)i_out] | (uint)data);
+                out_byte_data[(int)i_out] = (byte)(out_byte_data[(int)i_out] | (uint)data);
 
                 i_in_buf += nb_bit_to_treat;
                 i_out_buf += nb_bit_to_treat;
@@ -1308,12 +1308,12 @@ namespace quabeVan
                 mask_in = (byte)((((((uint)1) << (int)nb_bit_to_treat) - 1)) << (int)mod_in);
                 mask_out = (byte)((((((uint)1) << (int)nb_bit_to_treat) - 1)) << (int)mod_out);
 
-                out_byte_data[(int)i_out] = (byte)(out_byte_data[(int)((uint)i_out)] & (~(uint)mask_out));
+                out_byte_data[(int)i_out] = (byte)(out_byte_data[(int)i_out] & (~(uint)mask_out));
 
-                data = (byte)((uint)in_byte_data[(int)((uint)i_in)] & (uint)mask_in);
+                data = (byte)(in_byte_data[(int)i_in] & (uint)mask_in);
                 data = (byte)((uint)data >> (int)mod_in);
                 data = (byte)((uint)data << (int)mod_out);
-                out_byte_data[(int)((uint)i_out)] = (byte)((uint)out_byte_data[(int)i_out] | (uint)data);
+                out_byte_data[(int)i_out] = (byte)(out_byte_data[(int)i_out] | (uint)data);
 
                 i_in_buf += nb_bit_to_treat;
                 i_out_buf += nb_bit_to_treat;
@@ -1394,7 +1394,7 @@ namespace quabeVan
 
                 out_byte_data[i_out] = (byte)(out_byte_data[i_out] & (~mask_out));
 
-                data = (byte)((uint)in_byte_data[(int)((uint)i_in)] & (uint)mask_in);
+                data = (byte)(in_byte_data[(int)i_in] & (uint)mask_in);
                 data = (byte)((uint)data >> (int)mod_in);
                 data = (byte)((uint)data << (int)mod_out);
                 out_byte_data[i_out] = (byte)(out_byte_data[i_out] | data);
@@ -1479,12 +1479,12 @@ namespace quabeVan
                 mask_in = (byte)((((((uint)1) << (int)nb_bit_to_treat) - 1)) << (int)mod_in);
                 mask_out = (byte)((((((uint)1) << (int)nb_bit_to_treat) - 1)) << (int)mod_out);
 
-                out_byte_data[(int)((uint)i_out)] = (byte)(out_byte_data[(int)i_out] & (~mask_out));
+                out_byte_data[(int)i_out] = (byte)(out_byte_data[(int)i_out] & (~mask_out));
 
-                data = (byte)((uint)in_byte_data[i_in] & (uint)mask_in);
+                data = (byte)(in_byte_data[i_in] & (uint)mask_in);
                 data = (byte)((uint)data >> (int)mod_in);
                 data = (byte)((uint)data << (int)mod_out);
-                out_byte_data[(int)((uint)i_out)] = (byte)((uint)out_byte_data[(int)i_out] | (uint)data);
+                out_byte_data[(int)i_out] = (byte)(out_byte_data[(int)i_out] | (uint)data);
 
                 i_in_buf += nb_bit_to_treat;
                 i_out_buf += nb_bit_to_treat;
@@ -2899,7 +2899,7 @@ namespace quabeVan
                             {
                                 // Each line's result is kept only in Return and does not stop the
                                 // replay.
-                                Return = (uint)(SetParameter((string)DeviceName, (string)PageName, (string)ControlName, (string)Value) ? 1 : 0);
+                                Return = (uint)(SetParameter(DeviceName, PageName, ControlName, Value) ? 1 : 0);
                             }
                         }
                     }

@@ -80,7 +80,7 @@ namespace quabeVan
             // filled in.
             MarkerPoints = new Point[0];
             Color = Color.Blue;
-            Size = (uint)6;
+            Size = 6;
             NameString = "---";
         }
 

@@ -723,7 +723,7 @@ namespace quabeVan
                         // Decimation step, the number of samples that share one pixel column. For
                         // example, 1000 samples spread over 250 pixel columns gives ceil(1000 /
                         // 251) = 4, so every 4th point is a neighbour worth repainting.
-                        lStep = (int)Math.Ceiling((double)((IndexMax - IndexMin) + 1) / (double)(((this.Curves[CurveIndex].Points[IndexMax].X - this.Curves[CurveIndex].Points[IndexMin].X) + 1)));
+                        lStep = (int)Math.Ceiling(((IndexMax - IndexMin) + 1) / (double)(((this.Curves[CurveIndex].Points[IndexMax].X - this.Curves[CurveIndex].Points[IndexMin].X) + 1)));
                     }
                     if (lPos != 0)
                     {
@@ -836,7 +836,7 @@ namespace quabeVan
                         IndexMax = IndexMax - 1;
                     }
 
-                    lStep = (int)Math.Ceiling((double)this.Curves[CurveIndex].Points.Length / (double)(this.Curves[CurveIndex].Points[IndexMax].X - this.Curves[CurveIndex].Points[IndexMin].X + 1));
+                    lStep = (int)Math.Ceiling(this.Curves[CurveIndex].Points.Length / (double)(this.Curves[CurveIndex].Points[IndexMax].X - this.Curves[CurveIndex].Points[IndexMin].X + 1));
 
                     // The repaint spans lStep samples on each side, clamped to the visible index
                     // range, so the line segments into and out of the point are redrawn.
@@ -1236,8 +1236,8 @@ namespace quabeVan
                     // Samples per pixel column across the visible range. For example, 1000 points
                     // over 250 pixel columns gives ceil(1000 / 251) = 4, so only every 4th point
                     // becomes a line vertex.
-                    lStep = (int)Math.Ceiling((double)Points.Length / (double)(Points[Points.Length - 1].X - Points[0].X + 1));
-                    TempPointFixedStep = new Point[(int)Math.Ceiling((double)((XMax - XMin) + 1) / (double)lStep)];
+                    lStep = (int)Math.Ceiling(Points.Length / (double)(Points[Points.Length - 1].X - Points[0].X + 1));
+                    TempPointFixedStep = new Point[(int)Math.Ceiling(((XMax - XMin) + 1) / (double)lStep)];
                     TempPointFixedStep[0] = Points[0];
                     for (iI = 1 ; iI <= TempPointFixedStep.Length - 1; iI++)
                     {
@@ -1283,7 +1283,7 @@ namespace quabeVan
                     while (this.Curves[iJ].Marker[iK].MarkerPoints[YMax].X > Points[Points.Length - 1].X && YMax > 0) YMax--;
                     // Markers are thinned with the same lStep as the curve, so their density
                     // matches the drawn line.
-                    lNumMarkers = (int)Math.Ceiling((double)(YMax - YMin + 1) / (double)lStep);
+                    lNumMarkers = (int)Math.Ceiling((YMax - YMin + 1) / (double)lStep);
                     TempMarkRectangle = new Rectangle[lNumMarkers];
                     
                     Rectangle TempRec = new Rectangle(

@@ -261,7 +261,7 @@ namespace quabeVan
                         tmpObj = components;
                         if (tmpObj != null)
                         {
-                            ((System.IDisposable)tmpObj).Dispose();
+                            tmpObj.Dispose();
                         }
                     }
                 }

@@ -601,7 +601,7 @@ namespace quabeVan
 					// Multiplying by 10^places adds one digit per decimal place, which stands in
 					// for the fraction digits. For example, a maximum of 100 with 2 places is
 					// measured as "10000.".
-					value = value * Math.Pow(10.0, (double)m_decimalPlaces);
+					value = value * Math.Pow(10.0, m_decimalPlaces);
 				}
 				// convert to string
 				strValue = Convert.ToString(value) + ".";

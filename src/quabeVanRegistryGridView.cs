@@ -74,7 +74,7 @@ namespace quabeVan
 			if (sender.GetType() != typeof(ToolStripSplitButton))
 				subsender = (ToolStripSplitButton)((ToolStripDropDown)((ToolStripMenuItem)sender).Owner).OwnerItem;
 
-			myEnumerator = ((ToolStripSplitButton)subsender).DropDownItems.GetEnumerator();
+			myEnumerator = subsender.DropDownItems.GetEnumerator();
 
 			while (myEnumerator.MoveNext() == true)
 			{
@@ -99,7 +99,7 @@ namespace quabeVan
 			if (sender.GetType() != typeof(ToolStripSplitButton))
 				subsender = (ToolStripSplitButton)((ToolStripDropDown)((ToolStripMenuItem)sender).Owner).OwnerItem;
 			
-			myEnumerator = ((ToolStripSplitButton)subsender).DropDownItems.GetEnumerator();
+			myEnumerator = subsender.DropDownItems.GetEnumerator();
 			
 			while (myEnumerator.MoveNext() == true)
 			{

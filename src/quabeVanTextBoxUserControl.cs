@@ -199,7 +199,7 @@ namespace quabeVan
 			}
 			set
 			{
-				txtTextBox.Text = (string)value;
+				txtTextBox.Text = value;
 			}
 		}
 		

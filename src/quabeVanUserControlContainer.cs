@@ -373,7 +373,7 @@ namespace quabeVan
             MaxControlHeight = 0;
             foreach (Control listctrl in ctrlContainerList)
             {
-                ctrl = listctrl as Control;
+                ctrl = listctrl;
                 ctrl.Location = new Point(OffsetCtrl, 0);
                 if (MaxControlWidth < ctrl.Width)
                 {

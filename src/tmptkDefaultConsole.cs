@@ -177,7 +177,7 @@ namespace quabeVan
 				
 				// ItemList is only created here; a form built with the parameterless constructor
 				// has no list, and both Write overloads would throw on it.
-				this.ItemList = ((List<object[]>) (new List<object[]>()));
+				this.ItemList = new List<object[]>();
 				initialized = true;
 			}
 			finally
@@ -991,7 +991,7 @@ namespace quabeVan
 				if (((e.KeyValue == 99) || (e.KeyValue == 67)))
 				{
 					text = "";
-					enumerator = ((IEnumerator) (this.lstConsole.SelectedItems.GetEnumerator()));
+					enumerator = this.lstConsole.SelectedItems.GetEnumerator();
 					try
 					{
 						while (enumerator.MoveNext())

@@ -52,18 +52,18 @@ namespace quabeVan
             // "<AppPath>Config\<Name>-<Index>-Current.xml" while the controls still hold their
             // values. For example, Name "I2CProperties" with Index 0 gives
             // "Config\I2CProperties-0-Current.xml".
-            SaveConfig(string.Concat(quabeVanForm.AppPath, "Config\\", base.Name, "-", (object)Index, "-", "Current", ".xml"));
+            SaveConfig(string.Concat(quabeVanForm.AppPath, "Config\\", base.Name, "-", Index, "-", "Current", ".xml"));
             if (components != null)
             {
-                System.IDisposable disposable = (System.IDisposable)components;
+                System.IDisposable disposable = components;
                 if (disposable != null)
                 {
                     disposable.Dispose();
                 }
             }
             // Both buffers allocated in the constructor are handed back to Module1.delete.
-            global::Module1.@delete((void*)m_serialNumber);
-            global::Module1.@delete((void*)m_serialNumberScan);
+            global::Module1.@delete(m_serialNumber);
+            global::Module1.@delete(m_serialNumberScan);
         }
                
         #region Members
@@ -702,7 +702,7 @@ namespace quabeVan
         {
             DialogResult dialogResult = DialogResult.Cancel;
             // This buffer is not used later in the method; it is passed to Module1.delete at its end.
-            char* ptr = (char*)((void*)Module1.@new(2000U));
+            char* ptr = (char*)Module1.@new(2000U);
             this.fbdPathSimuSamba.SelectedPath = this.txtI2CPathSimuSamba.Text;
             this.fbdPathSimuSamba.Description = "Select Simu Samba Path";
             dialogResult = this.fbdPathSimuSamba.ShowDialog();
@@ -710,7 +710,7 @@ namespace quabeVan
             // path set just above, so the text box ends up unchanged.
             this.txtI2CPathSimuSamba.Text = this.fbdPathSimuSamba.SelectedPath;
             this.txtI2CPathSimuSamba_Validate();
-            Module1.@delete((void*)ptr);
+            Module1.@delete(ptr);
         }
 
         private void txtI2CPathSimuSamba_KeyPress(object sender, KeyPressEventArgs e)

@@ -134,7 +134,7 @@ namespace quabeVan
     {
       uint vcoMHz = 0;
       if (Module1.Volcano_GetVCO(Index, &vcoMHz) == Module1.TM_OK)
-        GeneratedUI.SetCtrlValue("VCO_numeric", (double)vcoMHz);
+        GeneratedUI.SetCtrlValue("VCO_numeric", vcoMHz);
     }
 
     public void OVC_Tune_Button_QCCO()
@@ -155,14 +155,14 @@ namespace quabeVan
     {
       int degrees = 0;
       if (Module1.Volcano_GetTemperature(Index, &degrees) == Module1.TM_OK)
-        GeneratedUI.SetCtrlValue("Thermo_numeric", (double)degrees);
+        GeneratedUI.SetCtrlValue("Thermo_numeric", degrees);
     }
 
     public unsafe void OVC_Read_FVCO_Button()
     {
       uint fvcoMHz = 0;
       if (Module1.Volcano_GetFVCO(Index, &fvcoMHz) == Module1.TM_OK)
-        GeneratedUI.SetCtrlValue("FVCO_numeric", (double)fvcoMHz);
+        GeneratedUI.SetCtrlValue("FVCO_numeric", fvcoMHz);
     }
 
     public void OVC_Launch_fvco_max_Launch_btn()
