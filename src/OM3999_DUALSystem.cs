@@ -519,7 +519,6 @@ namespace quabeVan
 
             cPath[pathIndex].SuspendLayout();
 
-            cTmp = null;
             int dy = 0;
             int dSize = 0;
             int dTotal = 6;

@@ -162,8 +162,6 @@ namespace quabeVan {
 	 		string strLabel;
 	 		cboItem itemSelected;
 	 		
-	 		strLabel = null;
-	 		
 			// The getter returns null when the list is empty or nothing is selected. Callers such
 			// as sData depend on null to tell "no selection" apart from an empty label.
 			if((cboComboBox.Items.Count > 0) && (((cboItem) cboComboBox.SelectedItem) != null)){

@@ -348,7 +348,6 @@ namespace quabeVan
             Control ctrl;
             Type t;
             quabeVanGenericControl cntrl;
-            cntrl = null;
             foreach (Control ctrl_loopVariable in gpb.Controls)
             {
                 ctrl = ctrl_loopVariable;
@@ -425,8 +424,6 @@ namespace quabeVan
                 int Y;
                 int ysz;
                 
-                ctrl = null;
-
                 // Children start 15 pixels down, below the group box caption.
                 Y = 15;
 
@@ -699,13 +696,10 @@ namespace quabeVan
             int maxY = 0;
             int dim = 0;
             Control ctrl_lastControl = null;
-            ctrl = null;
 
             Y = 20;
             maxY = 0;
             maxX = 0;
-
-            dim = 0;
 
             // Layout updates are blocked while children are moved and resized here. Otherwise
             // their SizeChanged events would start another layout partway through this one.

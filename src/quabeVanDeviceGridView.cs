@@ -174,8 +174,6 @@ namespace quabeVan
             else
             {
                 object obj2 = null;
-                enumerator = null;
-                item = null;
                 obj2 = null;
                 // obj2 is only set when sender is a menu item; a click sent by the split button
                 // itself leaves it null, and the cast that follows then throws.
@@ -222,8 +220,6 @@ namespace quabeVan
             else
             {
                 object obj2 = null;
-                enumerator = null;
-                item = null;
                 obj2 = null;
                 if (sender.GetType() != typeof(ToolStripSplitButton))
                 {

@@ -297,7 +297,6 @@ namespace quabeVan
         {
             string Return = null;
 
-            Return = null;
             m_controlIsFound = false;
             m_controlIsGet = false;
 
@@ -338,8 +337,6 @@ namespace quabeVan
             IEnumerator Enumerator = null;
             string Return = null;
             Control c = null;
-
-            Enumerator = null;
 
             Return = null;
             m_controlIsFound = false;
@@ -399,11 +396,6 @@ namespace quabeVan
             uint Return;
             Control childControl = null;
             Control c1 = null;
-
-            devicePage = null;
-            enumerator1 = null;
-            enumerator2 = null;
-            c1 = null;
 
             m_objectIsFound = false;
             m_controlIsFound = false;
@@ -503,11 +495,7 @@ namespace quabeVan
             Control childControl = null;
             Control c1 = null;
 
-            devicePage = null;
             registryPage = null;
-            enumerator1 = null;
-            enumerator2 = null;
-            c1 = null;
 
             m_objectIsFound = false;
             m_controlIsFound = false;
@@ -743,12 +731,6 @@ namespace quabeVan
             uint Return;
             int Value0 = 0;
             bool BitFieldNodeExist;
-
-            devicePage = null;
-            registryPage = null;
-            registerNode = null;
-            bitfieldNode = null;
-            d1 = null;
 
             m_objectIsFound = false;
             m_controlIsFound = false;
@@ -1167,13 +1149,7 @@ namespace quabeVan
             uint i_max = 0;
 
             // Init variable
-            mask_in = 0;
-            mod_in = 0;
-            nb_bit_to_treat = 0;
-            mask_out = 0;
-            mod_out = 0;
             bit_remaining = data_copy;
-            data = 0;
 
             // For MSB-first input the start position is padded so the partial top element lines
             // up; e.g. data_global 12, in_byte_size 8 adds 8-4 = 4 bits.
@@ -1264,13 +1240,7 @@ namespace quabeVan
             uint i_max;
 
             // Init variable
-            mask_in = 0;
-            mod_in = 0;
-            nb_bit_to_treat = 0;
-            mask_out = 0;
-            mod_out = 0;
             bit_remaining = data_size_to_copy_in_bits;
-            data = 0;
 
             i_in_buf = in_start_pos;
             i_max = in_start_pos + data_size_to_copy_in_bits;
@@ -1512,8 +1482,6 @@ namespace quabeVan
             int n;
             int q;
 
-            n = 0;
-            q = 0;
             // Add Description to the front of the string
             inpString = "Description: " + inpString;
 
@@ -1580,7 +1548,6 @@ namespace quabeVan
         public virtual void RecordMacroGetControl(object sender, MouseEventArgs e)
         {
             string controlName;
-            controlName = null;
 
             // Only the middle mouse button records a read of the clicked control.
             if (m_macroIsRecording == true && e.Button.Equals(MouseButtons.Middle))
@@ -1593,7 +1560,6 @@ namespace quabeVan
         public virtual void RecordMacroSetControl(object sender)
         {
             string controlName;
-            controlName = null;
 
             if (m_macroIsRecording == true)
             {
@@ -2176,11 +2142,6 @@ namespace quabeVan
             int n = 0;
             Type type = null;
 
-            Enumerator = null;
-            item = null;
-            exception = null;
-            n = 0;
-
             m_controlIsSet = false;
 
             // Error reporting marks the control with the value as its error text; null clears it.
@@ -2475,7 +2436,6 @@ namespace quabeVan
                 btnAutomationPlayMacro.Visible = true;
             }
 
-            resources = null;
         }
 
         // ---------------------------------------------------------
@@ -2842,18 +2802,7 @@ namespace quabeVan
             Match m;
 
             // Derived values
-            openFileDialog = null;
-            fileId = null;
-            sRead = null;
             filename = null;
-            pattern = null;
-            r = null;
-            m = null;
-            command = null;
-            DeviceName = null;
-            PageName = null;
-            ControlName = null;
-            Value = null;
 
             openFileDialog = new OpenFileDialog();
 

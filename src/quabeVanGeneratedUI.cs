@@ -489,8 +489,6 @@ namespace quabeVan
 			IEnumerator ie = null;
 			GrpUC = null;
 			TabIdx = 0;
-			bFunction = false;
-			bGroup = false;
 	
 			foreach (quabeVanGenericControl BF_local in BFControlList)
 			{
@@ -578,10 +576,6 @@ namespace quabeVan
 			Type t;
 			quabeVanGroupBoxUserControl GrpBox;
 			Control TabCtrl = null;
-	
-			Ctrl = null;
-			t = null;
-			GrpBox = null;
 	
 			// Label sizing runs with the group box layout switched off, and the layout is switched
 			// back on only after every group box on every tab has been sized.
@@ -775,7 +769,6 @@ namespace quabeVan
 			Control ParentCtrl;
 			IEnumerator ie = null;
 	
-			ParentCtrl = null;
 			retCtrl = null;
 	
 			ie = Ctrl.Controls.GetEnumerator();
@@ -808,8 +801,6 @@ namespace quabeVan
 			quabeVanGenericControl retBF = null;
 			string ErrorString;
 			Control Ctrl = null;
-	
-			ErrorString = null;
 	
 			retBF = null;
 	

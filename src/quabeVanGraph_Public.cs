@@ -170,7 +170,6 @@ namespace quabeVan
             int iC;
             short lReturn;
 
-            lReturn = 1;
             this.XMin = XMin;
             this.XMax = XMax;
             this.XStep = XStep;
@@ -309,7 +308,6 @@ namespace quabeVan
             double XStep, YStep;
             short lReturn;
             System.Drawing.Rectangle Rect;
-            Rect = new System.Drawing.Rectangle();
 
             if (X != X || Y != Y || Width != Width || Height != Height)
             {
@@ -389,7 +387,6 @@ namespace quabeVan
             double XStep, YStep;
             short lReturn;
             System.Drawing.Rectangle Rect;
-            Rect = new System.Drawing.Rectangle();
 
             if (X != X || Y != Y || Ray != Ray)
             {
@@ -449,7 +446,6 @@ namespace quabeVan
             double XStep, YStep;
             short lReturn;
             System.Drawing.Rectangle Rect;
-            Rect = new System.Drawing.Rectangle();
 
             if (X != X || Y != Y || Length != Length)
             {
@@ -504,7 +500,6 @@ namespace quabeVan
             int y1, y2;
             bool bResize;
             System.Drawing.Rectangle Rect;
-            Rect = new System.Drawing.Rectangle();
 
             bResize = false;
 
@@ -577,7 +572,6 @@ namespace quabeVan
             int lPos;
             short lReturn;
             System.Drawing.Rectangle Rect;
-            Rect = new System.Drawing.Rectangle();
 
             lReturn = this.AddPointFT(X, Y, CurveIndex);
 
@@ -636,8 +630,6 @@ namespace quabeVan
             System.Drawing.Rectangle Rect;
             System.Drawing.Point TempPoint;
             quabeVanGraphPoint TempPointF;
-            TempPoint = new System.Drawing.Point();
-            Rect = new System.Drawing.Rectangle();
  
             bResize = false;
             lStep = 1;
@@ -784,7 +776,6 @@ namespace quabeVan
             int lPos, Y1, Y2, X1, X2, lStep, IndexMin, IndexMax;
             short lReturn;
             System.Drawing.Rectangle Rect;
-            Rect = new System.Drawing.Rectangle();
 
             // A NaN X matches no stored point, so nothing is changed; this path still returns 1.
             if (X != X)
@@ -960,7 +951,6 @@ namespace quabeVan
             int lPointSize, XMin1, difY;
             short lReturn;
             System.Drawing.Rectangle Rect;
-            Rect = new System.Drawing.Rectangle();
 
             Points = this.Curves[CurveIndex].RealValues;
 
@@ -1096,8 +1086,6 @@ namespace quabeVan
 
             p1 = new Pen(this.AxisColor);
 
-            MinPoint = new Point();
-            MaxPoint = new Point();
             double inverseXStep = (this.XMax - this.XMin) / (this.Width - this.Offset * 2);
             // vertical axis
             for (XStep = 0; XStep <= this.XMax - this.XMin; XStep = XStep + this.XStep)
@@ -1215,8 +1203,6 @@ namespace quabeVan
             Pen p1 = null;
             int lNumMarkers;
 
-            TempMarkRectangle = null;
-
             for (iJ = 0; iJ < this.Curves.Length; iJ++)
             {
                 if (!this.Curves[iJ].Visible || this.Curves[iJ].Points.Length == 0)
@@ -1332,9 +1318,6 @@ namespace quabeVan
             PointF Point;
             StringFormat Format = null;
 
-            Brush = null;
-            Format = null;
-
             // A new font and brush are created on every call, and released after drawing.
             Font = new Font("Arial", this.LabelSize);
             Brush = new SolidBrush(this.LabelColor);
@@ -1353,9 +1336,6 @@ namespace quabeVan
             Rectangle Rect;
             SolidBrush Brush;
             Pen Pen = null;
-
-            Brush = null;
-            Rect = new System.Drawing.Rectangle();
 
             for (iI = 0 ; iI < this.Rectangles.GetLength(0) ; iI++)
             {
@@ -1391,9 +1371,6 @@ namespace quabeVan
             SolidBrush Brush;
             Pen Pen = null;
 
-            Brush = null;
-            Ellipse = new System.Drawing.Rectangle();
-
             for (iI = 0 ; iI < this.Circles.GetLength(0) ; iI++)
             {
                 Pen = new Pen(this.Circles[iI].Color);
@@ -1426,11 +1403,6 @@ namespace quabeVan
             int iI;
             Pen P = null;
             Point TopPoint, BotPoint, LeftPoint, RightPoint;
-            
-            BotPoint = new Point();
-            TopPoint = new Point();
-            LeftPoint = new Point();
-            RightPoint = new Point();
             
             for (iI = 0 ; iI < this.Crosses.GetLength(0) ; iI++)
             {
@@ -1478,7 +1450,6 @@ namespace quabeVan
                     // on trace le label
                     this.DrawLabel(g);
                     // on trace les examples
-                    TempRect = new Rectangle();
                     p1 = new Pen(this.Curves[iI].Marker[iJ].Color);
                     // Sample box for the marker, placed left of the legend text in the same column
                     // and row.

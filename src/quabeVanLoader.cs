@@ -386,7 +386,6 @@ namespace quabeVan
                 if (ctrl.Name != "")
                 {
                     lstItemText = new List<string>();
-                    cboFinalElementName = null;
                     int autoGenCount = 0;
                     myEnum = tmpComboBox.Items.GetEnumerator();
                     while (myEnum.MoveNext())

@@ -370,7 +370,6 @@ namespace quabeVan
             Graphics graph = null;
             SizeF drawingSize;
 
-            cFont = null;
             // The Graphics object from CreateGraphics is disposed once the string is measured.
             graph = ctrl.CreateGraphics();
             cFont = ctrl.Font;
@@ -394,7 +393,6 @@ namespace quabeVan
             cboItem curItem = null;
 
             maxStringWidth = 0;
-            curStringWidth = 0;
             // Every item must be a cboItem or the foreach cast throws.
             foreach (cboItem item in ctrl.Items)
             {

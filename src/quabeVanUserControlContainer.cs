@@ -352,7 +352,6 @@ namespace quabeVan
             int MaxControlHeight;
 
             width = 0;
-            midHeight = 0;
             x= 0;
             OffsetLbl = 0;
 

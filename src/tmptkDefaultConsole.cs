@@ -328,15 +328,9 @@ namespace quabeVan
 			char[] separators;
 			string separator;
 			string response = null;
-			command = null;
-			separator = null;
-			separators = null;
-			eventData = null;
 			object[] args = null;
-			lines = null;
 			bool echo = false;
 			response = null;
-			command = null;
 			separator = "|";
 			separators = separator.ToCharArray();
 			command = this.txtInput.Text;
@@ -750,8 +744,6 @@ namespace quabeVan
 			int i;
 			StreamWriter writer;
 			FileStream stream = null;
-			writer = null;
-			filePath = null;
 			DialogResult result = DialogResult.Cancel;
 			this.RecordMacroSetControl(sender);
 			this.sfdtmptkDefaultConsole.Title = "Save Log As";
@@ -958,9 +950,6 @@ namespace quabeVan
 			IDisposable disposable;
 			string line;
 			object[] eventData = null;
-			text = null;
-			enumerator = null;
-			line = null;
 			object[] args = null;
 			
 			// Every key in the list is first sent to the host as key value and modifiers, with

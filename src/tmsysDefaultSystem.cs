@@ -167,8 +167,6 @@ namespace quabeVan
             quabeVanForm form;
             string tStr = null;
 
-            form = null;
-            tStr = null;
             form = this.GetDeviceUI(deviceName, deviceIndex);
             if (form != null)
             {
@@ -621,13 +619,8 @@ namespace quabeVan
             RegistryKey key;
             object obj2;
             RegistryKey key2 = null;
-            obj2 = null;
             RegistryKey key3;
             RegistryKey key4 = null;
-            key3 = null;
-            key = null;
-            key4 = null;
-            key3 = null;
             str = (string)((object[])e.CommonParameters)[0];
             // Three empty commands in a row clear the debug bits (the high nibble) and remove the
             // stored mode, so the next start uses the default.
@@ -744,7 +737,6 @@ namespace quabeVan
         {
             object obj2;
             RegistryKey key = null;
-            obj2 = null;
             key = Registry.CurrentUser.OpenSubKey(appRegistrySubKey);
             if (key != null)
             {
@@ -764,9 +756,6 @@ namespace quabeVan
             string iStr = null;
             string str3;
             RegistryKey key = null;
-            key = null;
-            iStr = null;
-            str = null;
             str = Application.StartupPath.ToString();
             key = Registry.CurrentUser.OpenSubKey(appRegistrySubKey);
             if (key != null)
