@@ -43,10 +43,7 @@ namespace quabeVan
             this.m_pI2CLogCallBack = 0;
             this.m_emptyCounter = 0;
             this.m_magicCounter = 0;
-            Exception exception2;
-            Exception exception = null;
-            exception2 = null;
-            bool flag1 = false;
+            bool constructed = false;
             try
             {
                 this.InitializeComponent();
@@ -73,9 +70,8 @@ namespace quabeVan
                     {
                         Directory.CreateDirectory(quabeVanForm.AppPath + @"\" + @"Config\");
                     }
-                    catch (Exception exception3)
+                    catch (Exception exception)
                     {
-                        exception = exception3;
                         MessageBox.Show(exception.Message.ToString() + "\r\r" + exception.StackTrace.ToString(), this.GetType().Name + " | Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     }
                 }
@@ -85,22 +81,21 @@ namespace quabeVan
                     {
                         Directory.CreateDirectory(quabeVanForm.AppPath + @"\" + @"Data\");
                     }
-                    catch (Exception exception4)
+                    catch (Exception exception)
                     {
-                        exception2 = exception4;
-                        MessageBox.Show(exception2.Message.ToString() + "\r\r" + exception2.StackTrace.ToString(), this.GetType().Name + " | Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        MessageBox.Show(exception.Message.ToString() + "\r\r" + exception.StackTrace.ToString(), this.GetType().Name + " | Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     }
                 }
                 // Remote set requests are routed through SetParameter so that any device panel can
                 // be reached by name.
                 this.RegisterSetParameter(new SetParameterDelegate(this.SetParameter));
-                flag1 = true;
+                constructed = true;
             }
             finally
             {
                 // If InitializeComponent or setup throws, the half-built form is disposed before
                 // the exception leaves the constructor.
-                if (!flag1)
+                if (!constructed)
                 {
                     base.Dispose(true);
                 }
@@ -119,15 +114,15 @@ namespace quabeVan
             this.m_I2CLogWrapper = null;
             this.m_pDbgMsgCallBack = 0;
             this.m_pI2CLogCallBack = 0;
-            bool flag1 = false;
+            bool constructed = false;
             try
             {
                 this.InitializeComponent();
-                flag1 = true;
+                constructed = true;
             }
             finally
             {
-                if (!flag1)
+                if (!constructed)
                 {
                     base.Dispose(true);
                 }
@@ -138,8 +133,7 @@ namespace quabeVan
         public virtual bool SetParameter(string DeviceName, string DeviceIndex, string ControlName, string Value)
         {
             quabeVanForm form = null;
-            bool flag4;
-            bool flag = true;
+            bool result = true;
 
             // Returns false when no panel matches. Otherwise the panel's own result is returned.
             form = this.GetDeviceUI(DeviceName, DeviceIndex);
@@ -150,11 +144,10 @@ namespace quabeVan
                 // they are not reset.
                 form.RemoteClient = true;
                 form.RemoteData = Value;
-                flag = form.SetParameterForm(ControlName, Value);
+                result = form.SetParameterForm(ControlName, Value);
                 form.RemoteClient = false;
                 form.RemoteData = null;
-                flag4 = flag;
-                return flag4;
+                return result;
             }
             return false;
         }
@@ -165,15 +158,15 @@ namespace quabeVan
         public virtual string GetParameter(string deviceName, string deviceIndex, string ControlName)
         {
             quabeVanForm form;
-            string tStr = null;
+            string value = null;
 
             form = this.GetDeviceUI(deviceName, deviceIndex);
             if (form != null)
             {
                 form.RemoteClient = true;
-                tStr = form.GetParameterForm(ControlName);
+                value = form.GetParameterForm(ControlName);
                 form.RemoteClient = false;
-                return tStr;
+                return value;
             }
             return null;
         }
@@ -182,16 +175,13 @@ namespace quabeVan
         public virtual bool SetParameterMode(string DeviceName, string DeviceIndex, string ControlName, int ParameterMode)
         {
             quabeVanForm form = null;
-            bool flag3;
-            bool flag = true;
             form = this.GetDeviceUI(DeviceName, DeviceIndex);
             if (form != null)
             {
                 // The int is cast to the enum without a range check. This returns true whenever a
                 // panel is found.
                 form.ParameterMode = (_tmParameterMode_t)ParameterMode;
-                flag3 = flag;
-                return flag3;
+                return true;
             }
             return false;
         }
@@ -216,7 +206,6 @@ namespace quabeVan
         public virtual string RegTool_GetParameter(string BoardName, string DeviceName, string PageName, string ControlName)
         {
             quabeVanForm form = null;
-            string topObject;
             uint result = 0;
 
             // This looks up by DeviceName with index 0. BoardName is not used here.
@@ -229,8 +218,7 @@ namespace quabeVan
                 // the panel leaves pValue unchanged.
                 result = form.GetParameterForm_(DeviceName, PageName, ControlName, ref pValue);
                 form.RemoteClient = false;
-                topObject = pValue;
-                return topObject;
+                return pValue;
             }
             return null;
         }
@@ -381,16 +369,12 @@ namespace quabeVan
 
         protected virtual unsafe uint DbgMsgWrite(uint level, sbyte* str)
         {
-            uint num2 = 0;
-
-            return num2;
+            return 0;
         }
 
         protected virtual unsafe uint I2CLogWrite(int tUnit, uint uHwAddress, uint addrSize, byte* pAddr, uint dataSize, byte* pData, uint err, _tmI2CAction_t i2cAction, uint bHwAddrAsWriteAddr)
         {
-            uint num2 = 0;
-
-            return num2;
+            return 0;
         }
 
         protected virtual void ConstructDevices()
@@ -414,48 +398,42 @@ namespace quabeVan
 
         protected unsafe void AttachDbgMsgWrite()
         {
-            tmptkDefaultDbgMsgWrapper.statusDelegate statD = null;
-
             // The wrapper is built around the native callback pointer, and statD routes its
             // messages to DbgMsgWrite.
             this.m_DbgMsgWrapper = new tmptkDefaultDbgMsgWrapper(this.m_pDbgMsgCallBack);
-            statD = new tmptkDefaultDbgMsgWrapper.statusDelegate(this.DbgMsgWrite);
-            this.m_DbgMsgWrapper.statD = statD;
+            this.m_DbgMsgWrapper.statD = new tmptkDefaultDbgMsgWrapper.statusDelegate(this.DbgMsgWrite);
         }
 
         protected unsafe void AttachI2CLogWrite()
         {
-            tmptkDefaultI2CLogWrapper.statusDelegate statD = null;
-
             this.m_I2CLogWrapper = new tmptkDefaultI2CLogWrapper(this.m_pI2CLogCallBack);
-            statD = new tmptkDefaultI2CLogWrapper.statusDelegate(this.I2CLogWrite);
-            this.m_I2CLogWrapper.statD = statD;
+            this.m_I2CLogWrapper.statD = new tmptkDefaultI2CLogWrapper.statusDelegate(this.I2CLogWrite);
         }
 
         protected void AttachUI(int pathIndex, uint deviceType, quabeVanDeviceUI uiHandle)
         {
             // The slot is taken by reference so the assignment below stores into the array. An
             // occupied slot is left as it is and uiHandle is ignored.
-            ref quabeVanDeviceUI local = ref this.m_paths[pathIndex].DevicesUIs[deviceType];
-            if (local == null)
+            ref quabeVanDeviceUI slot = ref this.m_paths[pathIndex].DevicesUIs[deviceType];
+            if (slot == null)
             {
-                local = uiHandle;
-                local.OpenI2CPropertiesEvent += new quabeVanDeviceUI.SystemEventHandler(this.OpenI2CPropertiesFunction);
-                local.OpenConsoleEvent += new quabeVanDeviceUI.SystemEventHandler(this.OpenConsoleFunction);
+                slot = uiHandle;
+                slot.OpenI2CPropertiesEvent += new quabeVanDeviceUI.SystemEventHandler(this.OpenI2CPropertiesFunction);
+                slot.OpenConsoleEvent += new quabeVanDeviceUI.SystemEventHandler(this.OpenConsoleFunction);
                 // Only in the hidden-main-window mode can closing a panel close the whole
                 // application. DetachUI removes the handler under the same test, so AppMode must
                 // not change in between.
                 if ((base.AppMode & 1) == 0)
                 {
-                    local.CloseSystemEvent += new quabeVanDeviceUI.SystemEventHandler(this.CloseSystemFunction);
+                    slot.CloseSystemEvent += new quabeVanDeviceUI.SystemEventHandler(this.CloseSystemFunction);
                 }
-                local.FormClosing += new FormClosingEventHandler(this.tmsysDefaultSystem_FormClosing);
+                slot.FormClosing += new FormClosingEventHandler(this.tmsysDefaultSystem_FormClosing);
                 // With bit 2 set, panels are created hidden.
                 if ((base.AppMode & 2) == 0)
                 {
-                    local.Show();
+                    slot.Show();
                 }
-                local.RegisterSetParameter(new SetParameterDelegate(this.SetParameter));
+                slot.RegisterSetParameter(new SetParameterDelegate(this.SetParameter));
             }
         }
 
@@ -558,19 +536,19 @@ namespace quabeVan
         /// </summary>
         protected void DetachUI(int pathIndex, uint deviceType)
         {
-            ref quabeVanDeviceUI local = ref this.m_paths[pathIndex].DevicesUIs[deviceType];
-            if (local != null)
+            ref quabeVanDeviceUI slot = ref this.m_paths[pathIndex].DevicesUIs[deviceType];
+            if (slot != null)
             {
-                local.OpenI2CPropertiesEvent -= new quabeVanDeviceUI.SystemEventHandler(this.OpenI2CPropertiesFunction);
-                local.OpenConsoleEvent -= new quabeVanDeviceUI.SystemEventHandler(this.OpenConsoleFunction);
+                slot.OpenI2CPropertiesEvent -= new quabeVanDeviceUI.SystemEventHandler(this.OpenI2CPropertiesFunction);
+                slot.OpenConsoleEvent -= new quabeVanDeviceUI.SystemEventHandler(this.OpenConsoleFunction);
                 if ((base.AppMode & 1) == 0)
                 {
-                    local.CloseSystemEvent -= new quabeVanDeviceUI.SystemEventHandler(this.CloseSystemFunction);
+                    slot.CloseSystemEvent -= new quabeVanDeviceUI.SystemEventHandler(this.CloseSystemFunction);
                 }
-                local.FormClosing -= new FormClosingEventHandler(this.tmsysDefaultSystem_FormClosing);
-                local.FormCloseEnable = true;
-                local.Close();
-                local = null;
+                slot.FormClosing -= new FormClosingEventHandler(this.tmsysDefaultSystem_FormClosing);
+                slot.FormCloseEnable = true;
+                slot.Close();
+                slot = null;
             }
         }
 
@@ -594,14 +572,12 @@ namespace quabeVan
 
         protected void Process_Arguments(string[] args)
         {
-            object[] objArray = null;
             quabeVanEventArgs e = null;
             object[] commonParameters = null;
             // With an "fft" first argument, the command runs once and the application then exits.
             if ((args.Length > 0) && (args[0].ToLower() == "fft"))
             {
-                objArray = new object[] { "fft", false, null };
-                commonParameters = objArray;
+                commonParameters = new object[] { "fft", false, null };
                 e = new quabeVanEventArgs(commonParameters, null);
                 this.ProcessCommandLine(this, e);
                 base.Close();
@@ -615,16 +591,14 @@ namespace quabeVan
         /// </summary>
         protected void ProcessCommandLine(object sender, quabeVanEventArgs e)
         {
-            string str = null;
-            RegistryKey key;
-            object obj2;
-            RegistryKey key2 = null;
-            RegistryKey key3;
-            RegistryKey key4 = null;
-            str = (string)((object[])e.CommonParameters)[0];
+            string command = null;
+            RegistryKey appKey;
+            object storedMode;
+            RegistryKey softwareKey = null;
+            command = (string)((object[])e.CommonParameters)[0];
             // Three empty commands in a row clear the debug bits (the high nibble) and remove the
             // stored mode, so the next start uses the default.
-            if (str == "")
+            if (command == "")
             {
                 this.m_emptyCounter++;
                 if (this.m_emptyCounter == 3)
@@ -634,43 +608,43 @@ namespace quabeVan
                     {
                         base.AppMode &= 15;
                         this.RestartSystem();
-                        key2 = Registry.CurrentUser.OpenSubKey(string.Concat(new object[] { "SOFTWARE", @"\", "OBSARIA Semiconductors", @"\", this.ProductName, " ", this.ProductVersion }), true);
-                        if (key2 != null)
+                        appKey = Registry.CurrentUser.OpenSubKey(string.Concat(new object[] { "SOFTWARE", @"\", "OBSARIA Semiconductors", @"\", this.ProductName, " ", this.ProductVersion }), true);
+                        if (appKey != null)
                         {
-                            obj2 = key2.GetValue("ApplicationMode");
-                            if (obj2 != null)
+                            storedMode = appKey.GetValue("ApplicationMode");
+                            if (storedMode != null)
                             {
-                                key2.DeleteValue("ApplicationMode");
+                                appKey.DeleteValue("ApplicationMode");
                             }
-                            key2.Close();
+                            appKey.Close();
                         }
                     }
                 }
             }
-            else if (str == "gimme")
+            else if (command == "gimme")
             {
                 this.m_magicCounter++;
             }
-            else if ((this.m_magicCounter == 3) && (str == "debug"))
+            else if ((this.m_magicCounter == 3) && (command == "debug"))
             {
                 this.m_magicCounter = 0;
                 base.AppMode |= 0x80;
                 this.RestartSystem();
             }
-            else if ((this.m_magicCounter == 3) && (str == ("super" + " " + "debug")))
+            else if ((this.m_magicCounter == 3) && (command == ("super" + " " + "debug")))
             {
                 this.m_magicCounter = 0;
                 base.AppMode |= 0x80;
                 this.RestartSystem();
                 // Unlike plain debug, this writes the mode to the registry, so debug mode also
                 // applies on the next start.
-                key4 = Registry.CurrentUser.OpenSubKey(@"SOFTWARE", true);
-                key3 = key4.CreateSubKey(@"OBSARIA Semiconductors" + @"\" + this.ProductName + " " + this.ProductVersion);
-                key3.SetValue("ApplicationMode", base.AppMode);
-                key3.Close();
-                key4.Close();
+                softwareKey = Registry.CurrentUser.OpenSubKey(@"SOFTWARE", true);
+                appKey = softwareKey.CreateSubKey(@"OBSARIA Semiconductors" + @"\" + this.ProductName + " " + this.ProductVersion);
+                appKey.SetValue("ApplicationMode", base.AppMode);
+                appKey.Close();
+                softwareKey.Close();
             }
-            else if (str == "68")
+            else if (command == "68")
             {
                 // Here [1] must be an int, or the cast throws. With debug bits set, the command
                 // turns debug off. Otherwise it turns debug on, and only 0x70000 stores the mode.
@@ -680,15 +654,15 @@ namespace quabeVan
                     {
                         base.AppMode &= 15;
                         this.RestartSystem();
-                        key = Registry.CurrentUser.OpenSubKey(string.Concat(new object[] { "SOFTWARE", @"\", "OBSARIA Semiconductors", @"\", this.ProductName, " ", this.ProductVersion }), true);
-                        if (key != null)
+                        appKey = Registry.CurrentUser.OpenSubKey(string.Concat(new object[] { "SOFTWARE", @"\", "OBSARIA Semiconductors", @"\", this.ProductName, " ", this.ProductVersion }), true);
+                        if (appKey != null)
                         {
-                            obj2 = key.GetValue("ApplicationMode");
-                            if (obj2 != null)
+                            storedMode = appKey.GetValue("ApplicationMode");
+                            if (storedMode != null)
                             {
-                                key.DeleteValue("ApplicationMode");
+                                appKey.DeleteValue("ApplicationMode");
                             }
-                            key.Close();
+                            appKey.Close();
                         }
                     }
                     else
@@ -697,11 +671,11 @@ namespace quabeVan
                         this.RestartSystem();
                         if ((int)((object[])e.CommonParameters)[1] == 0x70000)
                         {
-                            key4 = Registry.CurrentUser.OpenSubKey("SOFTWARE", true);
-                            key3 = key4.CreateSubKey(@"OBSARIA Semiconductors" + @"\" + this.ProductName + " " + this.ProductVersion);
-                            key3.SetValue("ApplicationMode", base.AppMode);
-                            key3.Close();
-                            key4.Close();
+                            softwareKey = Registry.CurrentUser.OpenSubKey("SOFTWARE", true);
+                            appKey = softwareKey.CreateSubKey(@"OBSARIA Semiconductors" + @"\" + this.ProductName + " " + this.ProductVersion);
+                            appKey.SetValue("ApplicationMode", base.AppMode);
+                            appKey.Close();
+                            softwareKey.Close();
                         }
                     }
                 }
@@ -735,16 +709,16 @@ namespace quabeVan
         /// </summary>
         private int ApplicationMode(string appRegistrySubKey)
         {
-            object obj2;
+            object storedMode;
             RegistryKey key = null;
             key = Registry.CurrentUser.OpenSubKey(appRegistrySubKey);
             if (key != null)
             {
-                obj2 = key.GetValue("ApplicationMode");
+                storedMode = key.GetValue("ApplicationMode");
                 key.Close();
-                if (obj2 != null)
+                if (storedMode != null)
                 {
-                    return Convert.ToInt32(obj2);
+                    return Convert.ToInt32(storedMode);
                 }
             }
             return 0;
@@ -752,24 +726,21 @@ namespace quabeVan
 
         private string ApplicationPath(string appRegistrySubKey)
         {
-            string str = null;
-            string iStr = null;
-            string str3;
+            string startupPath = null;
+            string dataLocation = null;
             RegistryKey key = null;
-            str = Application.StartupPath.ToString();
+            startupPath = Application.StartupPath.ToString();
             key = Registry.CurrentUser.OpenSubKey(appRegistrySubKey);
             if (key != null)
             {
-                iStr = (string)key.GetValue("DataLocation");
+                dataLocation = (string)key.GetValue("DataLocation");
                 key.Close();
-                if (iStr != null)
+                if (dataLocation != null)
                 {
-                    str3 = iStr + @"\";
-                    return str3;
+                    return dataLocation + @"\";
                 }
             }
-            str3 = str + @"\";
-            return str3;
+            return startupPath + @"\";
         }
 
         private void CloseSystemFunction(object sender, quabeVanEventArgs e)
@@ -931,8 +902,8 @@ namespace quabeVan
         /// </summary>
         public void tmsysDefaultSystem_FormClosing(object sender, FormClosingEventArgs e)
         {
-            uint num;
-            uint num2;
+            uint pathIndex;
+            uint deviceIndex;
             if ((sender is valvanorI2CUI) || (sender is tmsysDefaultSystem))
             {
                 this.HideI2CProp(sender);
@@ -956,13 +927,13 @@ namespace quabeVan
             // skipped.
             if (sender is tmsysDefaultSystem)
             {
-                for (num = 0; num < this.m_paths.Length; num++)
+                for (pathIndex = 0; pathIndex < this.m_paths.Length; pathIndex++)
                 {
-                    if (this.m_paths[(int)num] != null)
+                    if (this.m_paths[(int)pathIndex] != null)
                     {
-                        for (num2 = 0; num2 < this.m_paths[(int)num].DeviceNumber; num2++)
+                        for (deviceIndex = 0; deviceIndex < this.m_paths[(int)pathIndex].DeviceNumber; deviceIndex++)
                         {
-                            this.DetachUI((int)num, num2);
+                            this.DetachUI((int)pathIndex, deviceIndex);
                         }
                     }
                 }
