@@ -390,12 +390,12 @@ namespace quabeVan
         {
             quabeVanDeviceGridView devicePage = null;
             quabeVanRegistryGridView registryPage = null;
-            IEnumerator enumerator1 = null;
-            IEnumerator enumerator2 = null;
+            IEnumerator registryEnumerator = null;
+            IEnumerator deviceEnumerator = null;
 
             uint Return;
             Control childControl = null;
-            Control c1 = null;
+            Control registryControl = null;
 
             m_objectIsFound = false;
             m_controlIsFound = false;
@@ -422,26 +422,26 @@ namespace quabeVan
 
             if (m_objectIsFound == true)
             {
-                enumerator1 = registryPage.Controls.GetEnumerator();
-                while (enumerator1.MoveNext())
+                registryEnumerator = registryPage.Controls.GetEnumerator();
+                while (registryEnumerator.MoveNext())
                 {
-                    c1 = (Control)enumerator1.Current;
+                    registryControl = (Control)registryEnumerator.Current;
 
                     if (m_controlIsFound == true)
                         break;
 
                     // The found flag is set inside the recursive search; the check at the top of
                     // the loop stops at the first match, so the first control with that name wins.
-                    Value = GetControlValueRecursive(c1, ControlName);
+                    Value = GetControlValueRecursive(registryControl, ControlName);
                 }
 
                 // The device page is only searched if the register page had no match.
                 if (m_controlIsFound == false)
                 {
-                    enumerator2 = devicePage.Controls.GetEnumerator();
-                    while (enumerator2.MoveNext())
+                    deviceEnumerator = devicePage.Controls.GetEnumerator();
+                    while (deviceEnumerator.MoveNext())
                     {
-                        childControl = (Control)enumerator2.Current;
+                        childControl = (Control)deviceEnumerator.Current;
 
                         if (m_controlIsFound == true)
                             break;
@@ -488,12 +488,12 @@ namespace quabeVan
         {
             quabeVanDeviceGridView devicePage = null;
             quabeVanRegistryGridView registryPage = null;
-            IEnumerator enumerator1 = null;
-            IEnumerator enumerator2 = null;
+            IEnumerator registryEnumerator = null;
+            IEnumerator deviceEnumerator = null;
 
             uint Return;
             Control childControl = null;
-            Control c1 = null;
+            Control registryControl = null;
 
             registryPage = null;
 
@@ -522,23 +522,23 @@ namespace quabeVan
 
             if (m_objectIsFound == true)
             {
-                enumerator1 = registryPage.Controls.GetEnumerator();
-                while (enumerator1.MoveNext())
+                registryEnumerator = registryPage.Controls.GetEnumerator();
+                while (registryEnumerator.MoveNext())
                 {
-                    c1 = (Control)enumerator1.Current;
+                    registryControl = (Control)registryEnumerator.Current;
 
                     if (m_controlIsFound == true)
                         break;
 
-                    SetControlValueRecursive(c1, ControlName, Value);
+                    SetControlValueRecursive(registryControl, ControlName, Value);
                 }
 
                 if (m_controlIsFound == false)
                 {
-                    enumerator2 = devicePage.Controls.GetEnumerator();
-                    while (enumerator2.MoveNext())
+                    deviceEnumerator = devicePage.Controls.GetEnumerator();
+                    while (deviceEnumerator.MoveNext())
                     {
-                        childControl = (Control)enumerator2.Current;
+                        childControl = (Control)deviceEnumerator.Current;
 
                         if (m_controlIsFound == true)
                             break;
@@ -592,7 +592,7 @@ namespace quabeVan
             quabeVanRegistryGridView registryPage = null;
             TreeGridNode registerNode = null;
             TreeGridNode bitfieldNode = null;
-            DataGridViewNumericUpDownStorage d1 = null;
+            DataGridViewNumericUpDownStorage storage = null;
 
             uint Return;
             bool BitFieldNodeExist;
@@ -600,7 +600,7 @@ namespace quabeVan
             devicePage = null;
             registerNode = null;
             bitfieldNode = null;
-            d1 = null;
+            storage = null;
 
             m_objectIsFound = false;
             m_controlIsFound = false;
@@ -662,18 +662,18 @@ namespace quabeVan
                     {
                         // Column 7 of the register or bit field row holds the storage object with
                         // the raw bytes and their byte order.
-                        d1 = (DataGridViewNumericUpDownStorage)((DataGridViewNumericUpDownCell)registerNode.Cells[7]).Value;
+                        storage = (DataGridViewNumericUpDownStorage)((DataGridViewNumericUpDownCell)registerNode.Cells[7]).Value;
 
                         // Register or bit field data with no bytes is reported as a failed get,
                         // not as zero.
-                        if ((d1 != null) && (d1.Byte_data.Length > 0))
+                        if ((storage != null) && (storage.Byte_data.Length > 0))
                         {
                             // In "r" mode the page was already read at the start; otherwise the
                             // page's mouse-up handling runs before the value is taken.
                             if (ReadMode != "r")
                                 registryPage.PerformMouseUp();
                             
-                            *((int*)Value) = (int)(DataToULong(d1.Byte_data, d1.MsbFirst));
+                            *((int*)Value) = (int)(DataToULong(storage.Byte_data, storage.MsbFirst));
                             m_controlIsGet = true;
                         }
                         else
@@ -726,7 +726,7 @@ namespace quabeVan
             quabeVanRegistryGridView registryPage = null;
             TreeGridNode registerNode = null;
             TreeGridNode bitfieldNode = null;
-            DataGridViewNumericUpDownStorage d1 = null;
+            DataGridViewNumericUpDownStorage storage = null;
 
             uint Return;
             int Value0 = 0;
@@ -783,13 +783,13 @@ namespace quabeVan
                     // Set bitfield and register node fields
                     if (m_objectIsFound == true)
                     {
-                        d1 = (DataGridViewNumericUpDownStorage)((DataGridViewNumericUpDownCell)registerNode.Cells[7]).Value;
+                        storage = (DataGridViewNumericUpDownStorage)((DataGridViewNumericUpDownCell)registerNode.Cells[7]).Value;
 
-                        if (d1 != null && d1.Byte_data.Length > 0)
+                        if (storage != null && storage.Byte_data.Length > 0)
                         {
                             // The new bytes keep the cell's length and byte order; bits of Value
                             // beyond that length are dropped.
-                            d1.Byte_data = ULongToData(Value, (uint)d1.Byte_data.Length, d1.MsbFirst);
+                            storage.Byte_data = ULongToData(Value, (uint)storage.Byte_data.Length, storage.MsbFirst);
                             ((DataGridViewNumericUpDownCell)registerNode.Cells[7]).NotifyValueChanged();
                             m_controlIsSet = true;
                         }
@@ -1857,7 +1857,6 @@ namespace quabeVan
             string tag = null;
             int MHz = 1000;
             StringBuilder str = null;
-            Exception e = null;
 
             m_controlIsGet = true;
 
@@ -2055,8 +2054,7 @@ namespace quabeVan
             }
             catch (Exception exception)
             {
-                e = exception;
-                MessageBox.Show(e.Message.ToString() + "\r\r" + e.StackTrace.ToString(), this.GetType().Name + " | Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(exception.Message.ToString() + "\r\r" + exception.StackTrace.ToString(), this.GetType().Name + " | Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 m_controlIsGet = false;
                 val = null;
             }
@@ -2138,7 +2136,6 @@ namespace quabeVan
             object t = null;
             IEnumerator Enumerator = null;
             cboItem item = null;
-            Exception exception = null;
             int n = 0;
             Type type = null;
 
@@ -2339,13 +2336,11 @@ namespace quabeVan
                     {
                         // Value is in kHz-scale units and divided by 1000 to match the MHz
                         // display; e.g. "2500" sets 2.5.
-                        decimal value1 = Convert.ToDecimal(quabeVanConvert.ToDouble(value) / 1000);
-                        ((NumericUpDown)ctrl).Value = value1;
+                        ((NumericUpDown)ctrl).Value = Convert.ToDecimal(quabeVanConvert.ToDouble(value) / 1000);
                     }
                     else
                     {
-                        decimal value1 = quabeVanConvert.ToDecimal(value);
-                        ((NumericUpDown)ctrl).Value = value1;
+                        ((NumericUpDown)ctrl).Value = quabeVanConvert.ToDecimal(value);
                     }
                 }
                 else if (ctrl is TabControl)
@@ -2376,9 +2371,8 @@ namespace quabeVan
                     ((TrackBar)ctrl).Value = int.Parse(value);
                 }
             }
-            catch (Exception exception1)
+            catch (Exception exception)
             {
-                exception = exception1;
                 MessageBox.Show(exception.Message.ToString() + "\r\r" + exception.StackTrace.ToString(), this.GetType().Name + " | Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 // For numeric boxes the maximum is shown too, since an out-of-range value is the
                 // usual cause of the throw.
@@ -2796,8 +2790,6 @@ namespace quabeVan
             StreamReader sRead;
             string pattern;
             Regex r;
-            bool x;
-            x = true;
             string DeviceName, PageName, ControlName, Value;
             Match m;
 
@@ -2828,7 +2820,7 @@ namespace quabeVan
                     pattern = "MyApplication.SetParameter\\s*\"(?<DeviceName>\\w*)\", \"(?<PageName>\\w*)\", \"(?<ControlName>\\w*)\", \"(?<Value>[-:.\\\\\\w]*)\"";
                     r = new Regex(pattern);
 
-                    while (sRead.EndOfStream != x)
+                    while (sRead.EndOfStream != true)
                     {
                         command = sRead.ReadLine();
                         m = r.Match(command);
