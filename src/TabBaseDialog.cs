@@ -375,63 +375,63 @@ public class quabeVanTool : quabeVanForm
     /// check and the call therefore cannot cause a null call. The other raise_ methods follow the
     /// same pattern.
     /// </summary>
-    protected    void raise_WriteI2CDeviceEvent(object value0, quabeVanEventArgs value1)
+    protected    void raise_WriteI2CDeviceEvent(object sender, quabeVanEventArgs e)
                  {
                      SystemEventHandler evnt = WriteI2CDeviceEvent;
 
                      if (evnt != null)
                      {
-                         evnt(value0, value1);
+                         evnt(sender, e);
                      }
                  } 
     public event SystemEventHandler ReadI2CDeviceEvent;
-    protected    void raise_ReadI2CDeviceEvent(object value0, quabeVanEventArgs value1)
+    protected    void raise_ReadI2CDeviceEvent(object sender, quabeVanEventArgs e)
                  {
                      SystemEventHandler evnt = ReadI2CDeviceEvent;
 
                      if (evnt != null)
                      {
-                         evnt(value0, value1);
+                         evnt(sender, e);
                      }
                  } 
     public event SystemEventHandler ShowI2CPropertiesEvent;
-    protected    void raise_ShowI2CPropertiesEvent(object value0, quabeVanEventArgs value1)
+    protected    void raise_ShowI2CPropertiesEvent(object sender, quabeVanEventArgs e)
                  {
                      SystemEventHandler evnt = ShowI2CPropertiesEvent;
 
                      if (evnt != null)
                      {
-                         evnt(value0, value1);
+                         evnt(sender, e);
                      }
                  } 
     public event SystemEventHandler OpenConsoleEvent;
-    protected    void raise_OpenConsoleEvent(object value0, quabeVanEventArgs value1)
+    protected    void raise_OpenConsoleEvent(object sender, quabeVanEventArgs e)
                  {
                      SystemEventHandler evnt = OpenConsoleEvent;
 
                      if (evnt != null)
                      {
-                         evnt(value0, value1);
+                         evnt(sender, e);
                      }
                  } 
     public event SystemEventHandler CloseSystemEvent;
-    protected    void raise_CloseSystemEvent(object value0, quabeVanEventArgs value1)
+    protected    void raise_CloseSystemEvent(object sender, quabeVanEventArgs e)
                  {
                      SystemEventHandler evnt = CloseSystemEvent;
 
                      if (evnt != null)
                      {
-                         evnt(value0, value1);
+                         evnt(sender, e);
                      }
                  } 
     public event SystemEventHandler GetApplicationVersionEvent;
-    protected    void raise_GetApplicationVersionEvent(object value0, quabeVanEventArgs value1)
+    protected    void raise_GetApplicationVersionEvent(object sender, quabeVanEventArgs e)
                  {
                      SystemEventHandler evnt = GetApplicationVersionEvent;
 
                      if (evnt != null)
                      {
-                         evnt(value0, value1);
+                         evnt(sender, e);
                      }
                  } 
 
@@ -603,8 +603,7 @@ public class quabeVanToolButton : System.Windows.Forms.ToolStripButton
         this.index = index;
         // Same { marker, index } Tag layout as the path panel's address box, with null as the
         // marker.
-        object[] tag = new object[] { null, index };
-        this.Tag = tag;
+        this.Tag = new object[] { null, index };
     }
 
     //---------------------------------------------

@@ -33,14 +33,14 @@ namespace quabeVan
         /// <summary>
         /// Raises the AppModeChange event.
         /// </summary>
-        /// <param name="value0">Expert mode on or off</param>
-        protected void raise_AppModeChange(bool value0)
+        /// <param name="bExpert">Expert mode on or off</param>
+        protected void raise_AppModeChange(bool bExpert)
         {
             AppModeHandler handler = null;
             // Copying the event to a local first means a handler unsubscribing on another thread
             // between the null test and the call cannot leave a null delegate to be invoked.
             handler = AppModeChange;
-            if (handler != null) handler(value0);
+            if (handler != null) handler(bExpert);
         }
         #endregion
 

@@ -50,24 +50,17 @@ namespace quabeVan
                 this.aRtp0 = new TabPage[100];
                 this.aRgv0 = new quabeVanRegistryGridView[100];
                 this.Text = "" + deviceName;
-                object[] objArray1 = new object[] { null, text };
-                this.btnReadDevice.Tag = objArray1;
+                this.btnReadDevice.Tag = new object[] { null, text };
                 this.btnReadDevice.Text = this.btnReadDevice.DropDownItems[0].Text;
-                object[] objArray2 = new object[] { null, text, Convert.ToString(0) };
-                this.chkReadDeviceAllBytes.Tag = objArray2;
-                object[] objArray3 = new object[] { null, text, Convert.ToString(2) };
-                this.chkReadDeviceLoop.Tag = objArray3;
-                object[] objArray4 = new object[] { null, text };
-                this.btnWriteDevice.Tag = objArray4;
+                this.chkReadDeviceAllBytes.Tag = new object[] { null, text, Convert.ToString(0) };
+                this.chkReadDeviceLoop.Tag = new object[] { null, text, Convert.ToString(2) };
+                this.btnWriteDevice.Tag = new object[] { null, text };
                 // The write button starts out showing the third item's text, the one checked by
                 // default, just as the read button shows its first, already-checked item.
                 this.btnWriteDevice.Text = this.btnWriteDevice.DropDownItems[2].Text;
-                object[] objArray5 = new object[] { null, text, Convert.ToString(0) };
-                this.chkWriteDeviceAllBytes.Tag = objArray5;
-                object[] objArray6 = new object[] { null, text, Convert.ToString(1) };
-                this.chkWriteDeviceUpdates.Tag = objArray6;
-                object[] objArray7 = new object[] { null, text, Convert.ToString(2) };
-                this.chkWriteDeviceAuto.Tag = objArray7;
+                this.chkWriteDeviceAllBytes.Tag = new object[] { null, text, Convert.ToString(0) };
+                this.chkWriteDeviceUpdates.Tag = new object[] { null, text, Convert.ToString(1) };
+                this.chkWriteDeviceAuto.Tag = new object[] { null, text, Convert.ToString(2) };
             }
             catch
             {
@@ -100,13 +93,11 @@ namespace quabeVan
         {
             TabPage page = null;
             page = new TabPage();
-            Point point = new Point(4, 0x19);
-            page.Location = point;
+            page.Location = new Point(4, 0x19);
             page.Name = "" + pageName;
             // The Tag holds a marker string followed by the page index and its base address.
             page.Tag = new object[] { "AutoLoad", pageIndex, pageBaseAddress };
-            Size size = new Size(0x324, 0x242);
-            page.Size = size;
+            page.Size = new Size(0x324, 0x242);
             page.TabIndex = 0;
             page.Text = "" + pageName;
             page.UseVisualStyleBackColor = true;
@@ -173,15 +164,14 @@ namespace quabeVan
             }
             else
             {
-                object obj2 = null;
-                obj2 = null;
-                // obj2 is only set when sender is a menu item; a click sent by the split button
-                // itself leaves it null, and the cast that follows then throws.
+                object splitButton = null;
+                // splitButton is only set when sender is a menu item; a click sent by the split
+                // button itself leaves it null, and the cast that follows then throws.
                 if (sender.GetType() != typeof(ToolStripSplitButton))
                 {
-                    obj2 = ((ToolStripDropDown)((ToolStripMenuItem)sender).Owner).OwnerItem;
+                    splitButton = ((ToolStripDropDown)((ToolStripMenuItem)sender).Owner).OwnerItem;
                 }
-                enumerator = ((ToolStripSplitButton)obj2).DropDownItems.GetEnumerator();
+                enumerator = ((ToolStripSplitButton)splitButton).DropDownItems.GetEnumerator();
                 try
                 {
                     while (enumerator.MoveNext())
@@ -219,13 +209,12 @@ namespace quabeVan
             }
             else
             {
-                object obj2 = null;
-                obj2 = null;
+                object splitButton = null;
                 if (sender.GetType() != typeof(ToolStripSplitButton))
                 {
-                    obj2 = ((ToolStripDropDown)((ToolStripMenuItem)sender).Owner).OwnerItem;
+                    splitButton = ((ToolStripDropDown)((ToolStripMenuItem)sender).Owner).OwnerItem;
                 }
-                enumerator = ((ToolStripSplitButton)obj2).DropDownItems.GetEnumerator();
+                enumerator = ((ToolStripSplitButton)splitButton).DropDownItems.GetEnumerator();
                 try
                 {
                     while (enumerator.MoveNext())
@@ -282,10 +271,6 @@ namespace quabeVan
 
         private void InitializeComponent()
         {
-            ToolStripItem[] itemArray;
-            ToolStripItem[] itemArray2 = null;
-            ToolStripItem[] itemArray3 = null;
-            itemArray = null;
             this.splitContainer1 = new SplitContainer();
             this.splitContainer2 = new SplitContainer();
             this.regPanel = new Panel();
@@ -310,14 +295,12 @@ namespace quabeVan
             //
             this.splitContainer1.Dock = DockStyle.Fill;
             this.splitContainer1.FixedPanel = FixedPanel.Panel1;
-            Point point = new Point(0, 0);
-            this.splitContainer1.Location = point;
+            this.splitContainer1.Location = new Point(0, 0);
             this.splitContainer1.Name = "splitContainer1";
             this.splitContainer1.Orientation = Orientation.Horizontal;
             this.splitContainer1.Panel1.Controls.Add(this.tlsDevice);
             this.splitContainer1.Panel2.Controls.Add(this.splitContainer2);
-            Size size = new Size(0x32c, 0x27c);
-            this.splitContainer1.Size = size;
+            this.splitContainer1.Size = new Size(0x32c, 0x27c);
             this.splitContainer1.SplitterDistance = 0x1b;
             this.splitContainer1.TabIndex = 2;
             //
@@ -325,42 +308,34 @@ namespace quabeVan
             //
             this.splitContainer2.Dock = DockStyle.Fill;
             this.splitContainer2.FixedPanel = FixedPanel.Panel1;
-            Point point2 = new Point(0, 0);
-            this.splitContainer2.Location = point2;
+            this.splitContainer2.Location = new Point(0, 0);
             this.splitContainer2.Name = "splitContainer2";
             this.splitContainer2.Orientation = Orientation.Horizontal;
             this.splitContainer2.Panel1.Controls.Add(this.flowLawRegistryList);
             this.splitContainer2.AutoScroll = true;
             this.splitContainer2.Panel2.Controls.Add(this.regPanel);
             this.splitContainer2.Panel2.Controls.Add(this.tabRegistryList);
-            Size size2 = new Size(0x32c, 0x21a);
-            this.splitContainer2.Size = size2;
+            this.splitContainer2.Size = new Size(0x32c, 0x21a);
             this.splitContainer2.SplitterDistance = 30;
             this.splitContainer2.TabIndex = 2;
             //
             // tlsDevice
             //
             this.tlsDevice.Dock = DockStyle.Fill;
-            ToolStripItem[] toolStripItemArray1 = new ToolStripItem[] { this.btnReadDevice, this.btnWriteDevice, this.btnSearch };
-            this.tlsDevice.Items.AddRange(toolStripItemArray1);
-            Point point3 = new Point(0, 0);
-            this.tlsDevice.Location = point3;
+            this.tlsDevice.Items.AddRange(new ToolStripItem[] { this.btnReadDevice, this.btnWriteDevice, this.btnSearch });
+            this.tlsDevice.Location = new Point(0, 0);
             this.tlsDevice.Name = "tlsDevice";
-            Size size3 = new Size(0x32c, 0x1b);
-            this.tlsDevice.Size = size3;
+            this.tlsDevice.Size = new Size(0x32c, 0x1b);
             this.tlsDevice.TabIndex = 0x1a;
             this.tlsDevice.Text = "tlsDevice";
             //
             // btnReadDevice
             //
             this.btnReadDevice.DisplayStyle = ToolStripItemDisplayStyle.Text;
-            ToolStripItem[] toolStripItemArray2 = new ToolStripItem[] { this.chkReadDeviceAllBytes, this.chkReadDeviceLoop };
-            this.btnReadDevice.DropDownItems.AddRange(toolStripItemArray2);
-            Color magenta = Color.Magenta;
-            this.btnReadDevice.ImageTransparentColor = magenta;
+            this.btnReadDevice.DropDownItems.AddRange(new ToolStripItem[] { this.chkReadDeviceAllBytes, this.chkReadDeviceLoop });
+            this.btnReadDevice.ImageTransparentColor = Color.Magenta;
             this.btnReadDevice.Name = "btnReadDevice";
-            Size size4 = new Size(0x57, 0x18);
-            this.btnReadDevice.Size = size4;
+            this.btnReadDevice.Size = new Size(0x57, 0x18);
             this.btnReadDevice.Text = "Read Device";
             //
             // chkReadDeviceAllBytes
@@ -369,8 +344,7 @@ namespace quabeVan
             this.chkReadDeviceAllBytes.CheckOnClick = true;
             this.chkReadDeviceAllBytes.CheckState = CheckState.Checked;
             this.chkReadDeviceAllBytes.Name = "chkReadDeviceAllBytes";
-            Size size5 = new Size(0xc2, 0x16);
-            this.chkReadDeviceAllBytes.Size = size5;
+            this.chkReadDeviceAllBytes.Size = new Size(0xc2, 0x16);
             this.chkReadDeviceAllBytes.Text = "Read Device - All Bytes";
             this.chkReadDeviceAllBytes.Click += new EventHandler(this.btnReadDeviceToolStripMenuItem_Click);
             //
@@ -378,8 +352,7 @@ namespace quabeVan
             //
             this.chkReadDeviceLoop.CheckOnClick = true;
             this.chkReadDeviceLoop.Name = "chkReadDeviceLoop";
-            Size size6 = new Size(0xc2, 0x16);
-            this.chkReadDeviceLoop.Size = size6;
+            this.chkReadDeviceLoop.Size = new Size(0xc2, 0x16);
             this.chkReadDeviceLoop.Text = "Read Device - Loop";
             this.chkReadDeviceLoop.Visible = false;
             this.chkReadDeviceLoop.Click += new EventHandler(this.btnReadDeviceToolStripMenuItem_Click);
@@ -387,21 +360,17 @@ namespace quabeVan
             // btnWriteDevice
             //
             this.btnWriteDevice.DisplayStyle = ToolStripItemDisplayStyle.Text;
-            ToolStripItem[] toolStripItemArray3 = new ToolStripItem[] { this.chkWriteDeviceAllBytes, this.chkWriteDeviceUpdates, this.chkWriteDeviceAuto };
-            this.btnWriteDevice.DropDownItems.AddRange(toolStripItemArray3);
-            Color color2 = Color.Magenta;
-            this.btnWriteDevice.ImageTransparentColor = color2;
+            this.btnWriteDevice.DropDownItems.AddRange(new ToolStripItem[] { this.chkWriteDeviceAllBytes, this.chkWriteDeviceUpdates, this.chkWriteDeviceAuto });
+            this.btnWriteDevice.ImageTransparentColor = Color.Magenta;
             this.btnWriteDevice.Name = "btnWriteDevice";
-            Size size7 = new Size(0x59, 0x18);
-            this.btnWriteDevice.Size = size7;
+            this.btnWriteDevice.Size = new Size(0x59, 0x18);
             this.btnWriteDevice.Text = "Write Device";
             //
             // chkWriteDeviceAllBytes
             //
             this.chkWriteDeviceAllBytes.CheckOnClick = true;
             this.chkWriteDeviceAllBytes.Name = "chkWriteDeviceAllBytes";
-            Size size8 = new Size(0xe3, 0x16);
-            this.chkWriteDeviceAllBytes.Size = size8;
+            this.chkWriteDeviceAllBytes.Size = new Size(0xe3, 0x16);
             this.chkWriteDeviceAllBytes.Text = "Write Device - All Bytes";
             this.chkWriteDeviceAllBytes.Click += new EventHandler(this.btnWriteDeviceToolStripMenuItem_Click);
             //
@@ -409,8 +378,7 @@ namespace quabeVan
             //
             this.chkWriteDeviceUpdates.CheckOnClick = true;
             this.chkWriteDeviceUpdates.Name = "chkWriteDeviceUpdates";
-            Size size9 = new Size(0xe3, 0x16);
-            this.chkWriteDeviceUpdates.Size = size9;
+            this.chkWriteDeviceUpdates.Size = new Size(0xe3, 0x16);
             this.chkWriteDeviceUpdates.Text = "Write Device - Updated Bytes";
             this.chkWriteDeviceUpdates.Visible = false;
             this.chkWriteDeviceUpdates.Click += new EventHandler(this.btnWriteDeviceToolStripMenuItem_Click);
@@ -421,8 +389,7 @@ namespace quabeVan
             this.chkWriteDeviceAuto.CheckOnClick = true;
             this.chkWriteDeviceAuto.CheckState = CheckState.Checked;
             this.chkWriteDeviceAuto.Name = "chkWriteDeviceAuto";
-            Size size10 = new Size(0xe3, 0x16);
-            this.chkWriteDeviceAuto.Size = size10;
+            this.chkWriteDeviceAuto.Size = new Size(0xe3, 0x16);
             this.chkWriteDeviceAuto.Text = "Write Device - Auto";
             this.chkWriteDeviceAuto.Click += new EventHandler(this.btnWriteDeviceToolStripMenuItem_Click);
             //
@@ -436,13 +403,11 @@ namespace quabeVan
             this.tabRegistryList.Appearance = TabAppearance.FlatButtons;
             this.tabRegistryList.Dock = DockStyle.Fill;
             this.tabRegistryList.HotTrack = true;
-            Point point32 = new Point(0, 0);
-            this.tabRegistryList.Location = point32;
+            this.tabRegistryList.Location = new Point(0, 0);
             this.tabRegistryList.Multiline = true;
             this.tabRegistryList.Name = "tabRegistryList";
             this.tabRegistryList.SelectedIndex = 0;
-            Size size32 = new Size(0x32c, 0x25f);
-            this.tabRegistryList.Size = size32;
+            this.tabRegistryList.Size = new Size(0x32c, 0x25f);
             this.tabRegistryList.TabIndex = 0;
             // 
             // flowLawRegistryList
@@ -460,8 +425,7 @@ namespace quabeVan
             //
             this.Controls.Add(this.splitContainer1);
             this.Name = "quabeVanDeviceGridView";
-            Size size33 = new Size(0x32c, 0x27c);
-            this.Size = size33;
+            this.Size = new Size(0x32c, 0x27c);
             this.splitContainer1.Panel1.ResumeLayout(false);
             this.splitContainer1.Panel1.PerformLayout();
             this.splitContainer1.Panel2.ResumeLayout(false);

@@ -64,7 +64,7 @@ namespace quabeVan
 				handler(sender,e);
 			}
 		}
-		protected void raise_ValueChange(object value0, ValueChangeArgs value1)
+		protected void raise_ValueChange(object sender, ValueChangeArgs args)
 		{
 			ValueChangeHandler handler;
 			// The delegate is copied to a local so the null check and the call use the same
@@ -72,25 +72,25 @@ namespace quabeVan
 			handler = ValueChange;
 			if (handler != null)
 			{
-				handler(value0,value1);
+				handler(sender,args);
 			}
 		}
-		protected void raise_RepeatReadEnable([MarshalAsAttribute(UnmanagedType.U1)] bool value0)
+		protected void raise_RepeatReadEnable([MarshalAsAttribute(UnmanagedType.U1)] bool enable)
 		{
 			RepeatReadEnableHandler handler;
 			handler = RepeatReadEnable;
 			if (handler != null)
 			{
-				handler(value0);
+				handler(enable);
 			}
 		}
-		protected void raise_EvtUpdateEventEnable(object value0,[MarshalAsAttribute(UnmanagedType.U1)] bool value1)
+		protected void raise_EvtUpdateEventEnable(object sender,[MarshalAsAttribute(UnmanagedType.U1)] bool enable)
 		{
 			EvtUpdateEventEnableHandler handler;
 			handler = EvtUpdateEventEnable;
 			if (handler != null)
 			{
-				handler(value0,value1);
+				handler(sender,enable);
 			}
 		}
 	

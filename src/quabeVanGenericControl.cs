@@ -60,14 +60,14 @@ namespace quabeVan
         //*************************************************
         //** Events Raisers
         //*************************************************
-        protected void raise_SetRequestDetail(string value0, double value1) 
+        protected void raise_SetRequestDetail(string CtrlName, double Data) 
         {
             SetHandlerDetail handler;
             handler = SetRequestDetail;
         
             if (handler != null) 
             {
-                handler(value0, value1);
+                handler(CtrlName, Data);
             }
         }
         //*************************************************
@@ -77,14 +77,14 @@ namespace quabeVan
         //*************************************************
         //** Events Raisers
         //*************************************************
-        protected void raise_GetRequestDetail(string value0) 
+        protected void raise_GetRequestDetail(string CtrlName) 
         {
             GetHandlerDetail handler;
             handler = GetRequestDetail;
         
             if (handler != null) 
             {
-                handler(value0);
+                handler(CtrlName);
             }
         }
         //*************************************************
@@ -94,14 +94,14 @@ namespace quabeVan
         //*************************************************
         //** Events Raisers
         //*************************************************
-        protected static void raise_UpdateFromDriverRequest(int value0) 
+        protected static void raise_UpdateFromDriverRequest(int index) 
         {
             UpdateFromDriverHandler handler;
             handler = UpdateFromDriverRequest;
         
             if (handler != null) 
             {
-                handler(value0);
+                handler(index);
             }
         }
         //*************************************************
@@ -111,14 +111,14 @@ namespace quabeVan
         //*************************************************
         //** Events Raisers
         //*************************************************
-        protected static void raise_ExpertModeChange(int value0, bool value1) 
+        protected static void raise_ExpertModeChange(int index, bool bExpertMode) 
         {
             ExpertModeHandler handler;
             handler = ExpertModeChange;
         
             if (handler != null) 
             {
-                handler(value0, value1);
+                handler(index, bExpertMode);
             }
         }
         //*************************************************
@@ -129,14 +129,14 @@ namespace quabeVan
         //*************************************************
         //** Events Raisers
         //*************************************************
-        protected static void raise_EnableChange(int value0, bool value1) 
+        protected static void raise_EnableChange(int index, bool bEnable) 
         {
             EnableHandler handler;
             handler = EnableChange;
 
             if (handler != null)
             {
-                handler(value0, value1);
+                handler(index, bEnable);
             }
         }
 
@@ -611,8 +611,7 @@ namespace quabeVan
 
             // The status goes back to the caller, which tells by it whether the write reached the
             // device.
-            uint uErr = RegistersAPI.I2CWrite(Index, uAddressSize, pAddress, uDataSize, pData);
-            return uErr;
+            return RegistersAPI.I2CWrite(Index, uAddressSize, pAddress, uDataSize, pData);
 
         }
 

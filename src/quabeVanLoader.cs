@@ -80,13 +80,13 @@ namespace quabeVan
         /// Level 0 : OpenI2CPropertiesEvent
         /// The subscriber is in charge of replying by invoking his own templateSystem.OpenI2CPropertiesEvent.Invoke
         /// </summary>
-        protected void raise_OpenI2CPropertiesEvent(object value0, quabeVanEventArgs value1) 
+        protected void raise_OpenI2CPropertiesEvent(object sender, quabeVanEventArgs e) 
         {
             // With no subscriber the event is silently dropped. The subscriber is expected to
             // answer through its own event.
             if (OpenI2CPropertiesEvent != null) 
             { 
-                OpenI2CPropertiesEvent(value0, value1); 
+                OpenI2CPropertiesEvent(sender, e); 
             }
         }
 
@@ -96,11 +96,11 @@ namespace quabeVan
         /// Level 0 : OpenConsoleEvent
         /// The subscriber is in charge of replying by invoking his own templateSystem.OpenConsoleEvent.Invoke
         /// </summary>
-        protected void raise_OpenConsoleEvent(object value0, quabeVanEventArgs value1) 
+        protected void raise_OpenConsoleEvent(object sender, quabeVanEventArgs e) 
         {
             if (OpenConsoleEvent != null) 
             { 
-                OpenConsoleEvent(value0, value1); 
+                OpenConsoleEvent(sender, e); 
             }
         }
 
@@ -110,11 +110,11 @@ namespace quabeVan
         /// Level 0 : CloseSystemEvent
         /// The subscriber is in charge of replying by invoking his own templateSystem.CloseSystemEvent.Invoke
         /// </summary>
-        protected void raise_CloseSystemEvent(object value0, quabeVanEventArgs value1) 
+        protected void raise_CloseSystemEvent(object sender, quabeVanEventArgs e) 
         {
             if (CloseSystemEvent != null) 
             { 
-                CloseSystemEvent(value0, value1); 
+                CloseSystemEvent(sender, e); 
             }
         }
 
@@ -124,11 +124,11 @@ namespace quabeVan
         /// Level 0 : GetApplicationVersionEvent
         /// The subscriber is in charge of replying by invoking his own templateSystem.GetApplicationVersionEvent.Invoke
         /// </summary>
-        protected void raise_GetApplicationVersionEvent(object value0, quabeVanEventArgs value1) 
+        protected void raise_GetApplicationVersionEvent(object sender, quabeVanEventArgs e) 
         {
             if (GetApplicationVersionEvent != null) 
             { 
-                GetApplicationVersionEvent(value0, value1); 
+                GetApplicationVersionEvent(sender, e); 
             }
         }
 

@@ -207,14 +207,12 @@ namespace quabeVan
 			// Reads and writes the scaled value directly, without applying A0 or A1.
 			get
 			{
-				double tempValue = (double)Value;
-				return (tempValue);
+				return (double)Value;
 			}
 			set
 			{
 				// A double that is NaN or outside the decimal range throws OverflowException here.
-				decimal tempValue = (decimal)value;
-				Value = tempValue;
+				Value = (decimal)value;
 			}
 		}
 

@@ -237,8 +237,7 @@ namespace quabeVan
             get
             {
                 // Always 0; the shown state is not read back.
-                int val = 0;
-                return val;
+                return 0;
             }
         }
 

@@ -76,7 +76,7 @@ namespace quabeVan
         public event ValueChangeHandler ValueChange;
 
         /// <exclude />
-        protected void raise_ValueChange(object value0, ValueChangeArgs value1)
+        protected void raise_ValueChange(object sender, ValueChangeArgs args)
         {
             ValueChangeHandler ValueChangeEvent;
             // Copying the event to a local first means a handler removed between the check and the
@@ -84,7 +84,7 @@ namespace quabeVan
             ValueChangeEvent = this.ValueChange;
             if (ValueChangeEvent != null)
             {
-                ValueChangeEvent(value0, value1);
+                ValueChangeEvent(sender, args);
             }
         }
 
@@ -98,14 +98,14 @@ namespace quabeVan
         public event RepeatReadEnableHandler RepeatReadEnable;
 
         /// <exclude />
-        protected void raise_RepeatReadEnable(bool value0)
+        protected void raise_RepeatReadEnable(bool enable)
         {
             RepeatReadEnableHandler RepeatReadEnableEvent;
             // Read once into a local so the null check and the invocation see the same delegate.
             RepeatReadEnableEvent = this.RepeatReadEnable;
             if (RepeatReadEnableEvent != null)
             {
-                RepeatReadEnableEvent(value0);
+                RepeatReadEnableEvent(enable);
             }
         }
 
@@ -119,14 +119,14 @@ namespace quabeVan
         public event EvtUpdateEventEnableHandler EvtUpdateEventEnable;
 
         /// <exclude />
-        protected void raise_EvtUpdateEventEnable(object value0, bool value1)
+        protected void raise_EvtUpdateEventEnable(object sender, bool enable)
         {
             EvtUpdateEventEnableHandler EvtUpdateEventEnableEvent;
             // Read once into a local so the null check and the invocation see the same delegate.
             EvtUpdateEventEnableEvent = this.EvtUpdateEventEnable;
             if (EvtUpdateEventEnableEvent != null)
             {
-                EvtUpdateEventEnableEvent(value0, value1);
+                EvtUpdateEventEnableEvent(sender, enable);
             }
         }
 
@@ -264,8 +264,7 @@ namespace quabeVan
         protected bool CheckLimits(Control ctrl, decimal value)
         {
             // The short form keeps -1 (no selection) as a valid ComboBox value.
-            bool isValueOk = CheckLimits(ctrl, value, false);
-            return isValueOk;
+            return CheckLimits(ctrl, value, false);
         }
 
         /// <summary>

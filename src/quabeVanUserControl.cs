@@ -123,8 +123,7 @@ namespace quabeVan
             // to reach their real parts.
             get
             {
-                bool enabled = true;
-                return enabled;
+                return true;
             }
             set
             {
@@ -136,8 +135,7 @@ namespace quabeVan
         {
             get
             {
-                bool ronly = false;
-                return ronly;
+                return false;
             }
             set
             {
@@ -151,8 +149,7 @@ namespace quabeVan
             {
                 // Base value is always 0 and writes are dropped; ctrlData relies on an override to
                 // carry a real value.
-                int data = 0;
-                return data;
+                return 0;
             }
             set
             {
@@ -177,8 +174,7 @@ namespace quabeVan
         {
             get
             {
-                double cdata = Data;
-                return cdata;
+                return Data;
             }
             set
             {
@@ -192,8 +188,7 @@ namespace quabeVan
         {
             get
             {
-                string sdata = "";
-                return sdata;
+                return "";
             }
             set
             {
@@ -205,8 +200,7 @@ namespace quabeVan
         {
             get
             {
-                int value = 0;
-                return value;
+                return 0;
             }
             set
             {
@@ -218,8 +212,7 @@ namespace quabeVan
         {
             get
             {
-                string s = "";
-                return s;
+                return "";
             }
             set
             {
@@ -231,8 +224,7 @@ namespace quabeVan
         {
             get
             {
-                string name = base.Name;
-                return name;
+                return base.Name;
             }
             set
             {
@@ -247,8 +239,7 @@ namespace quabeVan
             {
                 // Reports Bisque whatever was set, because this setter drops the value; PanelColor
                 // is the way to change the panel background.
-                Color col = Color.Bisque;
-                return col;
+                return Color.Bisque;
             }
             set
             {

@@ -294,8 +294,7 @@ namespace quabeVan
             get
             {
                 // Always false, and the setter ignores its value.
-                bool ret = false;
-                return ret;
+                return false;
             }
             set
             {

@@ -32,14 +32,14 @@ namespace quabeVan
 		}
 		
 		[System.Runtime.CompilerServices.SpecialName]
-		protected void raise_CommandLineEvent(object value0, quabeVanEventArgs value1)
+		protected void raise_CommandLineEvent(object sender, quabeVanEventArgs e)
 		{
 			// Copy the field first so a handler removed on another thread between the null test
 			// and the call cannot leave a null delegate to invoke.
 			SystemEventHandler ev = this.hw;
 			if (ev != null)
 			{
-				ev(value0, value1);
+				ev(sender, e);
 			}
 		}
 		
@@ -219,18 +219,15 @@ namespace quabeVan
 		
 		public virtual void ManageApplicationMode(int appMode)
 		{
-			Color modeColor;
 			// Bit 128 of AppMode selects the highlighted back colour; every other bit is ignored
 			// here.
 			if ((this.AppMode & 128) == 0)
 			{
-				Color controlColor = SystemColors.Control;
-				this.BackColor = controlColor;
+				this.BackColor = SystemColors.Control;
 			}
 			else
 			{
-				modeColor = Color.HotPink;
-				this.BackColor = modeColor;
+				this.BackColor = Color.HotPink;
 			}
 			
 		}

@@ -58,8 +58,7 @@ namespace quabeVan
         /// </summary>
         public virtual unsafe uint I2CWrite(int tUnit, uint AddrSize, byte* pAddr, uint WriteLen, byte* pData)
         {
-            uint num = 0x3e;
-            return num;
+            return 0x3e;
         }
 
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
