@@ -37,19 +37,16 @@ namespace quabeVan
         {
             StreamReader reader = null;
             quabeVanConfigFile file = null;
-            Exception exception = null;
             XmlSerializer serializer = null;
             serializer = new XmlSerializer(typeof(quabeVanConfigFile));
-            reader = null;
             try
             {
                 reader = File.OpenText(filename);
                 file = (quabeVanConfigFile) serializer.Deserialize(reader);
                 return file;
             }
-            catch (Exception exception1)
+            catch (Exception exception)
             {
-                exception = exception1;
                 m_lastErrorMessage = exception.Message;
                 return null;
             }
@@ -101,18 +98,15 @@ namespace quabeVan
         public bool Save(string filename)
         {
             StreamWriter writer = null;
-            Exception exception = null;
             XmlSerializer serializer = new XmlSerializer(typeof(quabeVanConfigFile));
-            writer = null;
             try
             {
                 writer = File.CreateText(filename);
                 serializer.Serialize(writer, this);
                 return true;
             }
-            catch (Exception exception1)
+            catch (Exception exception)
             {
-                exception = exception1;
                 m_lastErrorMessage = exception.Message;
                 return false;
             }

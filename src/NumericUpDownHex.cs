@@ -39,8 +39,7 @@ namespace quabeVan
             // avoids formatting at that point.
             if (this.m_hexFormat != null)
             {
-                decimal num = this.Value;
-                base.Text = string.Format(this.m_hexFormat, (int)num);
+                base.Text = string.Format(this.m_hexFormat, (int)this.Value);
             }
         }
     }

@@ -16,8 +16,7 @@ namespace quabeVan
             // value.
             this.ReadOnly = true;
             this.InterceptArrowKeys = false;
-            decimal num = 0;
-            base.Increment = num;
+            base.Increment = 0;
             // Starts in the error state, so the box shows "???" until ReadError is set to false.
             this.m_errorEnable = true;
             this.m_errorMessage = "???";
@@ -40,8 +39,7 @@ namespace quabeVan
         {
             if (!this.m_errorEnable)
             {
-                decimal num = this.Value;
-                base.Text = Convert.ToString(num);
+                base.Text = Convert.ToString(this.Value);
             }
             else
             {

@@ -673,9 +673,9 @@ namespace quabeVan{
                 if (process != null)
                     process.Dispose();
             }
-            catch (Exception e1)
+            catch (Exception exception)
             {
-                MessageBox.Show(e1.Message.ToString(),
+                MessageBox.Show(exception.Message.ToString(),
                                 this.GetType().Name + " | Error",
                                 MessageBoxButtons.OK,
                                 MessageBoxIcon.Error);

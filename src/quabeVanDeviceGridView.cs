@@ -118,9 +118,9 @@ namespace quabeVan
         public quabeVanRegistryGridView GetRegistryGridView(string pageName, [MarshalAs(UnmanagedType.U1)] bool paintEnable)
         {
             quabeVanRegistryGridView[] viewArray = this.aRgv0;
-            for (int num = 0; num < viewArray.Length; num++)
+            for (int index = 0; index < viewArray.Length; index++)
             {
-                quabeVanRegistryGridView control = viewArray[num];
+                quabeVanRegistryGridView control = viewArray[index];
                 // Slots are filled in order, so the first null slot ends the search.
                 if (control == null)
                 {

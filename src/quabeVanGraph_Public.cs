@@ -497,7 +497,7 @@ namespace quabeVan
         public short AddPointXY(double X, double Y, int CurveIndex)
         {
             int lPos;
-            int y1, y2;
+            int left, right;
             bool bResize;
             System.Drawing.Rectangle Rect;
 
@@ -541,16 +541,16 @@ namespace quabeVan
 
                 // A 4x4 pixel box centred on the new point is enough to repaint the 1-pixel
                 // rectangle drawn for it in XY mode.
-                y1 = this.Curves[CurveIndex].Points[lPos].X - 2;
-                y2 = this.Curves[CurveIndex].Points[lPos].X + 2;
-                int z1 = this.Curves[CurveIndex].Points[lPos].Y - 2;
-                int z2 = this.Curves[CurveIndex].Points[lPos].Y + 2;
+                left = this.Curves[CurveIndex].Points[lPos].X - 2;
+                right = this.Curves[CurveIndex].Points[lPos].X + 2;
+                int top = this.Curves[CurveIndex].Points[lPos].Y - 2;
+                int bottom = this.Curves[CurveIndex].Points[lPos].Y + 2;
 
                 Rect = new System.Drawing.Rectangle(
-                    y1,
-                    z1,
-                    y2 - y1,
-                    z2 - z1
+                    left,
+                    top,
+                    right - left,
+                    bottom - top
                     );
  
                 this.Invalidate(Rect);
@@ -1082,9 +1082,9 @@ namespace quabeVan
         {
             Point MinPoint, MaxPoint;
             double XStep, YStep, Delta1, Delta2, Delta3;
-            Pen p1 = null;
+            Pen pen = null;
 
-            p1 = new Pen(this.AxisColor);
+            pen = new Pen(this.AxisColor);
 
             double inverseXStep = (this.XMax - this.XMin) / (this.Width - this.Offset * 2);
             // vertical axis
@@ -1092,7 +1092,7 @@ namespace quabeVan
             {
                 MinPoint = new Point(this.Offset + (int)(XStep / inverseXStep), this.Height - this.Offset);
                 MaxPoint = new Point(this.Offset + (int)(XStep / inverseXStep), this.Offset);
-                g.DrawLine(p1, MinPoint, MaxPoint);
+                g.DrawLine(pen, MinPoint, MaxPoint);
                 // AddLabel only stores the text and position in shared fields; DrawLabel must
                 // follow immediately, before the next AddLabel overwrites them.
                 this.AddLabel(System.Convert.ToString(this.XMin + XStep), this.AxisColor, 10f, this.Offset + (float)(XStep / inverseXStep) - 5, this.Height - this.Offset + 5);
@@ -1119,7 +1119,7 @@ namespace quabeVan
                         {
                             MinPoint = new Point(this.Offset, (int)(this.Height - this.Offset - XStep / YStep - Delta2 / YStep));
                             MaxPoint = new Point(this.Width - this.Offset, (int)(this.Height - this.Offset - XStep / YStep - Delta2 / YStep));
-                            g.DrawLine(p1, MinPoint, MaxPoint);
+                            g.DrawLine(pen, MinPoint, MaxPoint);
                             this.AddLabel(System.Convert.ToString(this.YMin + XStep + Delta2), this.AxisColor, 10f, 5, (float)(this.Height - this.Offset - (XStep / YStep + Delta2 / YStep) - 5));
                             this.DrawLabel(g);
                         }
@@ -1147,7 +1147,7 @@ namespace quabeVan
                         }
                         MinPoint = new Point(this.Offset, (int)(this.Height - this.Offset - (-Delta2 + XStep) / YStep));
                         MaxPoint = new Point(this.Width - this.Offset, (int)(this.Height - this.Offset - (-Delta2 + XStep) / YStep));
-                        g.DrawLine(p1, MinPoint, MaxPoint);
+                        g.DrawLine(pen, MinPoint, MaxPoint);
 
                         // Grid lines on a log axis step by YStep times the current decade. With
                         // YStep 1 the multipliers run 1, 2, ..., 9, 10, 20, ..., so there are nine
@@ -1165,14 +1165,14 @@ namespace quabeVan
                     }
                     break;
             }
-            p1.Dispose();
+            pen.Dispose();
         }
 
         private void DrawAllCurvesXY(Graphics g)
         {
             int iJ, iK;
             Rectangle[] Rectangle = null;
-            Pen p1 = null;
+            Pen pen = null;
 
 
             for (iJ = 0; iJ < this.Curves.Length; iJ++)
@@ -1186,9 +1186,9 @@ namespace quabeVan
 
                 if (this.Curves[iJ].Points.Length != 0)
                 {
-                    p1 = new Pen(this.Curves[iJ].CurveColor);
-                    g.DrawRectangles(p1, Rectangle);
-                    p1.Dispose();
+                    pen = new Pen(this.Curves[iJ].CurveColor);
+                    g.DrawRectangles(pen, Rectangle);
+                    pen.Dispose();
                 }
             }
         }
@@ -1200,7 +1200,7 @@ namespace quabeVan
             Point[] Points = null;
             int XMin, XMax, YMin, YMax;
             Rectangle[] TempMarkRectangle = null;
-            Pen p1 = null;
+            Pen pen = null;
             int lNumMarkers;
 
             for (iJ = 0; iJ < this.Curves.Length; iJ++)
@@ -1250,9 +1250,9 @@ namespace quabeVan
                 // draw all the curve
                 if (TempPointFixedStep.Length >= 2)
                 {
-                    p1 = new Pen(this.Curves[iJ].CurveColor);
-                    g.DrawLines(p1, TempPointFixedStep);
-                    p1.Dispose();
+                    pen = new Pen(this.Curves[iJ].CurveColor);
+                    g.DrawLines(pen, TempPointFixedStep);
+                    pen.Dispose();
                 }
 
                 // draw all the Markers
@@ -1303,9 +1303,9 @@ namespace quabeVan
 
                     }
 
-                    p1 = new Pen(this.Curves[iJ].Marker[iK].Color);
-                    g.DrawRectangles(p1, TempMarkRectangle);
-                    p1.Dispose();
+                    pen = new Pen(this.Curves[iJ].Marker[iK].Color);
+                    g.DrawRectangles(pen, TempMarkRectangle);
+                    pen.Dispose();
                 }
             }
 
@@ -1435,7 +1435,7 @@ namespace quabeVan
         {
             int iI, iJ;
             Rectangle TempRect = new Rectangle();
-            Pen p1 = null;
+            Pen pen = null;
 
             for (iI = 0; iI < this.Curves.Length; iI++)
             {
@@ -1450,12 +1450,12 @@ namespace quabeVan
                     // on trace le label
                     this.DrawLabel(g);
                     // on trace les examples
-                    p1 = new Pen(this.Curves[iI].Marker[iJ].Color);
+                    pen = new Pen(this.Curves[iI].Marker[iJ].Color);
                     // Sample box for the marker, placed left of the legend text in the same column
                     // and row.
                     TempRect = new Rectangle((108 - (int)this.Curves[iI].Marker[iJ].Size) + (iI * 100), ((int)this.Curves[iI].Marker[iJ].Size * 2) + iJ * 14, (int)this.Curves[iI].Marker[iJ].Size, (int)this.Curves[iI].Marker[iJ].Size);
-                    g.DrawRectangle(p1, TempRect);
-                    p1.Dispose();
+                    g.DrawRectangle(pen, TempRect);
+                    pen.Dispose();
                 }
             }
         }
@@ -1780,7 +1780,7 @@ namespace quabeVan
             {
                 tempYMax = CurveMaxY(iI);
                 tempYMin = CurveMinY(iI);
-                for (iI = iI; iI < this.Curves.Length; iI++)
+                for (; iI < this.Curves.Length; iI++)
                 {
                     tempYMax = (double)Math.Max(this.CurveMaxY(iI), tempYMax);
                     tempYMin = (double)Math.Min(this.CurveMinY(iI), tempYMin);
