@@ -233,7 +233,7 @@ namespace quabeVan
                     uHwAddress--;
                 }
 
-                parameters = new object[11] {	/*ItemIndexArg      */ System.Convert.ToUInt32(1),
+                parameters = new object[11] {	/*ItemIndexArg      */ (uint)_tmConsoleItemType_t.tmConsoleItemTypeI2CLog,
 																/*TimeArg       */ System.DateTime.Now,
                                                 /*PathArg       */ Path,
                                                 /*UnitArg       */ tUnit & 0x1F,
@@ -311,7 +311,7 @@ namespace quabeVan
                 // The native string is read as a null-terminated sbyte sequence.
                 dbgMsgStr = new string(str);
 
-                parameters = new object[4] {	/*ItemIndexArg  */ System.Convert.ToUInt32(2),
+                parameters = new object[4] {	/*ItemIndexArg  */ (uint)_tmConsoleItemType_t.tmConsoleItemTypeDbgMsg,
                                             /*TimeArg       */ System.DateTime.Now,
                                             /*PriorityArg   */ level,
                                             /*MessageArg    */ dbgMsgStr };

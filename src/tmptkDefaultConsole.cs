@@ -244,7 +244,6 @@ namespace quabeVan
 		public void Write(global::_tmConsoleItemType_t eItemType, DateTime cDate, string deviceName, int tUnit, global::_tmI2CAction_t i2cAction, uint uHwAddress, uint bHwAddrAsWriteAddr, uint addrSize, uint dataSize, ref byte[] data, uint err)
 		{
 			object[] itemData = null;
-			object[] item = null;
 			itemData = new object[11];
 			itemData[0] = Convert.ToUInt32((int) eItemType);
 			itemData[1] = cDate;
@@ -257,8 +256,7 @@ namespace quabeVan
 			itemData[8] = dataSize;
 			itemData[9] = data;
 			itemData[10] = Convert.ToInt32((int) err);
-			item = itemData;
-			this.ItemList.Add(item);
+			this.ItemList.Add(itemData);
 			this.WriteItemDelegate.BeginInvoke(null, null);
 		}
 		
@@ -271,15 +269,13 @@ namespace quabeVan
 		public void Write(global::_tmConsoleItemType_t eItemType, DateTime cDate, uint level, string tStr)
 		{
 			object[] itemData = null;
-			object[] item = null;
 			itemData = new object[4];
 			itemData[0] = Convert.ToUInt32((int) eItemType);
 			itemData[1] = cDate;
 			itemData[2] = level;
 			itemData[3] = tStr;
-			item = itemData;
 			// ItemList is a plain List filled from the caller's thread; no lock is taken here.
-			this.ItemList.Add(item);
+			this.ItemList.Add(itemData);
 			this.WriteItemDelegate.BeginInvoke(null, null);
 		}
 		
@@ -317,9 +313,7 @@ namespace quabeVan
 		
 		private void ProcessInputBox()
 		{
-			bool isTrue = true;
 			string command;
-			object[] eventData;
 			int i;
 			string[] lines = null;
 			char[] separators;
@@ -353,20 +347,19 @@ namespace quabeVan
 				args[0] = command.Substring(1, command.Length - 1);
 				args[1] = echo;
 				args[2] = response;
-				eventData = args;
 				// Handlers answer through the same array: slot 1 set to true echoes the command,
 				// slot 2 holds a response whose lines are separated by '|'.
-				this.raise_CommandLineEvent(this, new quabeVanEventArgs(eventData, null));
+				this.raise_CommandLineEvent(this, new quabeVanEventArgs(args, null));
 				
 				// A handler that puts a non-bool in slot 1 makes this cast throw.
-				if ((bool) eventData[1] == isTrue)
+				if ((bool) args[1] == true)
 				{
 					this.AddStringItemToConsole(command);
 				}
 				
-				if (eventData[2] != null)
+				if (args[2] != null)
 				{
-					lines = ((string) eventData[2]).Split(separators);
+					lines = ((string) args[2]).Split(separators);
 					for (i = 0; i < lines.Length; i++)
 					{
 						this.AddStringItemToConsole(lines[i]);
@@ -946,7 +939,6 @@ namespace quabeVan
 			IEnumerator enumerator;
 			IDisposable disposable;
 			string line;
-			object[] eventData = null;
 			object[] args = null;
 			
 			// Every key in the list is first sent to the host as key value and modifiers, with
@@ -955,8 +947,7 @@ namespace quabeVan
 			args[0] = Convert.ToString(e.KeyValue);
 			args[1] = ((int) (e.Modifiers));
 			args[2] = null;
-			eventData = args;
-			this.raise_CommandLineEvent(this, new quabeVanEventArgs(eventData, null));
+			this.raise_CommandLineEvent(this, new quabeVanEventArgs(args, null));
 			
 			if (((e.Modifiers == Keys.Control) || (e.Modifiers == Keys.ControlKey)))
 			{
