@@ -259,9 +259,7 @@ namespace quabeVan
 				{
 					if(components != null)
 					{
-						IDisposable disposable = components;
-						if (disposable != null)
-							disposable.Dispose();
+						components.Dispose();
 					}
 				}
 				finally

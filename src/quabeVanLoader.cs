@@ -257,12 +257,7 @@ namespace quabeVan
                 {
                     if (components != null)
                     {
-                        System.IDisposable tmpObj;
-                        tmpObj = components;
-                        if (tmpObj != null)
-                        {
-                            tmpObj.Dispose();
-                        }
+                        components.Dispose();
                     }
                 }
                 finally

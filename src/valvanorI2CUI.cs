@@ -55,11 +55,7 @@ namespace quabeVan
             SaveConfig(string.Concat(quabeVanForm.AppPath, "Config\\", base.Name, "-", Index, "-", "Current", ".xml"));
             if (components != null)
             {
-                System.IDisposable disposable = components;
-                if (disposable != null)
-                {
-                    disposable.Dispose();
-                }
+                components.Dispose();
             }
             // Both buffers allocated in the constructor are handed back to Module1.delete.
             global::Module1.@delete(m_serialNumber);
