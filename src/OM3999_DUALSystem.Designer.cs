@@ -534,7 +534,7 @@ namespace quabeVan{
 
             indx = i2cPath0.cboI2CHwAddressPath.SelectedIndex;
             I2CHwAddr = System.Convert.ToUInt32(i2cPath0.nudI2CHwAddressPath.Value);
-            err = Module1.tmsysVolcanoSPISetCS(indx, I2CHwAddr);
+            err = NativeDriver.tmsysVolcanoSPISetCS(indx, I2CHwAddr);
         }
 
 
@@ -551,15 +551,15 @@ namespace quabeVan{
             decimal  MHzRFFreq = cmpPath0.nudMHzRFFreq.Value * multiplier;
            
 
-            err = Module1.Volcano_SetRF(0, System.Convert.ToUInt32(MHzRFFreq), chkBlanking.Checked ? (uint)1 : (uint)0);
+            err = NativeDriver.Volcano_SetRF(0, System.Convert.ToUInt32(MHzRFFreq), chkBlanking.Checked ? (uint)1 : (uint)0);
             // When synchro is checked, both devices are reset and then set up, slave before
             // master. The chain stops at the first non-zero error.
             if (chkSynchro.Checked == true)
             {
-                if (err == 0)  err = Module1.Volcano_ResetSynchro(0);
-                if (err == 0)  err = Module1.Volcano_ResetSynchro(1);
-                if (err == 0)  err = Module1.Volcano_SetSynchroSlave(1);
-                if (err == 0)  err = Module1.Volcano_SetSynchroMaster(0);
+                if (err == 0)  err = NativeDriver.Volcano_ResetSynchro(0);
+                if (err == 0)  err = NativeDriver.Volcano_ResetSynchro(1);
+                if (err == 0)  err = NativeDriver.Volcano_SetSynchroSlave(1);
+                if (err == 0)  err = NativeDriver.Volcano_SetSynchroMaster(0);
             }
 
 
@@ -577,8 +577,8 @@ namespace quabeVan{
             if ((!m_controlsUpdateEventEnable) || (!m_loadConfigDone)) return;
             RecordMacroSetControl(sender);
 
-            err = Module1.Volcano_HwInit(0, _Volcano_ModeMS_Item_t.ModeMS_Item_Master);
-            if (err == 0) err = Module1.Volcano_HwInit(1, _Volcano_ModeMS_Item_t.ModeMS_Item_Slave);
+            err = NativeDriver.Volcano_HwInit(0, _Volcano_ModeMS_Item_t.ModeMS_Item_Master);
+            if (err == 0) err = NativeDriver.Volcano_HwInit(1, _Volcano_ModeMS_Item_t.ModeMS_Item_Slave);
 
             UpdateControlFromDriver();
         }
@@ -591,7 +591,7 @@ namespace quabeVan{
             if ((!m_controlsUpdateEventEnable) || (!m_loadConfigDone)) return;
             RecordMacroSetControl(sender);
 
-            Module1.tmsysVolcanoSPIWriteSequence();
+            NativeDriver.tmsysVolcanoSPIWriteSequence();
             UpdateControlFromDriver();
         }
 
@@ -609,18 +609,18 @@ namespace quabeVan{
             switch (PathFunction)
             {
                 case 0:
-                    err = Module1.Volcano_SetPowerStateMode(0, _Volcano_PowerStateMode_Item_t.PowerStateMode_Item_Off);
-                    err = Module1.Volcano_SetPowerStateMode(1, _Volcano_PowerStateMode_Item_t.PowerStateMode_Item_Off);
+                    err = NativeDriver.Volcano_SetPowerStateMode(0, _Volcano_PowerStateMode_Item_t.PowerStateMode_Item_Off);
+                    err = NativeDriver.Volcano_SetPowerStateMode(1, _Volcano_PowerStateMode_Item_t.PowerStateMode_Item_Off);
                     break;
 
                 case 1:
-                    err = Module1.Volcano_SetPowerStateMode(0, _Volcano_PowerStateMode_Item_t.PowerStateMode_Item_On_Neg);
-                    err = Module1.Volcano_SetPowerStateMode(1, _Volcano_PowerStateMode_Item_t.PowerStateMode_Item_Off);
+                    err = NativeDriver.Volcano_SetPowerStateMode(0, _Volcano_PowerStateMode_Item_t.PowerStateMode_Item_On_Neg);
+                    err = NativeDriver.Volcano_SetPowerStateMode(1, _Volcano_PowerStateMode_Item_t.PowerStateMode_Item_Off);
                     break;
 
                 case 2:
-                    err = Module1.Volcano_SetPowerStateMode(0, _Volcano_PowerStateMode_Item_t.PowerStateMode_Item_On_Neg);
-                    err = Module1.Volcano_SetPowerStateMode(1, _Volcano_PowerStateMode_Item_t.PowerStateMode_Item_On_Pos);
+                    err = NativeDriver.Volcano_SetPowerStateMode(0, _Volcano_PowerStateMode_Item_t.PowerStateMode_Item_On_Neg);
+                    err = NativeDriver.Volcano_SetPowerStateMode(1, _Volcano_PowerStateMode_Item_t.PowerStateMode_Item_On_Pos);
                     break;
             }
             UpdateControlFromDriver();

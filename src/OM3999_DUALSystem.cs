@@ -343,8 +343,8 @@ namespace quabeVan
 
             if (constructI2C != 0)
             {
-                m_pI2CLogCallBack = Module1.valvanorI2CInit(0);
-                m_pDbgMsgCallBack = Module1.tmsysVolcanoAllocDbgMsgUnManaged();
+                m_pI2CLogCallBack = NativeDriver.valvanorI2CInit(0);
+                m_pDbgMsgCallBack = NativeDriver.tmsysVolcanoAllocDbgMsgUnManaged();
                 AttachI2CLogWrite();
                 AttachDbgMsgWrite();
             }
@@ -352,7 +352,7 @@ namespace quabeVan
 
             for (i = 0; i < 2; i++)
             {
-                Module1.Volcano_Open(i);
+                NativeDriver.Volcano_Open(i);
                 AttachUI(i, 0, new valvanorVolcanoUI(i, quabeVanForm.AppPath, AppMode));
                 SetDeviceIdx(i, 0, i);
             }
@@ -377,13 +377,13 @@ namespace quabeVan
            for (i = 0; i < 2; i++)
             {
                 DetachUI(i, 0);
-                Module1.Volcano_Close(i);
+                NativeDriver.Volcano_Close(i);
             }
 
             // DeInit Driver
             if (destructI2C != 0)
             {
-                Result = Module1.valvanorI2CDeInit(0);
+                Result = NativeDriver.valvanorI2CDeInit(0);
                 m_pI2CLogCallBack = 0;
             }
 
@@ -404,7 +404,7 @@ namespace quabeVan
 
             DetachI2CLogWrite();
             DetachDbgMsgWrite();
-            Result = Module1.tmsysVolcanoDeAllocDbgMsgUnManaged();
+            Result = NativeDriver.tmsysVolcanoDeAllocDbgMsgUnManaged();
 
             #endregion
         }

@@ -65,12 +65,12 @@ namespace quabeVan
 		/// </summary>
 		public override unsafe uint I2CRead(int tUnit, uint AddrSize, byte* pAddr, uint ReadLen, byte* pData)
 		{
-			return Module1.Volcano_Read(this.unit, AddrSize, pAddr, ReadLen, pData);
+			return NativeDriver.Volcano_Read(this.unit, AddrSize, pAddr, ReadLen, pData);
 		}
 
 		public override unsafe uint I2CWrite(int tUnit, uint AddrSize, byte* pAddr, uint WriteLen, byte* pData)
 		{
-			return Module1.Volcano_Write(this.unit, AddrSize, pAddr, WriteLen, pData);
+			return NativeDriver.Volcano_Write(this.unit, AddrSize, pAddr, WriteLen, pData);
 		}
 
 		#region IDispose members

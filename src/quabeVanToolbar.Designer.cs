@@ -38,7 +38,7 @@ namespace quabeVan
         private void DisposeComponents()
         {
             if ((this.components != null))
-                (this.components as System.IDisposable).Dispose();
+                this.components.Dispose();
         }
 
         private void InitializeComponent()

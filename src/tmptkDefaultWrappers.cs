@@ -16,7 +16,7 @@ namespace quabeVan
         public tmptkDefaultDbgMsgWrapper(UInt32 pCallBack)
         {
             m_callback = new tmptkDefaultDbgMsgCallbackDelegate(this.Forward);
-            Module1.tmsysVolcanoSetDbgMsgCallback(pCallBack, m_callback);
+            NativeDriver.tmsysVolcanoSetDbgMsgCallback(pCallBack, m_callback);
         }
 
         private UInt32 Forward(UInt32 level, sbyte* str)
@@ -39,7 +39,7 @@ namespace quabeVan
         public tmptkDefaultI2CLogWrapper(UInt32 pCallBack)
         {
             m_callback = new tmptkDefaultI2CLogCallbackDelegate(this.Forward);
-            Module1.tmsysVolcanoSetI2CLogCallback(pCallBack, m_callback);
+            NativeDriver.tmsysVolcanoSetI2CLogCallback(pCallBack, m_callback);
         }
 
         private UInt32 Forward(Int32 tUnit, UInt32 uHwAddress, UInt32 addrSize, byte* pAddr, UInt32 dataSize, byte* pData, UInt32 err, _tmI2CAction_t i2cAction, UInt32 bHwAddrAsWriteAddr)

@@ -22,8 +22,8 @@ namespace quabeVan
                 // The System window knows this window by this name, for automation and macros.
                 this.Name = "I2CProperties";
                 this.Text = this.ProductName + " " + this.Name + " | " + this.ProductVersion;
-                this.m_serialNumber = (byte*)Module1.@new(34);
-                this.m_serialNumberScan = (byte*)Module1.@new(272);
+                this.m_serialNumber = (byte*)NativeDriver.@new(34);
+                this.m_serialNumberScan = (byte*)NativeDriver.@new(272);
                 this.m_spiEnabled = spiEnabled;
                 this.m_controlsUpdateEventEnable = true;
 
@@ -72,7 +72,7 @@ namespace quabeVan
             if (!this.m_controlsUpdateEventEnable || !this.m_loadConfigDone)
                 return;
             base.RecordMacroSetControl(sender);
-            Module1.BitrateKHz = Convert.ToUInt32(this.nudI2CBitrate0.Value);
+            NativeDriver.BitrateKHz = Convert.ToUInt32(this.nudI2CBitrate0.Value);
         }
 
         private void nudI2CPosition0_ValueChanged(object sender, EventArgs e)
@@ -80,7 +80,7 @@ namespace quabeVan
             if (!this.m_controlsUpdateEventEnable || !this.m_loadConfigDone)
                 return;
             base.RecordMacroSetControl(sender);
-            Module1.Position = Convert.ToUInt32(this.nudI2CPosition0.Value);
+            NativeDriver.Position = Convert.ToUInt32(this.nudI2CPosition0.Value);
         }
 
         /// <summary>
@@ -92,13 +92,13 @@ namespace quabeVan
             if (!this.m_controlsUpdateEventEnable || !this.m_loadConfigDone)
                 return;
             base.RecordMacroSetControl(sender);
-            Module1.IdentBySerialNumber = this.rdbI2CIdentSerialNumber0.Checked;
+            NativeDriver.IdentBySerialNumber = this.rdbI2CIdentSerialNumber0.Checked;
             this.nudI2CPosition0.Enabled = !this.rdbI2CIdentSerialNumber0.Checked;
             this.cboI2CIdentSerialNumber0.Enabled = this.rdbI2CIdentSerialNumber0.Checked;
             this.btnI2CIdentSerialNumberScanDevices0.Enabled = this.rdbI2CIdentSerialNumber0.Checked;
             this.btnI2CIdentSerialNumberSetDevices0.Enabled = this.rdbI2CIdentSerialNumber0.Checked;
             if (!this.rdbI2CIdentSerialNumber0.Checked)
-                Module1.Position = Convert.ToUInt32(this.nudI2CPosition0.Value);
+                NativeDriver.Position = Convert.ToUInt32(this.nudI2CPosition0.Value);
         }
 
         private void rdbI2CIdentSerialNumber0_CheckedChanged(object sender, EventArgs e)
@@ -111,7 +111,7 @@ namespace quabeVan
             if (!this.m_controlsUpdateEventEnable || !this.m_loadConfigDone)
                 return;
             base.RecordMacroSetControl(sender);
-            Module1.HwAddrAsWriteAddr = this.chkHwAddrAsWriteAddr0.Checked ? 1u : 0u;
+            NativeDriver.HwAddrAsWriteAddr = this.chkHwAddrAsWriteAddr0.Checked ? 1u : 0u;
         }
 
         private void cboI2CInterfaceType0_SelectedIndexChanged(object sender, EventArgs e)
@@ -120,7 +120,7 @@ namespace quabeVan
                 return;
             base.RecordMacroSetControl(sender);
             if (this.cboI2CInterfaceType0.SelectedIndex >= 0)
-                Module1.InterfaceType = (uint)this.cboI2CInterfaceType0.SelectedIndex;
+                NativeDriver.InterfaceType = (uint)this.cboI2CInterfaceType0.SelectedIndex;
         }
 
         /// <summary>
@@ -129,7 +129,7 @@ namespace quabeVan
         private void ScanDevices()
         {
             this.cboI2CIdentSerialNumber0.Items.Clear();
-            foreach (string serialNumber in Module1.AdapterSerialNumbers)
+            foreach (string serialNumber in NativeDriver.AdapterSerialNumbers)
                 this.cboI2CIdentSerialNumber0.Items.Add(serialNumber);
             if (this.cboI2CIdentSerialNumber0.Items.Count > 0)
                 this.cboI2CIdentSerialNumber0.SelectedIndex = 0;
@@ -142,8 +142,8 @@ namespace quabeVan
         {
             if (this.cboI2CIdentSerialNumber0.SelectedItem == null)
                 return;
-            Module1.SerialNumber = this.cboI2CIdentSerialNumber0.SelectedItem.ToString();
-            this.txbI2CIdentSerialNumber0.Text = Module1.SerialNumber;
+            NativeDriver.SerialNumber = this.cboI2CIdentSerialNumber0.SelectedItem.ToString();
+            this.txbI2CIdentSerialNumber0.Text = NativeDriver.SerialNumber;
         }
 
         /// <summary>
@@ -155,7 +155,7 @@ namespace quabeVan
             if (Directory.Exists(this.txtI2CPathSimuSamba.Text))
             {
                 this.erpError.SetError(this.txtI2CPathSimuSamba, "");
-                Module1.SimulatorPath = this.txtI2CPathSimuSamba.Text;
+                NativeDriver.SimulatorPath = this.txtI2CPathSimuSamba.Text;
             }
             else
                 this.erpError.SetError(this.txtI2CPathSimuSamba, "Folder not found");

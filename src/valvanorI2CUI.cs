@@ -57,9 +57,9 @@ namespace quabeVan
             {
                 components.Dispose();
             }
-            // Both buffers allocated in the constructor are handed back to Module1.delete.
-            global::Module1.@delete(m_serialNumber);
-            global::Module1.@delete(m_serialNumberScan);
+            // Both buffers allocated in the constructor are handed back to NativeDriver.delete.
+            global::NativeDriver.@delete(m_serialNumber);
+            global::NativeDriver.@delete(m_serialNumberScan);
         }
                
         #region Members
@@ -84,10 +84,10 @@ namespace quabeVan
                 // Required for Windows Form Designer support
                 //
                 InitializeComponent();
-                // Both buffers come from Module1.new rather than the managed heap, so the garbage
+                // Both buffers come from NativeDriver.new rather than the managed heap, so the garbage
                 // collector does not reclaim them.
-                m_serialNumber = (byte*)Module1.@new(34);
-                m_serialNumberScan = (byte*)Module1.@new(272);
+                m_serialNumber = (byte*)NativeDriver.@new(34);
+                m_serialNumberScan = (byte*)NativeDriver.@new(272);
                 isConstructed = true;
             }
             finally
@@ -697,8 +697,8 @@ namespace quabeVan
         private unsafe void btnI2CPathSimuSamba_Click(object sender, EventArgs e)
         {
             DialogResult dialogResult = DialogResult.Cancel;
-            // This buffer is not used later in the method; it is passed to Module1.delete at its end.
-            char* ptr = (char*)Module1.@new(2000U);
+            // This buffer is not used later in the method; it is passed to NativeDriver.delete at its end.
+            char* ptr = (char*)NativeDriver.@new(2000U);
             this.fbdPathSimuSamba.SelectedPath = this.txtI2CPathSimuSamba.Text;
             this.fbdPathSimuSamba.Description = "Select Simu Samba Path";
             dialogResult = this.fbdPathSimuSamba.ShowDialog();
@@ -706,7 +706,7 @@ namespace quabeVan
             // path set just above, so the text box ends up unchanged.
             this.txtI2CPathSimuSamba.Text = this.fbdPathSimuSamba.SelectedPath;
             this.txtI2CPathSimuSamba_Validate();
-            Module1.@delete(ptr);
+            NativeDriver.@delete(ptr);
         }
 
         private void txtI2CPathSimuSamba_KeyPress(object sender, KeyPressEventArgs e)
@@ -755,7 +755,7 @@ namespace quabeVan
                 driver = tmSpiModeDef.SPI_MODE_4_LINES;
             }
             // The polarity and line mode are applied together for this instance's Index.
-            Module1.valvanorSpiSetConfig(this.Index, dev, driver);
+            NativeDriver.valvanorSpiSetConfig(this.Index, dev, driver);
         }
 
         /// <summary>

@@ -92,14 +92,14 @@ namespace quabeVan
     private unsafe void UpdateIdentity()
     {
       tmSWVersion guiVersion;
-      byte address = Module1.REG_ID;
+      byte address = NativeDriver.REG_ID;
       byte chipId = 0;
 
       GetGUIVersion(&guiVersion);
       olstVersionInfo.Items.Clear();
       olstVersionInfo.Items.Add("GUI version: " + guiVersion.majorVersion + "." + guiVersion.minorVersion
         + "." + guiVersion.buildNumber);
-      if (RegistersAPI.I2CRead(Index, 1, &address, 1, &chipId) == Module1.TM_OK)
+      if (RegistersAPI.I2CRead(Index, 1, &address, 1, &chipId) == NativeDriver.TM_OK)
         olstVersionInfo.Items.Add("Volcano " + Index + " chip ID: 0x" + chipId.ToString("X2"));
       else
         olstVersionInfo.Items.Add("Volcano " + Index + " not answering");
@@ -125,7 +125,7 @@ namespace quabeVan
     /// </summary>
     public void OVC_Tune_Button_VCO()
     {
-      Module1.Volcano_SetRF(Index, Convert.ToUInt32(CtrlValue("RF_numeric") * 1000),
+      NativeDriver.Volcano_SetRF(Index, Convert.ToUInt32(CtrlValue("RF_numeric") * 1000),
         (uint)ItemValue("MODE_blanking_bit"));
       UFD_VCO_numeric();
     }
@@ -133,13 +133,13 @@ namespace quabeVan
     public unsafe void UFD_VCO_numeric()
     {
       uint vcoMHz = 0;
-      if (Module1.Volcano_GetVCO(Index, &vcoMHz) == Module1.TM_OK)
+      if (NativeDriver.Volcano_GetVCO(Index, &vcoMHz) == NativeDriver.TM_OK)
         GeneratedUI.SetCtrlValue("VCO_numeric", vcoMHz);
     }
 
     public void OVC_Tune_Button_QCCO()
     {
-      Module1.Volcano_TuneQCCO(Index);
+      NativeDriver.Volcano_TuneQCCO(Index);
       GeneratedUI.UpdateFromDriver();
     }
 
@@ -154,56 +154,56 @@ namespace quabeVan
     public unsafe void OVC_Thermometer_Read_Thermo_Button()
     {
       int degrees = 0;
-      if (Module1.Volcano_GetTemperature(Index, &degrees) == Module1.TM_OK)
+      if (NativeDriver.Volcano_GetTemperature(Index, &degrees) == NativeDriver.TM_OK)
         GeneratedUI.SetCtrlValue("Thermo_numeric", degrees);
     }
 
     public unsafe void OVC_Read_FVCO_Button()
     {
       uint fvcoMHz = 0;
-      if (Module1.Volcano_GetFVCO(Index, &fvcoMHz) == Module1.TM_OK)
+      if (NativeDriver.Volcano_GetFVCO(Index, &fvcoMHz) == NativeDriver.TM_OK)
         GeneratedUI.SetCtrlValue("FVCO_numeric", fvcoMHz);
     }
 
     public void OVC_Launch_fvco_max_Launch_btn()
     {
-      Module1.Volcano_LaunchFvcoMax(Index);
+      NativeDriver.Volcano_LaunchFvcoMax(Index);
       OVC_Read_FVCO_Button();
     }
 
     public void OVC_daisy_out_swing()
     {
-      Module1.Volcano_SetDaisyOutSwing(Index, ItemValue("daisy_out_swing_item"));
+      NativeDriver.Volcano_SetDaisyOutSwing(Index, ItemValue("daisy_out_swing_item"));
     }
 
     public unsafe void UFD_daisy_out_swing()
     {
       int value = 0;
-      if (Module1.Volcano_GetDaisyOutSwing(Index, &value) == Module1.TM_OK)
+      if (NativeDriver.Volcano_GetDaisyOutSwing(Index, &value) == NativeDriver.TM_OK)
         GeneratedUI.SetValue("daisy_out_swing_item", value);
     }
 
     public void OVC_RF_PA_power()
     {
-      Module1.Volcano_SetRFPAPower(Index, ItemValue("rf_pa_power_item"));
+      NativeDriver.Volcano_SetRFPAPower(Index, ItemValue("rf_pa_power_item"));
     }
 
     public unsafe void UFD_RF_PA_power()
     {
       int value = 0;
-      if (Module1.Volcano_GetRFPAPower(Index, &value) == Module1.TM_OK)
+      if (NativeDriver.Volcano_GetRFPAPower(Index, &value) == NativeDriver.TM_OK)
         GeneratedUI.SetValue("rf_pa_power_item", value);
     }
 
     public void OVC_PowerState()
     {
-      Module1.Volcano_SetPowerStateMode(Index, (_Volcano_PowerStateMode_Item_t)ItemValue("PowerState_item"));
+      NativeDriver.Volcano_SetPowerStateMode(Index, (_Volcano_PowerStateMode_Item_t)ItemValue("PowerState_item"));
     }
 
     public unsafe void UFD_PowerState()
     {
       _Volcano_PowerStateMode_Item_t mode = _Volcano_PowerStateMode_Item_t.PowerStateMode_Item_Off;
-      if (Module1.Volcano_GetPowerStateMode(Index, &mode) == Module1.TM_OK)
+      if (NativeDriver.Volcano_GetPowerStateMode(Index, &mode) == NativeDriver.TM_OK)
         GeneratedUI.SetValue("PowerState_item", (int)mode);
     }
 
@@ -220,13 +220,13 @@ namespace quabeVan
 
     public void OVC_Update_Prog()
     {
-      Module1.Volcano_UpdateProg(Index);
+      NativeDriver.Volcano_UpdateProg(Index);
       GeneratedUI.UpdateFromDriver();
     }
 
     public void OVC_page_select()
     {
-      Module1.Volcano_SetPage(Index, ItemValue("Page_select_item"));
+      NativeDriver.Volcano_SetPage(Index, ItemValue("Page_select_item"));
     }
 
     /// <summary>

@@ -155,11 +155,11 @@ namespace quabeVan
       // Unit 0 is always made clock master, and every other index is made a slave.
       if (unitIndex == 0)
       {
-        Module1.Volcano_SetSynchroMaster(unitIndex);
+        NativeDriver.Volcano_SetSynchroMaster(unitIndex);
       }
       else
       {
-        Module1.Volcano_SetSynchroSlave(unitIndex);
+        NativeDriver.Volcano_SetSynchroSlave(unitIndex);
       }
     }
     #endregion
@@ -879,7 +879,7 @@ namespace quabeVan
 
       uint errCode = TM_OK;
       if (errCode == TM_OK)
-        errCode = Module1.Volcano_HwInit(Index, (_Volcano_ModeMS_Item_t)(Index));
+        errCode = NativeDriver.Volcano_HwInit(Index, (_Volcano_ModeMS_Item_t)(Index));
       // ControlReportError stays true only around SetParameterForm, so the result is shown as an
       // error indication on the Init button itself. A null message clears it on success.
       ControlReportError = true;
@@ -936,7 +936,7 @@ namespace quabeVan
               switch (ubtnWrite.SelectedData)
               {
                 case 0://"Hw Init"
-                  W_errCode = Module1.Volcano_HwInit(Index, (_Volcano_ModeMS_Item_t)Index);
+                  W_errCode = NativeDriver.Volcano_HwInit(Index, (_Volcano_ModeMS_Item_t)Index);
                   if (W_errCode == TM_OK)
                     ubtnWrite.SelectedTip = "All registers initialized";
                   else
@@ -959,7 +959,7 @@ namespace quabeVan
               switch (ubtnWrite.SelectedData)
               {
                 case 0://"BTM reset"
-                  W_errCode_btm_prog_write = Module1.OVC_BTM_PROG_Reset(Index);
+                  W_errCode_btm_prog_write = NativeDriver.OVC_BTM_PROG_Reset(Index);
                   if (W_errCode_btm_prog_write == TM_OK)
                     ubtnWrite.SelectedTip = I2COK;
                   else
@@ -985,7 +985,7 @@ namespace quabeVan
                 case 0: //"Remote Mode Hardware write"
                   {
                     // The remote-mode write always passes the value 1 for this unit.
-                    W_errCode = Module1.Volcano_Write_Remote_Mode(Index, 1);
+                    W_errCode = NativeDriver.Volcano_Write_Remote_Mode(Index, 1);
                     if (W_errCode == TM_OK)
                       ubtnWrite.SelectedTip = I2COK;
                     else

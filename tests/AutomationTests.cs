@@ -52,9 +52,9 @@ namespace OM3999.Tests
 
                 Play(system, systemMacro);
                 Play(slave, slaveMacro);
-                Assert.Equal(2400500u, Module1.Units[0].RFkHz);
-                Assert.Equal(_Volcano_PowerStateMode_Item_t.PowerStateMode_Item_On_Pos, Module1.Units[1].PowerState);
-                Assert.Equal(3, Module1.Units[1].Registers[Module1.REG_PA] & 7);
+                Assert.Equal(2400500u, NativeDriver.Units[0].RFkHz);
+                Assert.Equal(_Volcano_PowerStateMode_Item_t.PowerStateMode_Item_On_Pos, NativeDriver.Units[1].PowerState);
+                Assert.Equal(3, NativeDriver.Units[1].Registers[NativeDriver.REG_PA] & 7);
             }
         }
 
@@ -77,8 +77,8 @@ namespace OM3999.Tests
                 hwAddress.Checked = true;
 
                 Play(spi, macro);
-                Assert.Equal(2000u, Module1.BitrateKHz);
-                Assert.Equal(0u, Module1.HwAddrAsWriteAddr);
+                Assert.Equal(2000u, NativeDriver.BitrateKHz);
+                Assert.Equal(0u, NativeDriver.HwAddrAsWriteAddr);
                 Assert.False(hwAddress.Checked);
             }
         }
@@ -114,7 +114,7 @@ namespace OM3999.Tests
                 Assert.Equal("Master On / Slave Off", system.GetParameter("System", null, "cboPathFunction0"));
                 Assert.True(system.SetParameterMode("System", null, "cboPathFunction0", 0));
                 Assert.Equal("1", system.GetParameter("System", null, "cboPathFunction0"));
-                Assert.Equal(_Volcano_PowerStateMode_Item_t.PowerStateMode_Item_On_Neg, Module1.Units[0].PowerState);
+                Assert.Equal(_Volcano_PowerStateMode_Item_t.PowerStateMode_Item_On_Neg, NativeDriver.Units[0].PowerState);
             }
         }
 

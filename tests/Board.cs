@@ -25,7 +25,7 @@ namespace OM3999.Tests
             if (Directory.Exists(config))
                 foreach (string file in Directory.GetFiles(config, "*-Current.xml"))
                     File.Delete(file);
-            Module1.Units = new Module1.Unit[] { new Module1.Unit(), new Module1.Unit() };
+            NativeDriver.Units = new NativeDriver.Unit[] { new NativeDriver.Unit(), new NativeDriver.Unit() };
             OM3999_DUALSystem system = NewSystem();
             system.Show();
             Pump();

@@ -56,14 +56,14 @@ namespace OM3999.Tests
             {
                 tmptkDefaultConsole console = OpenConsole(system);
                 Board.Call(console, "chkOptionsDbgMsgErrorLevel_Click", console, EventArgs.Empty);
-                Module1.Volcano_HwInit(0, _Volcano_ModeMS_Item_t.ModeMS_Item_Master);
-                Module1.OVC_BTM_PROG_Reset(0);
+                NativeDriver.Volcano_HwInit(0, _Volcano_ModeMS_Item_t.ModeMS_Item_Master);
+                NativeDriver.OVC_BTM_PROG_Reset(0);
                 string[] lines = Lines(console);
                 Assert.Contains("(1) Volcano unit 0 initialised as ModeMS_Item_Master", lines);
                 Assert.DoesNotContain(lines, l => l.Contains("BTM reset"));
 
                 Board.Call(console, "chkOptionsDbgMsgDisabled_Click", console, EventArgs.Empty);
-                Module1.Volcano_HwInit(1, _Volcano_ModeMS_Item_t.ModeMS_Item_Slave);
+                NativeDriver.Volcano_HwInit(1, _Volcano_ModeMS_Item_t.ModeMS_Item_Slave);
                 Assert.DoesNotContain(Lines(console), l => l.Contains("unit 1"));
             }
         }
@@ -85,7 +85,7 @@ namespace OM3999.Tests
                 Assert.NotNull(Board.Volcano(system, 1));
 
                 Board.Call(system, "btnSpiWrite_Click", spiWrite, EventArgs.Empty);
-                Assert.Equal(1, Module1.SequenceWrites);
+                Assert.Equal(1, NativeDriver.SequenceWrites);
 
                 console = OpenConsole(system);
                 Assert.Equal(System.Drawing.Color.HotPink, console.BackColor);

@@ -45,7 +45,7 @@ namespace OM3999.Tests
                 system.SetParameter("System", null, "nudMHzRFFreq0", "3000000");
                 Menu(system, "btnSettingsLoadSettingsFrom", file);
                 Assert.Equal("2450500.0", system.GetParameter("System", null, "nudMHzRFFreq0"));
-                Assert.Equal(2450500u, Module1.Units[0].RFkHz);
+                Assert.Equal(2450500u, NativeDriver.Units[0].RFkHz);
 
                 Menu(system, "btnSettingsResetSettings", null);
                 Assert.Equal("100000", system.GetParameter("System", null, "nudMHzRFFreq0"));

@@ -25,11 +25,11 @@ namespace OM3999.Tests
                 Board.Field<RadioButton>(spi, "rdbCsPolarityActiveLow").Checked = true;
                 Board.Field<RadioButton>(spi, "rdbSpiMode3Lines").Checked = true;
                 Board.Call(spi, "btnApplySpiSettings_Click", spi, EventArgs.Empty);
-                Assert.Equal(tmSpiCsPolarityDef.CS_POL_ACT_LOW, Module1.CsPolarity);
-                Assert.Equal(tmSpiModeDef.SPI_MODE_3_LINES, Module1.SpiMode);
+                Assert.Equal(tmSpiCsPolarityDef.CS_POL_ACT_LOW, NativeDriver.CsPolarity);
+                Assert.Equal(tmSpiModeDef.SPI_MODE_3_LINES, NativeDriver.SpiMode);
 
                 Assert.True(system.SetParameter("I2CProperties", null, "nudI2CBitrate0", "2000"));
-                Assert.Equal(2000u, Module1.BitrateKHz);
+                Assert.Equal(2000u, NativeDriver.BitrateKHz);
             }
         }
 
@@ -40,13 +40,13 @@ namespace OM3999.Tests
             {
                 valvanorI2CUI spi = Open(system);
                 Assert.True(system.SetParameter("I2CProperties", null, "rdbI2CIdentSerialNumber0", "1"));
-                Assert.True(Module1.IdentBySerialNumber);
+                Assert.True(NativeDriver.IdentBySerialNumber);
                 Board.Call(spi, "btnI2CIdentSerialNumberScanDevices0_Click", spi, EventArgs.Empty);
                 ComboBox serialNumbers = Board.Field<ComboBox>(spi, "cboI2CIdentSerialNumber0");
-                Assert.Equal(Module1.AdapterSerialNumbers, new[] { serialNumbers.Items[0].ToString(), serialNumbers.Items[1].ToString() });
+                Assert.Equal(NativeDriver.AdapterSerialNumbers, new[] { serialNumbers.Items[0].ToString(), serialNumbers.Items[1].ToString() });
                 serialNumbers.SelectedIndex = 1;
                 Board.Call(spi, "btnI2CIdentSerialNumberSetDevices0_Click", spi, EventArgs.Empty);
-                Assert.Equal("OM3999-0002", Module1.SerialNumber);
+                Assert.Equal("OM3999-0002", NativeDriver.SerialNumber);
             }
         }
 
@@ -80,11 +80,11 @@ namespace OM3999.Tests
                 TextBox path = Board.Field<TextBox>(spi, "txtI2CPathSimuSamba");
                 path.Text = quabeVanForm.AppPath + "Config";
                 Board.Call(spi, "txtI2CPathSimuSamba_KeyPress", path, new KeyPressEventArgs('\r'));
-                Assert.Equal(path.Text, Module1.SimulatorPath);
+                Assert.Equal(path.Text, NativeDriver.SimulatorPath);
 
                 path.Text = quabeVanForm.AppPath + "missing";
                 Board.Call(spi, "txtI2CPathSimuSamba_KeyPress", path, new KeyPressEventArgs('\r'));
-                Assert.NotEqual(path.Text, Module1.SimulatorPath);
+                Assert.NotEqual(path.Text, NativeDriver.SimulatorPath);
                 Assert.NotEqual("", spi.erpError.GetError(path));
             }
         }
@@ -98,14 +98,14 @@ namespace OM3999.Tests
                 system.SetParameter("I2CProperties", null, "rdbCsPolarityActiveLow", "1");
                 system.SetParameter("I2CProperties", null, "rdbSpiMode3Lines", "1");
             }
-            Module1.BitrateKHz = 0;
-            Module1.CsPolarity = tmSpiCsPolarityDef.CS_POL_ACT_HIGH;
-            Module1.SpiMode = tmSpiModeDef.SPI_MODE_4_LINES;
+            NativeDriver.BitrateKHz = 0;
+            NativeDriver.CsPolarity = tmSpiCsPolarityDef.CS_POL_ACT_HIGH;
+            NativeDriver.SpiMode = tmSpiModeDef.SPI_MODE_4_LINES;
             using (OM3999_DUALSystem system = Board.NewSystem())
             {
-                Assert.Equal(1500u, Module1.BitrateKHz);
-                Assert.Equal(tmSpiCsPolarityDef.CS_POL_ACT_LOW, Module1.CsPolarity);
-                Assert.Equal(tmSpiModeDef.SPI_MODE_3_LINES, Module1.SpiMode);
+                Assert.Equal(1500u, NativeDriver.BitrateKHz);
+                Assert.Equal(tmSpiCsPolarityDef.CS_POL_ACT_LOW, NativeDriver.CsPolarity);
+                Assert.Equal(tmSpiModeDef.SPI_MODE_3_LINES, NativeDriver.SpiMode);
             }
         }
     }

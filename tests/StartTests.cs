@@ -16,7 +16,7 @@ namespace OM3999.Tests
                 Assert.NotNull(master);
                 Assert.NotNull(slave);
                 Assert.NotSame(master, slave);
-                Assert.True(Module1.Units[0].Open && Module1.Units[1].Open);
+                Assert.True(NativeDriver.Units[0].Open && NativeDriver.Units[1].Open);
                 Assert.True(File.Exists(quabeVanForm.AppPath + "Config/System-Default.xml"));
                 Assert.Equal("0", system.GetParameter("valvanorVolcanoUI", "1", "PA_rf_pa_power_item"));
             }

@@ -26,12 +26,12 @@ namespace OM3999.Tests
         {
             using (OM3999_DUALSystem system = Board.Start())
             {
-                Module1.Units[0].Registers[Module1.REG_PA] = 0;
-                Module1.Units[1].Registers[Module1.REG_PA] = 0;
+                NativeDriver.Units[0].Registers[NativeDriver.REG_PA] = 0;
+                NativeDriver.Units[1].Registers[NativeDriver.REG_PA] = 0;
                 Assert.True(system.SetParameter("valvanorVolcanoUI", "1", "PA_rf_pa_power_item", "2"));
                 Assert.True(system.SetParameter("valvanorVolcanoUI", "1", "PA_daisy_out_swing_item", "3"));
-                Assert.Equal(0x32, Module1.Units[1].Registers[Module1.REG_PA]);
-                Assert.Equal(0, Module1.Units[0].Registers[Module1.REG_PA]);
+                Assert.Equal(0x32, NativeDriver.Units[1].Registers[NativeDriver.REG_PA]);
+                Assert.Equal(0, NativeDriver.Units[0].Registers[NativeDriver.REG_PA]);
             }
         }
 
@@ -41,8 +41,8 @@ namespace OM3999.Tests
             using (OM3999_DUALSystem system = Board.Start())
             {
                 valvanorVolcanoUI ui = Board.Volcano(system, 0);
-                Module1.Units[0].Registers[0x06] = 0xFD; // field is bits 0-2: 5
-                Module1.Units[0].Registers[Module1.REG_THERMO] = 70;
+                NativeDriver.Units[0].Registers[0x06] = 0xFD; // field is bits 0-2: 5
+                NativeDriver.Units[0].Registers[NativeDriver.REG_THERMO] = 70;
                 Board.Call(ui, "ubtnRead_ButtonClick", ui, EventArgs.Empty);
                 Assert.Equal(5m, decimal.Parse(system.GetParameter("valvanorVolcanoUI", "0", "ATRF_PHASE_SHIFTER_2_atrf_phase_selector_numeric")));
                 Assert.Equal(30m, decimal.Parse(system.GetParameter("valvanorVolcanoUI", "0", "THERMO_thermo_numeric")));
@@ -71,10 +71,10 @@ namespace OM3999.Tests
                 system.SetParameter("valvanorVolcanoUI", "1", "daisy_out_swing_item", "3");
                 system.SetParameter("valvanorVolcanoUI", "1", "rf_pa_power_item", "3");
             }
-            Module1.Units = new Module1.Unit[] { new Module1.Unit(), new Module1.Unit() };
+            NativeDriver.Units = new NativeDriver.Unit[] { new NativeDriver.Unit(), new NativeDriver.Unit() };
             using (OM3999_DUALSystem system = Board.NewSystem())
             {
-                Assert.Equal(0x33, Module1.Units[1].Registers[Module1.REG_PA]);
+                Assert.Equal(0x33, NativeDriver.Units[1].Registers[NativeDriver.REG_PA]);
                 Assert.Equal("3", system.GetParameter("valvanorVolcanoUI", "1", "daisy_out_swing_item"));
                 Assert.Equal("3", system.GetParameter("valvanorVolcanoUI", "1", "PA_daisy_out_swing_item"));
                 Assert.Equal("3", system.GetParameter("valvanorVolcanoUI", "1", "PA_rf_pa_power_item"));
@@ -89,7 +89,7 @@ namespace OM3999.Tests
                 valvanorVolcanoUI ui = Board.Volcano(system, 0);
                 system.SetParameter("valvanorVolcanoUI", "0", "rf_pa_power_item", "3");
                 Board.Field<ToolStripMenuItem>(ui, "btnSettingsResetSettings").PerformClick();
-                Assert.Equal(0, Module1.Units[0].Registers[Module1.REG_PA] & 7);
+                Assert.Equal(0, NativeDriver.Units[0].Registers[NativeDriver.REG_PA] & 7);
                 Assert.Equal("0", system.GetParameter("valvanorVolcanoUI", "0", "rf_pa_power_item"));
                 Assert.Equal("0", system.GetParameter("valvanorVolcanoUI", "0", "PA_rf_pa_power_item"));
             }
@@ -102,11 +102,11 @@ namespace OM3999.Tests
             {
                 valvanorVolcanoUI slave = Board.Volcano(system, 1);
                 Board.Call(slave, "ubtnInit_ButtonClick", slave, EventArgs.Empty);
-                Assert.True(Module1.Units[1].Initialised);
-                Assert.Equal(_Volcano_ModeMS_Item_t.ModeMS_Item_Slave, Module1.Units[1].ModeMS);
+                Assert.True(NativeDriver.Units[1].Initialised);
+                Assert.Equal(_Volcano_ModeMS_Item_t.ModeMS_Item_Slave, NativeDriver.Units[1].ModeMS);
                 Assert.Equal("Initialization succeeded", Board.Field<quabeVanButtonUserControl>(slave, "ubtnInit").Text);
 
-                Module1.Volcano_Close(1);
+                NativeDriver.Volcano_Close(1);
                 ComboBox degrees = Combo(slave, "ATRF_phase_selector_deg_item");
                 Assert.Equal(0, degrees.SelectedIndex);
                 Assert.True(system.SetParameter("valvanorVolcanoUI", "1", "ATRF_PHASE_SHIFTER_2_atrf_phase_selector_numeric", "3"));
@@ -117,7 +117,7 @@ namespace OM3999.Tests
                 Assert.Equal("Initialization failed", slave.erpError.GetError(Board.Field<quabeVanButtonUserControl>(slave, "ubtnInit")));
                 slave.UpdateControlsFromDriver();
                 Assert.StartsWith("I2CRead Volcano-1", slave.erpError.GetError(Board.Field<quabeVanComboButtonUserControl>(slave, "ubtnRead")));
-                Module1.Volcano_Open(1);
+                NativeDriver.Volcano_Open(1);
             }
         }
 
@@ -152,16 +152,16 @@ namespace OM3999.Tests
 
                 write.SelectedLabel = "Remote Mode";
                 Board.Call(ui, "ubtnWrite_ButtonClick", ui, EventArgs.Empty);
-                Assert.True(Module1.Units[0].RemoteMode);
+                Assert.True(NativeDriver.Units[0].RemoteMode);
 
-                Module1.Units[0].Registers[Module1.REG_PA] = 0x13;
+                NativeDriver.Units[0].Registers[NativeDriver.REG_PA] = 0x13;
                 write.SelectedLabel = "BtmRamProg";
                 Board.Call(ui, "ubtnWrite_ButtonClick", ui, EventArgs.Empty);
-                Assert.Equal(0, Module1.Units[0].Registers[Module1.REG_PA]);
+                Assert.Equal(0, NativeDriver.Units[0].Registers[NativeDriver.REG_PA]);
 
                 write.SelectedLabel = "System";
                 Board.Call(ui, "ubtnWrite_ButtonClick", ui, EventArgs.Empty);
-                Assert.False(Module1.Units[0].RemoteMode);
+                Assert.False(NativeDriver.Units[0].RemoteMode);
                 Assert.Equal("All registers initialized", write.SelectedTip);
             }
         }
@@ -173,7 +173,7 @@ namespace OM3999.Tests
             {
                 valvanorVolcanoUI ui = Board.Volcano(system, 0);
                 quabeVanComboButtonUserControl read = Board.Field<quabeVanComboButtonUserControl>(ui, "ubtnRead");
-                Module1.Units[0].Registers[0x07] = 6;
+                NativeDriver.Units[0].Registers[0x07] = 6;
                 Board.Call(ui, "otmrRepeatRead_Tick", ui, EventArgs.Empty);
                 Assert.Equal(0m, decimal.Parse(system.GetParameter("valvanorVolcanoUI", "0", "RF_PHASE_SHIFTER_2_rf_phase_selector_numeric")));
                 read.SelectedIndex = 1;
@@ -189,20 +189,20 @@ namespace OM3999.Tests
             {
                 Assert.True(system.SetParameter("valvanorVolcanoUI", "1", "MODE_blanking_bit", "1"));
                 Assert.True(system.SetParameter("valvanorVolcanoUI", "1", "RF_numeric", "2400"));
-                Assert.Equal(2400000u, Module1.Units[1].RFkHz);
-                Assert.True(Module1.Units[1].Blanking);
+                Assert.Equal(2400000u, NativeDriver.Units[1].RFkHz);
+                Assert.True(NativeDriver.Units[1].Blanking);
                 Assert.Equal("9600", system.GetParameter("valvanorVolcanoUI", "1", "VCO_numeric").Split('.')[0]);
 
                 Assert.True(system.SetParameter("valvanorVolcanoUI", "1", "PowerState_item", "2"));
-                Assert.Equal(_Volcano_PowerStateMode_Item_t.PowerStateMode_Item_On_Pos, Module1.Units[1].PowerState);
+                Assert.Equal(_Volcano_PowerStateMode_Item_t.PowerStateMode_Item_On_Pos, NativeDriver.Units[1].PowerState);
 
                 Assert.True(system.SetParameter("valvanorVolcanoUI", "1", "Read_Thermo_btn", ""));
                 Assert.Equal("25", system.GetParameter("valvanorVolcanoUI", "1", "Thermo_numeric").Split('.')[0]);
 
                 Assert.True(system.SetParameter("valvanorVolcanoUI", "1", "SetSynchro_btn", ""));
-                Assert.Equal(2, Module1.Units[1].Synchro);
+                Assert.Equal(2, NativeDriver.Units[1].Synchro);
 
-                Module1.Units[1].Registers[0x06] = 5;
+                NativeDriver.Units[1].Registers[0x06] = 5;
                 Assert.True(system.SetParameter("valvanorVolcanoUI", "1", "ATRF_phase_selector_deg_item", "2"));
                 Assert.True(system.SetParameter("valvanorVolcanoUI", "1", "Read_ATRF_btn", ""));
                 Assert.Equal("5", system.GetParameter("valvanorVolcanoUI", "1", "ATRF_phase_selector_deg_item"));

@@ -18,7 +18,7 @@ public struct tmSWVersion { public int majorVersion; public int minorVersion; pu
 [StructLayout(LayoutKind.Sequential)]
 public struct _valvanorConfigScanXpress_t { public uint reserved; }
 
-public static unsafe class Module1
+public static unsafe class NativeDriver
 {
     public const uint TM_OK = 0;
     public const uint TM_ERR_BAD_UNIT_NUMBER = 0x8001;
