@@ -51,11 +51,11 @@ namespace quabeVan
                 // version, so each installed version keeps its own folder. Without a DataLocation
                 // value it falls back to the executable folder, and it always ends with a
                 // backslash.
-                quabeVanForm.AppPath = this.ApplicationPath(string.Concat(new object[] { @"SOFTWARE\", "OBSARIA Semiconductors", @"\", this.ProductName, " ", this.ProductVersion }));
+                quabeVanForm.AppPath = this.ApplicationPath(@"SOFTWARE\" + "OBSARIA Semiconductors" + @"\" + this.ProductName + " " + this.ProductVersion);
                 // The mode is read from the same per-user key and is 0 when the key or value is
                 // absent. Bit 1 gives a visible window, bit 2 keeps device panels hidden, and the
                 // high nibble holds debug flags.
-                base.AppMode = this.ApplicationMode(string.Concat(new object[] { @"SOFTWARE\", "OBSARIA Semiconductors", @"\", this.ProductName, " ", this.ProductVersion }));
+                base.AppMode = this.ApplicationMode(@"SOFTWARE\" + "OBSARIA Semiconductors" + @"\" + this.ProductName + " " + this.ProductVersion);
                 this.ofdOpenFile.InitialDirectory = quabeVanForm.AppPath + @"Config\";
                 this.sfdSaveFile.InitialDirectory = quabeVanForm.AppPath + @"Config\";
                 // Checkbox handlers act only while this is true. Code that changes a checkbox from
@@ -277,7 +277,7 @@ namespace quabeVan
             uint result = 0;
             for (int i = 0; i < BytesCount; i++)
             {
-                MessageBox.Show(string.Concat(new object[] { *(BytesArray + i), "" }));
+                MessageBox.Show(*(BytesArray + i) + "");
             }
             return (int)result;
         }
@@ -350,11 +350,11 @@ namespace quabeVan
             }
             if (DeviceName == "Console")
             {
-                return (this.m_Console != null) ? this.m_Console : null;
+                return this.m_Console;
             }
             if (DeviceName == "I2CProperties")
             {
-                return (this.m_I2CProp != null) ? this.m_I2CProp : null;
+                return this.m_I2CProp;
             }
             // Null slots are skipped, and the first panel whose Name matches wins.
             foreach (quabeVanDeviceUI ETmp in this.m_paths[tUnit].DevicesUIs)
@@ -608,7 +608,7 @@ namespace quabeVan
                     {
                         base.AppMode &= 15;
                         this.RestartSystem();
-                        appKey = Registry.CurrentUser.OpenSubKey(string.Concat(new object[] { "SOFTWARE", @"\", "OBSARIA Semiconductors", @"\", this.ProductName, " ", this.ProductVersion }), true);
+                        appKey = Registry.CurrentUser.OpenSubKey("SOFTWARE" + @"\" + "OBSARIA Semiconductors" + @"\" + this.ProductName + " " + this.ProductVersion, true);
                         if (appKey != null)
                         {
                             storedMode = appKey.GetValue("ApplicationMode");
@@ -654,7 +654,7 @@ namespace quabeVan
                     {
                         base.AppMode &= 15;
                         this.RestartSystem();
-                        appKey = Registry.CurrentUser.OpenSubKey(string.Concat(new object[] { "SOFTWARE", @"\", "OBSARIA Semiconductors", @"\", this.ProductName, " ", this.ProductVersion }), true);
+                        appKey = Registry.CurrentUser.OpenSubKey("SOFTWARE" + @"\" + "OBSARIA Semiconductors" + @"\" + this.ProductName + " " + this.ProductVersion, true);
                         if (appKey != null)
                         {
                             storedMode = appKey.GetValue("ApplicationMode");
