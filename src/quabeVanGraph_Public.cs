@@ -946,9 +946,9 @@ namespace quabeVan
         /// </summary>
         public short SlipCurve(double Y, int CurveIndex)
         {
-            int iK, XMax, XMin;
+            int iK, YMax, YMin;
             quabeVanGraphPoint[] Points;
-            int lPointSize, XMin1, difY;
+            int lPointSize, XMin, XMax;
             short lReturn;
             System.Drawing.Rectangle Rect;
 
@@ -961,8 +961,8 @@ namespace quabeVan
 
             // Pixel Y bounds before the shift, merged with those after it, so both the old and the
             // new trace are repainted.
-            XMax = this.CurveYMaxPixel(CurveIndex);
-            XMin = this.CurveYMinPixel(CurveIndex);
+            YMax = this.CurveYMaxPixel(CurveIndex);
+            YMin = this.CurveYMinPixel(CurveIndex);
 
             lPointSize = Points.GetLength(0);
 
@@ -977,17 +977,17 @@ namespace quabeVan
 
             this.RealValuesToPoints(CurveIndex);
 
-            XMax = Math.Max(this.CurveYMaxPixel(CurveIndex), XMax);
-            XMin = Math.Min(this.CurveYMinPixel(CurveIndex), XMin);
+            YMax = Math.Max(this.CurveYMaxPixel(CurveIndex), YMax);
+            YMin = Math.Min(this.CurveYMinPixel(CurveIndex), YMin);
 
-            XMin1 = this.Curves[CurveIndex].Points[0].X;
-            difY = this.Curves[CurveIndex].Points[this.Curves[CurveIndex].Points.Length - 1].X;
+            XMin = this.Curves[CurveIndex].Points[0].X;
+            XMax = this.Curves[CurveIndex].Points[this.Curves[CurveIndex].Points.Length - 1].X;
 
             Rect = new System.Drawing.Rectangle(
-                XMin1,
                 XMin,
-                difY - XMin1,
-                XMax - XMin);
+                YMin,
+                XMax - XMin,
+                YMax - YMin);
 
             this.Invalidate(Rect);
 

@@ -333,7 +333,7 @@ namespace quabeVan
             string cboItemData = null;
             string isItemNumeric = null;
             string cboFinalElementName = null;
-            string varTmp1 = null;
+            string enumMember = null;
             Boolean isNumeric = new Boolean();
             double isNumericDouble = new double();
             
@@ -485,36 +485,36 @@ namespace quabeVan
                     {
                         // The action already starts with '_', so joining with "_" makes "__". The
                         // Replace below collapses it to one underscore.
-                        varTmp1 = ": " + this.Name + "_" + ctrl.Name + "_" + action + " = " + i;
+                        enumMember = ": " + this.Name + "_" + ctrl.Name + "_" + action + " = " + i;
                         // When adding the next member would push the line past 1024 characters,
                         // the line is closed with " _" (VB line continuation) and written. The
                         // member then starts the next physical line.
-                        if ((cboFinalElementName.Length + varTmp1.Length) > 1024)
+                        if ((cboFinalElementName.Length + enumMember.Length) > 1024)
                         {
                             cboFinalElementName = cboFinalElementName + " _";
                             writer.WriteLine(cboFinalElementName);
-                            cboFinalElementName = varTmp1;
+                            cboFinalElementName = enumMember;
                             cboFinalElementName = cboFinalElementName.Replace("__", "_");
                         }
                         else
                         {
-                            cboFinalElementName = cboFinalElementName + varTmp1;
+                            cboFinalElementName = cboFinalElementName + enumMember;
                             cboFinalElementName = cboFinalElementName.Replace("__", "_");
                         }
 
                         i += 1;
                     }
                     //Don't forget last enumerator
-                    varTmp1 = ": " + "End Enum";
-                    if ((cboFinalElementName.Length + varTmp1.Length) > 1024)
+                    enumMember = ": " + "End Enum";
+                    if ((cboFinalElementName.Length + enumMember.Length) > 1024)
                     {
                         cboFinalElementName = cboFinalElementName + " _";
                         writer.WriteLine(cboFinalElementName);
-                        cboFinalElementName = varTmp1;
+                        cboFinalElementName = enumMember;
                     }
                     else
                     {
-                        cboFinalElementName = cboFinalElementName + varTmp1;
+                        cboFinalElementName = cboFinalElementName + enumMember;
                     }
                     cboFinalElementName = cboFinalElementName.Replace("__", "_");
 

@@ -286,9 +286,9 @@ namespace quabeVan
       bool tabEnabled = true;
       bool grpCtrlEnabled;
       //check all tabs	
-      foreach (object obj1 in otabControls.Controls)
+      foreach (object objPage in otabControls.Controls)
       {
-        objTab = (TabPage)obj1;
+        objTab = (TabPage)objPage;
         // A tab is kept only if some control beneath it proves visible. Tabs tagged
         // COMPANY_INTERNAL never set this and are always removed.
         tabEnabled = false; //Disabling all tab initially
@@ -301,16 +301,16 @@ namespace quabeVan
           foreach (Control objTabPanel in objTab.Controls)
           {
             //Check all groupboxes under current layout panel
-            foreach (Control obj2 in objTabPanel.Controls)
+            foreach (Control objGroup in objTabPanel.Controls)
             {
               grpCtrlEnabled = false; //Disabling current groupbox initially
 
               //Check groupbox's tag
-              if ((obj2.Tag == null) || (obj2.Tag.ToString() != "COMPANY_INTERNAL"))
+              if ((objGroup.Tag == null) || (objGroup.Tag.ToString() != "COMPANY_INTERNAL"))
               {
 
                 //Check all layout panels under current groupbox
-                foreach (Control objGrpPanel in obj2.Controls)
+                foreach (Control objGrpPanel in objGroup.Controls)
                 {
                   //Check all controls under current layout panel
                   foreach (Control obj in objGrpPanel.Controls)
@@ -356,7 +356,7 @@ namespace quabeVan
               }
               // A group box ends up visible only if at least one of its controls is not tagged
               // COMPANY_INTERNAL. A group box with no controls is hidden.
-              obj2.Visible = grpCtrlEnabled;
+              objGroup.Visible = grpCtrlEnabled;
             }
           }
         }
