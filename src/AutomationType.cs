@@ -28,9 +28,7 @@ namespace quabeVan
         /// </summary>
         public void SelectNext()
         {
-            // This tests the raw value against zero rather than a named member, so whichever
-            // member holds zero moves to Button.
-            if (m_Type == 0)
+            if (m_Type == AutomationClassElementType.ComboBoxEnum)
             { m_Type = AutomationClassElementType.Button; }
             else if (m_Type == AutomationClassElementType.Button)
             { m_Type = AutomationClassElementType.ComboBox; }

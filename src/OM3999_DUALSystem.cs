@@ -187,7 +187,7 @@ namespace quabeVan
         {
             #region Method code
 
-            UInt32 ret = 0;
+            UInt32 index = 0;
             object[] parameters = null;
 
 
@@ -196,8 +196,6 @@ namespace quabeVan
 
             if ((m_Console != null) && (m_Console.chkOptionsI2CLog.Checked))
             {
-                ret = 0;
-
                 // The buffer holds the address bytes followed by the data bytes. On writes it ends
                 // one byte longer than what is used, because the first data byte is skipped.
                 byte[] Data = new byte[addrSize + dataSize];
@@ -212,20 +210,20 @@ namespace quabeVan
                 else
                    err = 62;
 
-                for (ret = 0; ret < addrSize; ret++) Data[ret] = pAddr[ret];
+                for (index = 0; index < addrSize; index++) Data[index] = pAddr[index];
 
                 if (i2cAction == _tmI2CAction_t.tmI2CAction_Write)
                 {
                     // Data byte 0 is left out of the log on writes and dataSize shrinks by one to
                     // match. For example, addrSize 1 with dataSize 3 logs 1 address byte and 2
                     // data bytes.
-                    for (ret = 1; ret < dataSize; ret++) Data[ret - 1 + addrSize] = pData[ret];
+                    for (index = 1; index < dataSize; index++) Data[index - 1 + addrSize] = pData[index];
 
                     dataSize -= 1;
                 }
                 else
                 {
-                    for (ret = 0; ret < dataSize; ret++) Data[ret + addrSize] = pData[ret];
+                    for (index = 0; index < dataSize; index++) Data[index + addrSize] = pData[index];
 
                     // On reads the top two bits of the first address byte are cleared and the
                     // hardware address is lowered by one before logging.
