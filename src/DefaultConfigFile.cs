@@ -65,26 +65,11 @@ namespace quabeVan
         /// </summary>
         public DefaultConfigFileElement GetElementByKey(string key)
         {
-            IEnumerator enumerator = null;
-            DefaultConfigFileElement current = null;
-            enumerator = base.GetEnumerator();
-            try
+            foreach (DefaultConfigFileElement current in this)
             {
-                while (enumerator.MoveNext())
+                if (current.Key == key)
                 {
-                    current = (DefaultConfigFileElement) enumerator.Current;
-                    if (current.Key == key)
-                    {
-                        return current;
-                    }
-                }
-            }
-            finally
-            {
-                IDisposable disposable = enumerator as IDisposable;
-                if (disposable != null)
-                {
-                    disposable.Dispose();
+                    return current;
                 }
             }
             return null;

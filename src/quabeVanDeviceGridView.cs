@@ -157,8 +157,6 @@ namespace quabeVan
         /// </summary>
         private void btnReadDeviceToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            IEnumerator enumerator;
-            ToolStripMenuItem item;
             if (!this.m_controlsUpdateEventEnable)
             {
             }
@@ -171,27 +169,14 @@ namespace quabeVan
                 {
                     splitButton = ((ToolStripDropDown)((ToolStripMenuItem)sender).Owner).OwnerItem;
                 }
-                enumerator = ((ToolStripSplitButton)splitButton).DropDownItems.GetEnumerator();
-                try
+                foreach (ToolStripMenuItem item in ((ToolStripSplitButton)splitButton).DropDownItems)
                 {
-                    while (enumerator.MoveNext())
+                    if (item == sender)
                     {
-                        item = (ToolStripMenuItem)enumerator.Current;
-                        if (item == sender)
-                        {
-                            item.Checked = true;
-                            continue;
-                        }
-                        item.Checked = false;
+                        item.Checked = true;
+                        continue;
                     }
-                }
-                finally
-                {
-                    IDisposable disposable = enumerator as IDisposable;
-                    if (disposable != null)
-                    {
-                        disposable.Dispose();
-                    }
+                    item.Checked = false;
                 }
                 this.btnReadDevice.Text = ((ToolStripMenuItem)sender).Text;
             }
@@ -202,8 +187,6 @@ namespace quabeVan
         /// </summary>
         private void btnWriteDeviceToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            IEnumerator enumerator;
-            ToolStripMenuItem item;
             if (!this.m_controlsUpdateEventEnable)
             {
             }
@@ -214,27 +197,14 @@ namespace quabeVan
                 {
                     splitButton = ((ToolStripDropDown)((ToolStripMenuItem)sender).Owner).OwnerItem;
                 }
-                enumerator = ((ToolStripSplitButton)splitButton).DropDownItems.GetEnumerator();
-                try
+                foreach (ToolStripMenuItem item in ((ToolStripSplitButton)splitButton).DropDownItems)
                 {
-                    while (enumerator.MoveNext())
+                    if (item == sender)
                     {
-                        item = (ToolStripMenuItem)enumerator.Current;
-                        if (item == sender)
-                        {
-                            item.Checked = true;
-                            continue;
-                        }
-                        item.Checked = false;
+                        item.Checked = true;
+                        continue;
                     }
-                }
-                finally
-                {
-                    IDisposable disposable = enumerator as IDisposable;
-                    if (disposable != null)
-                    {
-                        disposable.Dispose();
-                    }
+                    item.Checked = false;
                 }
                 this.btnWriteDevice.Text = ((ToolStripMenuItem)sender).Text;
             }

@@ -936,9 +936,6 @@ namespace quabeVan
 		{
 			string text;
 			int i;
-			IEnumerator enumerator;
-			IDisposable disposable;
-			string line;
 			object[] args = null;
 			
 			// Every key in the list is first sent to the host as key value and modifiers, with
@@ -968,23 +965,9 @@ namespace quabeVan
 				if (((e.KeyValue == 99) || (e.KeyValue == 67)))
 				{
 					text = "";
-					enumerator = this.lstConsole.SelectedItems.GetEnumerator();
-					try
+					foreach (string line in this.lstConsole.SelectedItems)
 					{
-						while (enumerator.MoveNext())
-						{
-							line = ((string) (enumerator.Current));
-							text = text + (line + "\n");
-						}
-						
-					}
-					finally
-					{
-						disposable = enumerator as IDisposable;
-						if (disposable != null)
-						{
-							disposable.Dispose();
-						}
+						text = text + (line + "\n");
 					}
 					
 					if (!string.IsNullOrEmpty(text))
