@@ -157,10 +157,7 @@ namespace quabeVan
         /// </summary>
         private void btnReadDeviceToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (!this.m_controlsUpdateEventEnable)
-            {
-            }
-            else
+            if (this.m_controlsUpdateEventEnable)
             {
                 object splitButton = null;
                 // splitButton is only set when sender is a menu item; a click sent by the split
@@ -187,10 +184,7 @@ namespace quabeVan
         /// </summary>
         private void btnWriteDeviceToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (!this.m_controlsUpdateEventEnable)
-            {
-            }
-            else
+            if (this.m_controlsUpdateEventEnable)
             {
                 object splitButton = null;
                 if (sender.GetType() != typeof(ToolStripSplitButton))
