@@ -93,11 +93,11 @@ namespace quabeVan
         {
             TabPage page = null;
             page = new TabPage();
-            page.Location = new Point(4, 0x19);
+            page.Location = new Point(4, 25);
             page.Name = "" + pageName;
             // The Tag holds a marker string followed by the page index and its base address.
             page.Tag = new object[] { "AutoLoad", pageIndex, pageBaseAddress };
-            page.Size = new Size(0x324, 0x242);
+            page.Size = new Size(804, 578);
             page.TabIndex = 0;
             page.Text = "" + pageName;
             page.UseVisualStyleBackColor = true;
@@ -264,8 +264,8 @@ namespace quabeVan
             this.splitContainer1.Orientation = Orientation.Horizontal;
             this.splitContainer1.Panel1.Controls.Add(this.tlsDevice);
             this.splitContainer1.Panel2.Controls.Add(this.splitContainer2);
-            this.splitContainer1.Size = new Size(0x32c, 0x27c);
-            this.splitContainer1.SplitterDistance = 0x1b;
+            this.splitContainer1.Size = new Size(812, 636);
+            this.splitContainer1.SplitterDistance = 27;
             this.splitContainer1.TabIndex = 2;
             //
             // splitContainer2
@@ -279,7 +279,7 @@ namespace quabeVan
             this.splitContainer2.AutoScroll = true;
             this.splitContainer2.Panel2.Controls.Add(this.regPanel);
             this.splitContainer2.Panel2.Controls.Add(this.tabRegistryList);
-            this.splitContainer2.Size = new Size(0x32c, 0x21a);
+            this.splitContainer2.Size = new Size(812, 538);
             this.splitContainer2.SplitterDistance = 30;
             this.splitContainer2.TabIndex = 2;
             //
@@ -289,8 +289,8 @@ namespace quabeVan
             this.tlsDevice.Items.AddRange(new ToolStripItem[] { this.btnReadDevice, this.btnWriteDevice, this.btnSearch });
             this.tlsDevice.Location = new Point(0, 0);
             this.tlsDevice.Name = "tlsDevice";
-            this.tlsDevice.Size = new Size(0x32c, 0x1b);
-            this.tlsDevice.TabIndex = 0x1a;
+            this.tlsDevice.Size = new Size(812, 27);
+            this.tlsDevice.TabIndex = 26;
             this.tlsDevice.Text = "tlsDevice";
             //
             // btnReadDevice
@@ -299,7 +299,7 @@ namespace quabeVan
             this.btnReadDevice.DropDownItems.AddRange(new ToolStripItem[] { this.chkReadDeviceAllBytes, this.chkReadDeviceLoop });
             this.btnReadDevice.ImageTransparentColor = Color.Magenta;
             this.btnReadDevice.Name = "btnReadDevice";
-            this.btnReadDevice.Size = new Size(0x57, 0x18);
+            this.btnReadDevice.Size = new Size(87, 24);
             this.btnReadDevice.Text = "Read Device";
             //
             // chkReadDeviceAllBytes
@@ -308,7 +308,7 @@ namespace quabeVan
             this.chkReadDeviceAllBytes.CheckOnClick = true;
             this.chkReadDeviceAllBytes.CheckState = CheckState.Checked;
             this.chkReadDeviceAllBytes.Name = "chkReadDeviceAllBytes";
-            this.chkReadDeviceAllBytes.Size = new Size(0xc2, 0x16);
+            this.chkReadDeviceAllBytes.Size = new Size(194, 22);
             this.chkReadDeviceAllBytes.Text = "Read Device - All Bytes";
             this.chkReadDeviceAllBytes.Click += new EventHandler(this.btnReadDeviceToolStripMenuItem_Click);
             //
@@ -316,7 +316,7 @@ namespace quabeVan
             //
             this.chkReadDeviceLoop.CheckOnClick = true;
             this.chkReadDeviceLoop.Name = "chkReadDeviceLoop";
-            this.chkReadDeviceLoop.Size = new Size(0xc2, 0x16);
+            this.chkReadDeviceLoop.Size = new Size(194, 22);
             this.chkReadDeviceLoop.Text = "Read Device - Loop";
             this.chkReadDeviceLoop.Visible = false;
             this.chkReadDeviceLoop.Click += new EventHandler(this.btnReadDeviceToolStripMenuItem_Click);
@@ -327,14 +327,14 @@ namespace quabeVan
             this.btnWriteDevice.DropDownItems.AddRange(new ToolStripItem[] { this.chkWriteDeviceAllBytes, this.chkWriteDeviceUpdates, this.chkWriteDeviceAuto });
             this.btnWriteDevice.ImageTransparentColor = Color.Magenta;
             this.btnWriteDevice.Name = "btnWriteDevice";
-            this.btnWriteDevice.Size = new Size(0x59, 0x18);
+            this.btnWriteDevice.Size = new Size(89, 24);
             this.btnWriteDevice.Text = "Write Device";
             //
             // chkWriteDeviceAllBytes
             //
             this.chkWriteDeviceAllBytes.CheckOnClick = true;
             this.chkWriteDeviceAllBytes.Name = "chkWriteDeviceAllBytes";
-            this.chkWriteDeviceAllBytes.Size = new Size(0xe3, 0x16);
+            this.chkWriteDeviceAllBytes.Size = new Size(227, 22);
             this.chkWriteDeviceAllBytes.Text = "Write Device - All Bytes";
             this.chkWriteDeviceAllBytes.Click += new EventHandler(this.btnWriteDeviceToolStripMenuItem_Click);
             //
@@ -342,7 +342,7 @@ namespace quabeVan
             //
             this.chkWriteDeviceUpdates.CheckOnClick = true;
             this.chkWriteDeviceUpdates.Name = "chkWriteDeviceUpdates";
-            this.chkWriteDeviceUpdates.Size = new Size(0xe3, 0x16);
+            this.chkWriteDeviceUpdates.Size = new Size(227, 22);
             this.chkWriteDeviceUpdates.Text = "Write Device - Updated Bytes";
             this.chkWriteDeviceUpdates.Visible = false;
             this.chkWriteDeviceUpdates.Click += new EventHandler(this.btnWriteDeviceToolStripMenuItem_Click);
@@ -353,7 +353,7 @@ namespace quabeVan
             this.chkWriteDeviceAuto.CheckOnClick = true;
             this.chkWriteDeviceAuto.CheckState = CheckState.Checked;
             this.chkWriteDeviceAuto.Name = "chkWriteDeviceAuto";
-            this.chkWriteDeviceAuto.Size = new Size(0xe3, 0x16);
+            this.chkWriteDeviceAuto.Size = new Size(227, 22);
             this.chkWriteDeviceAuto.Text = "Write Device - Auto";
             this.chkWriteDeviceAuto.Click += new EventHandler(this.btnWriteDeviceToolStripMenuItem_Click);
             //
@@ -371,7 +371,7 @@ namespace quabeVan
             this.tabRegistryList.Multiline = true;
             this.tabRegistryList.Name = "tabRegistryList";
             this.tabRegistryList.SelectedIndex = 0;
-            this.tabRegistryList.Size = new Size(0x32c, 0x25f);
+            this.tabRegistryList.Size = new Size(812, 607);
             this.tabRegistryList.TabIndex = 0;
             // 
             // flowLawRegistryList
@@ -389,7 +389,7 @@ namespace quabeVan
             //
             this.Controls.Add(this.splitContainer1);
             this.Name = "quabeVanDeviceGridView";
-            this.Size = new Size(0x32c, 0x27c);
+            this.Size = new Size(812, 636);
             this.splitContainer1.Panel1.ResumeLayout(false);
             this.splitContainer1.Panel1.PerformLayout();
             this.splitContainer1.Panel2.ResumeLayout(false);

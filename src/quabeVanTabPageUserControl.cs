@@ -75,7 +75,7 @@ namespace quabeVan
             this.flpTabPage.AutoSize = true;
             this.flpTabPage.AutoSizeMode = AutoSizeMode.GrowAndShrink;
             this.flpTabPage.Dock = DockStyle.Fill;
-            this.flpTabPage.Location = new Point(8, 0x10);
+            this.flpTabPage.Location = new Point(8, 16);
             this.flpTabPage.Margin = new Padding(0);
             this.flpTabPage.Name = "flpTabPage";
             this.flpTabPage.Size = new Size(0, 0);
@@ -89,8 +89,8 @@ namespace quabeVan
             this.Margin = new Padding(0);
             this.Name = "quabeVanTabPageUserControl";
             this.Padding = new Padding(8, 3, 8, 3);
-            this.Size = new Size(0x10, 0x13);
-            this.TabIndex = 0x57;
+            this.Size = new Size(16, 19);
+            this.TabIndex = 87;
             this.TabStop = false;
             this.Tag = "0";
             base.ResumeLayout(false);
