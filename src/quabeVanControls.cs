@@ -345,12 +345,10 @@ namespace quabeVan
         /// </summary>
         public void SetLabelSize()
         {
-            Control ctrl;
             Type t;
             quabeVanGenericControl cntrl;
-            foreach (Control ctrl_loopVariable in gpb.Controls)
+            foreach (Control ctrl in gpb.Controls)
             {
-                ctrl = ctrl_loopVariable;
                 t = ctrl.GetType();
                 // This compares the exact type name, so a class derived from
                 // quabeVanGenericControl is skipped and its label size is left as it was.
@@ -419,7 +417,6 @@ namespace quabeVan
             // made during bulk setup leave sizes unchanged.
             if (m_bLayout == true) 
             {
-                Control ctrl;
                 int X;
                 int Y;
                 int ysz;
@@ -435,10 +432,8 @@ namespace quabeVan
                 // title even when every child is narrower.
                 X = GetStringWidth(gpb, this.GroupText);
             
-                foreach (Control ctrl_loopVariable in gpb.Controls)
+                foreach (Control ctrl in gpb.Controls)
                 {
-                    ctrl = ctrl_loopVariable;
-
                     // The children are stacked vertically at x = 10 in collection order, and each
                     // child's height moves the next one down.
                     ctrl.Location = new Point(10, Y);
@@ -688,14 +683,12 @@ namespace quabeVan
         private void LayoutControl()
         {
 
-            Control ctrl;
             List<Control> CtrlArr = null;
             int X = 10;
             int Y = 10;
             int maxX = 0;
             int maxY = 0;
             int dim = 0;
-            Control ctrl_lastControl = null;
 
             Y = 20;
             maxY = 0;
@@ -706,10 +699,8 @@ namespace quabeVan
             m_bUpdateLayout = false;
             CtrlArr = new List<Control>();
 
-            foreach (Control ctrl_loopVariable in this.Controls)
+            foreach (Control ctrl in this.Controls)
             {
-                ctrl = ctrl_loopVariable;
-
                 dim = ctrl.MinimumSize.Width;
 
                 // A new column starts when the next child would reach the bottom of the page. The
@@ -717,9 +708,8 @@ namespace quabeVan
                 // page does not cause an endless run of empty columns.
                 if (((Y + ctrl.Height) >= (this.Height)) && (Y != 20))
                 {
-                    foreach (Control ctrl_lastControl_loopVariable in CtrlArr)
+                    foreach (Control ctrl_lastControl in CtrlArr)
                     {
-                        ctrl_lastControl = ctrl_lastControl_loopVariable;
                         // Every control in the finished column is given the same width, so each
                         // column lines up on one edge.
                         ctrl_lastControl.Width = maxX;
@@ -750,9 +740,8 @@ namespace quabeVan
 
                 Y = Y + ctrl.Height;
             }
-            foreach (Control ctrl_lastControl_loopVariable in CtrlArr)
+            foreach (Control ctrl_lastControl in CtrlArr)
             {
-                ctrl_lastControl = ctrl_lastControl_loopVariable;
                 ctrl_lastControl.Width = maxX;
             }
             m_bUpdateLayout = true;

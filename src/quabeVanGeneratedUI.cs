@@ -478,28 +478,23 @@ namespace quabeVan
 		/// </summary>
 		private void ControlListToUI()
 		{
-			quabeVanGenericControl BF;
 			quabeVanTabUserControl TabUC;
 			quabeVanGroupBoxUserControl GrpUC;
 			int TabIdx;
 			bool bFunction, bGroup;
 	
 			TabUC = null;
-			Control Ctrl = null;
-			IEnumerator ie = null;
 			GrpUC = null;
 			TabIdx = 0;
 	
-			foreach (quabeVanGenericControl BF_local in BFControlList)
+			foreach (quabeVanGenericControl BF in BFControlList)
 			{
-				BF = BF_local;
 				bFunction = false;
 				bGroup = false;
 	
 				// try finding the correct tab
-				foreach (Control Ctrl_local in ControlList)
+				foreach (Control Ctrl in ControlList)
 				{
-					Ctrl = Ctrl_local;
 					// The cast requires ControlList to hold only tab user controls; any other type
 					// throws InvalidCastException.
 					TabUC = (quabeVanTabUserControl)Ctrl;
@@ -529,23 +524,17 @@ namespace quabeVan
 				}
 	
 				// try finding the correct groupbox
-				ie = TabUC.Controls.GetEnumerator();
-				try
+				foreach (Control Ctrl in TabUC.Controls)
 				{
-					while (ie.MoveNext())
+					// Every child of a tab must be a group box user control, because only
+					// group boxes are ever added to it.
+					GrpUC = (quabeVanGroupBoxUserControl)Ctrl;
+					if (GrpUC.Text == BF.GroupName)
 					{
-						Ctrl = (Control)ie.Current;
-						// Every child of a tab must be a group box user control, because only
-						// group boxes are ever added to it.
-						GrpUC = (quabeVanGroupBoxUserControl)Ctrl;
-						if (GrpUC.Text == BF.GroupName)
-						{
-							bGroup = true;
-							break;
-						}
+						bGroup = true;
+						break;
 					}
 				}
-				finally { if (ie is IDisposable) ((IDisposable)ie).Dispose(); }
 	
 				// create a new groupbox if not found
 				if (bGroup == false)
@@ -571,36 +560,26 @@ namespace quabeVan
 	
 		private void SetupUI()
 		{
-			IEnumerator ie = null;
-			Control Ctrl;
 			Type t;
 			quabeVanGroupBoxUserControl GrpBox;
-			Control TabCtrl = null;
 	
 			// Label sizing runs with the group box layout switched off, and the layout is switched
 			// back on only after every group box on every tab has been sized.
 			quabeVanGroupBoxUserControl.SetLayout(false);
 	
-			foreach (Control TabCtrl_local in ControlList)
+			foreach (Control TabCtrl in ControlList)
 			{
-				TabCtrl = TabCtrl_local;
-				ie = TabCtrl.Controls.GetEnumerator();
-				try
+				foreach (Control Ctrl in TabCtrl.Controls)
 				{
-					while (ie.MoveNext())
+					t = Ctrl.GetType();
+					// The match is on the exact runtime type name, so a subclass of the group
+					// box is skipped.
+					if (t.FullName == "quabeVan.quabeVanGroupBoxUserControl")
 					{
-						Ctrl = (Control)ie.Current;
-						t = Ctrl.GetType();
-						// The match is on the exact runtime type name, so a subclass of the group
-						// box is skipped.
-						if (t.FullName == "quabeVan.quabeVanGroupBoxUserControl")
-						{
-							GrpBox = Ctrl as quabeVanGroupBoxUserControl;
-							GrpBox.SetLabelSize();
-						}
+						GrpBox = Ctrl as quabeVanGroupBoxUserControl;
+						GrpBox.SetLabelSize();
 					}
 				}
-				finally { if (ie is IDisposable) ((IDisposable)ie).Dispose(); }
 			}
 	
 			quabeVanGroupBoxUserControl.SetLayout(true);
@@ -630,23 +609,17 @@ namespace quabeVan
 	
 		private void SuspendLayoutAllCtrl()
 		{
-			Control Ctrl = null;
-	
 			// Only the tab controls are suspended; their children are not suspended on their own.
-			foreach (Control Ctrl_local in ControlList)
+			foreach (Control Ctrl in ControlList)
 			{
-				Ctrl = Ctrl_local;
 				Ctrl.SuspendLayout();
 			}
 		}
 	
 		private void ResumeLayoutAllCtrl()
 		{
-			Control Ctrl = null;
-	
-			foreach (Control Ctrl_local in ControlList)
+			foreach (Control Ctrl in ControlList)
 			{
-				Ctrl = Ctrl_local;
 				// The pending layout is not run here; PerformLayout then runs it once for each
 				// tab.
 				Ctrl.ResumeLayout(false);
@@ -766,33 +739,25 @@ namespace quabeVan
 		private quabeVanGenericControl SearchCtrlByName(Control Ctrl, string CtrlName)
 		{
 			quabeVanGenericControl retCtrl;
-			Control ParentCtrl;
-			IEnumerator ie = null;
 	
 			retCtrl = null;
 	
-			ie = Ctrl.Controls.GetEnumerator();
-			try
+			foreach (Control ParentCtrl in Ctrl.Controls)
 			{
-				while (ie.MoveNext())
+				if (SearchCtrlCheck(ParentCtrl, CtrlName))
 				{
-					ParentCtrl = (Control)ie.Current;
-					if (SearchCtrlCheck(ParentCtrl, CtrlName))
+					retCtrl = ParentCtrl as quabeVanGenericControl;
+					break;
+				}
+				else
+				{
+					retCtrl = SearchCtrlByName(ParentCtrl, CtrlName);
+					if (retCtrl != null)
 					{
-						retCtrl = ParentCtrl as quabeVanGenericControl;
 						break;
-					}
-					else
-					{
-						retCtrl = SearchCtrlByName(ParentCtrl, CtrlName);
-						if (retCtrl != null)
-						{
-							break;
-						}
 					}
 				}
 			}
-			finally { if (ie is IDisposable) ((IDisposable)ie).Dispose(); }
 			return retCtrl;
 		}
 	
@@ -800,7 +765,6 @@ namespace quabeVan
 		{
 			quabeVanGenericControl retBF = null;
 			string ErrorString;
-			Control Ctrl = null;
 	
 			retBF = null;
 	
@@ -811,9 +775,8 @@ namespace quabeVan
 	
 			if (Controls.Count != 0)
 			{
-				foreach (Control Ctrl_local in Controls)
+				foreach (Control Ctrl in Controls)
 				{
-					Ctrl = Ctrl_local;
 					retBF = SearchCtrlByName(Ctrl, CtrlName);
 					if (retBF != null)
 					{
