@@ -556,10 +556,10 @@ namespace quabeVan{
             // master. The chain stops at the first non-zero error.
             if (chkSynchro.Checked == true)
             {
-                if (err == 0)  err = NativeDriver.Volcano_ResetSynchro(0);
-                if (err == 0)  err = NativeDriver.Volcano_ResetSynchro(1);
-                if (err == 0)  err = NativeDriver.Volcano_SetSynchroSlave(1);
-                if (err == 0)  err = NativeDriver.Volcano_SetSynchroMaster(0);
+                if (err == NativeDriver.TM_OK)  err = NativeDriver.Volcano_ResetSynchro(0);
+                if (err == NativeDriver.TM_OK)  err = NativeDriver.Volcano_ResetSynchro(1);
+                if (err == NativeDriver.TM_OK)  err = NativeDriver.Volcano_SetSynchroSlave(1);
+                if (err == NativeDriver.TM_OK)  err = NativeDriver.Volcano_SetSynchroMaster(0);
             }
 
 
@@ -578,7 +578,7 @@ namespace quabeVan{
             RecordMacroSetControl(sender);
 
             err = NativeDriver.Volcano_HwInit(0, _Volcano_ModeMS_Item_t.ModeMS_Item_Master);
-            if (err == 0) err = NativeDriver.Volcano_HwInit(1, _Volcano_ModeMS_Item_t.ModeMS_Item_Slave);
+            if (err == NativeDriver.TM_OK) err = NativeDriver.Volcano_HwInit(1, _Volcano_ModeMS_Item_t.ModeMS_Item_Slave);
 
             UpdateControlFromDriver();
         }

@@ -277,7 +277,7 @@ namespace quabeVan
                 else
                    err = 62;
 
-                if (err == 0) str.Append("");
+                if (err == NativeDriver.TM_OK) str.Append("");
                 else
                 {
                     if (i2cAction == _tmI2CAction_t.tmI2CAction_Write) str.Append("I2CWrite");

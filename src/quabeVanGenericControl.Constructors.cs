@@ -161,7 +161,7 @@ namespace quabeVan
             {
                 // A failed read leaves the control as it was.
                 value = ReadData(out uErr);
-                if (uErr == 0)
+                if (uErr == NativeDriver.TM_OK)
                     Data = (int)((value & RegMask) >> BitField.PositionInBits);
             }
             raise_GetRequest();
@@ -184,10 +184,10 @@ namespace quabeVan
             if (m_bRegisterAccess)
             {
                 value = ReadData(out uErr);
-                if (uErr == 0)
+                if (uErr == NativeDriver.TM_OK)
                     uErr = WriteData((value & ~RegMask) | (((uint)m_Control.Data << BitField.PositionInBits) & RegMask));
             }
-            if (uErr == 0)
+            if (uErr == NativeDriver.TM_OK)
             {
                 raise_SetRequest();
                 raise_SetRequestDetail(ControlName, m_Control.ctrlData);
