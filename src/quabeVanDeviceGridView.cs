@@ -1,7 +1,6 @@
 namespace quabeVan
 {
     using System;
-    using System.Collections;
     using System.ComponentModel;
     using System.Drawing;
     using System.Runtime.CompilerServices;

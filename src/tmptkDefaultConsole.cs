@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
-using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
 namespace quabeVan
